@@ -1,0 +1,8 @@
+using Weldaro.Definitions;
+
+namespace Weldaro.Quanolor
+{
+    public partial class Quanolor : Broker
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Weldaro
+{
+    public class Tpp
+    {
+        public Tpp()
+        {
+
+        }
+    }
+}

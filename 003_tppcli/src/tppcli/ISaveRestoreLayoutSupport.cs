@@ -1,0 +1,8 @@
+namespace tppcli
+{
+internal interface ISaveRestoreLayoutSupport
+{
+void SaveLayout();
+void RestoreLayout();
+}
+}
