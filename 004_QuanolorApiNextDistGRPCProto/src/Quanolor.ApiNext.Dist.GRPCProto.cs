@@ -87,10 +87,10 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
     /// <summary>Field number for the "Exchange" field.</summary>
     public const int ExchangeFieldNumber = 2;
     /// <summary>
-    /// NoneMarket is the default and also serves as "not set": WriteTo skips it, and MergeFrom will
+    /// UnknownExchange (0) is the default and also serves as "not set": WriteTo skips it, and MergeFrom will
     /// not copy it over an existing value.
     /// </summary>
-    private global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum exchange_ = global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.NoneMarket;
+    private global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum exchange_ = global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.UnknownExchange;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum Exchange {
       get { return exchange_; }
@@ -102,7 +102,7 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
 
     /// <summary>Field number for the "ElementGroup" field.</summary>
     public const int ElementGroupFieldNumber = 3;
-    private global::Quanolor.ApiNext.Dist.GRPCProto.ElementGroupEnum elementGroup_ = global::Quanolor.ApiNext.Dist.GRPCProto.ElementGroupEnum.NoneElementGroup;
+    private global::Quanolor.ApiNext.Dist.GRPCProto.ElementGroupEnum elementGroup_ = global::Quanolor.ApiNext.Dist.GRPCProto.ElementGroupEnum.UnknownElementGroup;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public global::Quanolor.ApiNext.Dist.GRPCProto.ElementGroupEnum ElementGroup {
       get { return elementGroup_; }
@@ -160,8 +160,8 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
       // default adds nothing, so equal messages always give equal hashes.
       int hash = 1;
       if (Symbol.Length != 0) hash ^= Symbol.GetHashCode();
-      if (Exchange != global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.NoneMarket) hash ^= Exchange.GetHashCode();
-      if (ElementGroup != global::Quanolor.ApiNext.Dist.GRPCProto.ElementGroupEnum.NoneElementGroup) hash ^= ElementGroup.GetHashCode();
+      if (Exchange != global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.UnknownExchange) hash ^= Exchange.GetHashCode();
+      if (ElementGroup != global::Quanolor.ApiNext.Dist.GRPCProto.ElementGroupEnum.UnknownElementGroup) hash ^= ElementGroup.GetHashCode();
       hash ^= elementIdList_.GetHashCode();
       return hash;
     }
@@ -181,12 +181,12 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
         output.WriteRawTag(10);
         output.WriteString(Symbol);
       }
-      if (Exchange != global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.NoneMarket) {
+      if (Exchange != global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.UnknownExchange) {
         // Tag 16 is field 2 with wire type 0, varint (2 << 3 = 16).
         output.WriteRawTag(16);
         output.WriteEnum((int) Exchange);
       }
-      if (ElementGroup != global::Quanolor.ApiNext.Dist.GRPCProto.ElementGroupEnum.NoneElementGroup) {
+      if (ElementGroup != global::Quanolor.ApiNext.Dist.GRPCProto.ElementGroupEnum.UnknownElementGroup) {
         // Tag 24 is field 3 as a varint (3 << 3 = 24).
         output.WriteRawTag(24);
         output.WriteEnum((int) ElementGroup);
@@ -204,12 +204,12 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
         // + 3 = 5 bytes.
         size += 1 + pb::CodedOutputStream.ComputeStringSize(Symbol);
       }
-      if (Exchange != global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.NoneMarket) {
+      if (Exchange != global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.UnknownExchange) {
         // An enum value from 0 to 127 takes one varint byte, so this field adds 2. A negative
         // value is sign-extended to 10 varint bytes, so it adds 11.
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Exchange);
       }
-      if (ElementGroup != global::Quanolor.ApiNext.Dist.GRPCProto.ElementGroupEnum.NoneElementGroup) {
+      if (ElementGroup != global::Quanolor.ApiNext.Dist.GRPCProto.ElementGroupEnum.UnknownElementGroup) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) ElementGroup);
       }
       // Adds nothing for an empty list. Otherwise it adds the tag, the packed length prefix and
@@ -229,10 +229,10 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
       if (other.Symbol.Length != 0) {
         Symbol = other.Symbol;
       }
-      if (other.Exchange != global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.NoneMarket) {
+      if (other.Exchange != global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.UnknownExchange) {
         Exchange = other.Exchange;
       }
-      if (other.ElementGroup != global::Quanolor.ApiNext.Dist.GRPCProto.ElementGroupEnum.NoneElementGroup) {
+      if (other.ElementGroup != global::Quanolor.ApiNext.Dist.GRPCProto.ElementGroupEnum.UnknownElementGroup) {
         ElementGroup = other.ElementGroup;
       }
       // Appends rather than replaces, and keeps duplicates. Merging a ticket whose ids are [B]
@@ -322,7 +322,7 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
 
     /// <summary>Field number for the "Command" field.</summary>
     public const int CommandFieldNumber = 1;
-    private global::Quanolor.ApiNext.Dist.GRPCProto.QuotesRequestCommandEnum command_ = global::Quanolor.ApiNext.Dist.GRPCProto.QuotesRequestCommandEnum.NoneQuotesRequestCommand;
+    private global::Quanolor.ApiNext.Dist.GRPCProto.QuotesRequestCommandEnum command_ = global::Quanolor.ApiNext.Dist.GRPCProto.QuotesRequestCommandEnum.UnknownCommand;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public global::Quanolor.ApiNext.Dist.GRPCProto.QuotesRequestCommandEnum Command {
       get { return command_; }
@@ -367,7 +367,7 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public override int GetHashCode() {
       int hash = 1;
-      if (Command != global::Quanolor.ApiNext.Dist.GRPCProto.QuotesRequestCommandEnum.NoneQuotesRequestCommand) hash ^= Command.GetHashCode();
+      if (Command != global::Quanolor.ApiNext.Dist.GRPCProto.QuotesRequestCommandEnum.UnknownCommand) hash ^= Command.GetHashCode();
       hash ^= quotesTickets_.GetHashCode();
       return hash;
     }
@@ -381,7 +381,7 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
     public void WriteTo(pb::CodedOutputStream output) {
       // NoneQuotesRequestCommand is the default, so it is never written. A request without a
       // command reads back the same as one that sets it to None.
-      if (Command != global::Quanolor.ApiNext.Dist.GRPCProto.QuotesRequestCommandEnum.NoneQuotesRequestCommand) {
+      if (Command != global::Quanolor.ApiNext.Dist.GRPCProto.QuotesRequestCommandEnum.UnknownCommand) {
         output.WriteRawTag(8);
         output.WriteEnum((int) Command);
       }
@@ -393,7 +393,7 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public int CalculateSize() {
       int size = 0;
-      if (Command != global::Quanolor.ApiNext.Dist.GRPCProto.QuotesRequestCommandEnum.NoneQuotesRequestCommand) {
+      if (Command != global::Quanolor.ApiNext.Dist.GRPCProto.QuotesRequestCommandEnum.UnknownCommand) {
         // Tag byte plus the command's varint.
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Command);
       }
@@ -406,7 +406,7 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
       if (other == null) {
         return;
       }
-      if (other.Command != global::Quanolor.ApiNext.Dist.GRPCProto.QuotesRequestCommandEnum.NoneQuotesRequestCommand) {
+      if (other.Command != global::Quanolor.ApiNext.Dist.GRPCProto.QuotesRequestCommandEnum.UnknownCommand) {
         Command = other.Command;
       }
       // Appends the other request's tickets after this request's own, so merging the same request
@@ -484,10 +484,9 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
     /// <summary>Field number for the "ElementSymbolType" field.</summary>
     public const int ElementSymbolTypeFieldNumber = 1;
     /// <summary>
-    /// Here the default is the member named Symbol, not a None member. That value is never written,
-    /// and it cannot be told apart from "not sent".
+    /// The default is UnknownSymbolType (0), which is never written.
     /// </summary>
-    private global::Quanolor.ApiNext.Dist.GRPCProto.ElementSymbolTypeEnum elementSymbolType_ = global::Quanolor.ApiNext.Dist.GRPCProto.ElementSymbolTypeEnum.Symbol;
+    private global::Quanolor.ApiNext.Dist.GRPCProto.ElementSymbolTypeEnum elementSymbolType_ = global::Quanolor.ApiNext.Dist.GRPCProto.ElementSymbolTypeEnum.UnknownSymbolType;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public global::Quanolor.ApiNext.Dist.GRPCProto.ElementSymbolTypeEnum ElementSymbolType {
       get { return elementSymbolType_; }
@@ -509,7 +508,7 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
 
     /// <summary>Field number for the "Exchange" field.</summary>
     public const int ExchangeFieldNumber = 3;
-    private global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum exchange_ = global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.NoneMarket;
+    private global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum exchange_ = global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.UnknownExchange;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum Exchange {
       get { return exchange_; }
@@ -520,7 +519,7 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
 
     /// <summary>Field number for the "ElementId" field.</summary>
     public const int ElementIdFieldNumber = 4;
-    private global::Quanolor.ApiNext.Dist.GRPCProto.ElementIdEnum elementId_ = global::Quanolor.ApiNext.Dist.GRPCProto.ElementIdEnum.NoneElementId;
+    private global::Quanolor.ApiNext.Dist.GRPCProto.ElementIdEnum elementId_ = global::Quanolor.ApiNext.Dist.GRPCProto.ElementIdEnum.UnknownElement;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public global::Quanolor.ApiNext.Dist.GRPCProto.ElementIdEnum ElementId {
       get { return elementId_; }
@@ -586,10 +585,10 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
       int hash = 1;
       // The default test for this field is against Symbol, matching the field initializer, so an
       // untouched instance hashes to 1.
-      if (ElementSymbolType != global::Quanolor.ApiNext.Dist.GRPCProto.ElementSymbolTypeEnum.Symbol) hash ^= ElementSymbolType.GetHashCode();
+      if (ElementSymbolType != global::Quanolor.ApiNext.Dist.GRPCProto.ElementSymbolTypeEnum.UnknownSymbolType) hash ^= ElementSymbolType.GetHashCode();
       if (Symbol.Length != 0) hash ^= Symbol.GetHashCode();
-      if (Exchange != global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.NoneMarket) hash ^= Exchange.GetHashCode();
-      if (ElementId != global::Quanolor.ApiNext.Dist.GRPCProto.ElementIdEnum.NoneElementId) hash ^= ElementId.GetHashCode();
+      if (Exchange != global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.UnknownExchange) hash ^= Exchange.GetHashCode();
+      if (ElementId != global::Quanolor.ApiNext.Dist.GRPCProto.ElementIdEnum.UnknownElement) hash ^= ElementId.GetHashCode();
       if (Value.Length != 0) hash ^= Value.GetHashCode();
       if (StartTick != 0L) hash ^= StartTick.GetHashCode();
       return hash;
@@ -604,7 +603,7 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
     public void WriteTo(pb::CodedOutputStream output) {
       // Tag 8 is field 1 as a varint. A message whose ElementSymbolType is Symbol and whose other
       // fields are at their defaults serializes to zero bytes.
-      if (ElementSymbolType != global::Quanolor.ApiNext.Dist.GRPCProto.ElementSymbolTypeEnum.Symbol) {
+      if (ElementSymbolType != global::Quanolor.ApiNext.Dist.GRPCProto.ElementSymbolTypeEnum.UnknownSymbolType) {
         output.WriteRawTag(8);
         output.WriteEnum((int) ElementSymbolType);
       }
@@ -612,11 +611,11 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
         output.WriteRawTag(18);
         output.WriteString(Symbol);
       }
-      if (Exchange != global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.NoneMarket) {
+      if (Exchange != global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.UnknownExchange) {
         output.WriteRawTag(24);
         output.WriteEnum((int) Exchange);
       }
-      if (ElementId != global::Quanolor.ApiNext.Dist.GRPCProto.ElementIdEnum.NoneElementId) {
+      if (ElementId != global::Quanolor.ApiNext.Dist.GRPCProto.ElementIdEnum.UnknownElement) {
         // Tag 32 is field 4 as a varint (4 << 3 = 32). In this message it is a single element id,
         // not a list.
         output.WriteRawTag(32);
@@ -638,16 +637,16 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public int CalculateSize() {
       int size = 0;
-      if (ElementSymbolType != global::Quanolor.ApiNext.Dist.GRPCProto.ElementSymbolTypeEnum.Symbol) {
+      if (ElementSymbolType != global::Quanolor.ApiNext.Dist.GRPCProto.ElementSymbolTypeEnum.UnknownSymbolType) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) ElementSymbolType);
       }
       if (Symbol.Length != 0) {
         size += 1 + pb::CodedOutputStream.ComputeStringSize(Symbol);
       }
-      if (Exchange != global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.NoneMarket) {
+      if (Exchange != global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.UnknownExchange) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Exchange);
       }
-      if (ElementId != global::Quanolor.ApiNext.Dist.GRPCProto.ElementIdEnum.NoneElementId) {
+      if (ElementId != global::Quanolor.ApiNext.Dist.GRPCProto.ElementIdEnum.UnknownElement) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) ElementId);
       }
       if (Value.Length != 0) {
@@ -668,16 +667,16 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
       }
       // Because Symbol is the default, merging can never set ElementSymbolType back to Symbol once
       // it has been changed.
-      if (other.ElementSymbolType != global::Quanolor.ApiNext.Dist.GRPCProto.ElementSymbolTypeEnum.Symbol) {
+      if (other.ElementSymbolType != global::Quanolor.ApiNext.Dist.GRPCProto.ElementSymbolTypeEnum.UnknownSymbolType) {
         ElementSymbolType = other.ElementSymbolType;
       }
       if (other.Symbol.Length != 0) {
         Symbol = other.Symbol;
       }
-      if (other.Exchange != global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.NoneMarket) {
+      if (other.Exchange != global::Quanolor.ApiNext.Dist.GRPCProto.ExchangeEnum.UnknownExchange) {
         Exchange = other.Exchange;
       }
-      if (other.ElementId != global::Quanolor.ApiNext.Dist.GRPCProto.ElementIdEnum.NoneElementId) {
+      if (other.ElementId != global::Quanolor.ApiNext.Dist.GRPCProto.ElementIdEnum.UnknownElement) {
         ElementId = other.ElementId;
       }
       if (other.Value.Length != 0) {
@@ -773,7 +772,7 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
 
     /// <summary>Field number for the "ResponseType" field.</summary>
     public const int ResponseTypeFieldNumber = 1;
-    private global::Quanolor.ApiNext.Dist.GRPCProto.ResponseTypeEnum responseType_ = global::Quanolor.ApiNext.Dist.GRPCProto.ResponseTypeEnum.NoneResponse;
+    private global::Quanolor.ApiNext.Dist.GRPCProto.ResponseTypeEnum responseType_ = global::Quanolor.ApiNext.Dist.GRPCProto.ResponseTypeEnum.UnknownType;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public global::Quanolor.ApiNext.Dist.GRPCProto.ResponseTypeEnum ResponseType {
       get { return responseType_; }
@@ -784,7 +783,7 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
 
     /// <summary>Field number for the "DisconnectReason" field.</summary>
     public const int DisconnectReasonFieldNumber = 2;
-    private global::Quanolor.ApiNext.Dist.GRPCProto.DisconnectReasonEnum disconnectReason_ = global::Quanolor.ApiNext.Dist.GRPCProto.DisconnectReasonEnum.NoneDisconnectReason;
+    private global::Quanolor.ApiNext.Dist.GRPCProto.DisconnectReasonEnum disconnectReason_ = global::Quanolor.ApiNext.Dist.GRPCProto.DisconnectReasonEnum.UnknownReason;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public global::Quanolor.ApiNext.Dist.GRPCProto.DisconnectReasonEnum DisconnectReason {
       get { return disconnectReason_; }
@@ -840,8 +839,8 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public override int GetHashCode() {
       int hash = 1;
-      if (ResponseType != global::Quanolor.ApiNext.Dist.GRPCProto.ResponseTypeEnum.NoneResponse) hash ^= ResponseType.GetHashCode();
-      if (DisconnectReason != global::Quanolor.ApiNext.Dist.GRPCProto.DisconnectReasonEnum.NoneDisconnectReason) hash ^= DisconnectReason.GetHashCode();
+      if (ResponseType != global::Quanolor.ApiNext.Dist.GRPCProto.ResponseTypeEnum.UnknownType) hash ^= ResponseType.GetHashCode();
+      if (DisconnectReason != global::Quanolor.ApiNext.Dist.GRPCProto.DisconnectReasonEnum.UnknownReason) hash ^= DisconnectReason.GetHashCode();
       // Zero counts are skipped, like the other defaults. A response with no fields set hashes to
       // 1 XOR the empty list's hash.
       if (NumberOfQuotes != 0) hash ^= NumberOfQuotes.GetHashCode();
@@ -856,11 +855,11 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public void WriteTo(pb::CodedOutputStream output) {
-      if (ResponseType != global::Quanolor.ApiNext.Dist.GRPCProto.ResponseTypeEnum.NoneResponse) {
+      if (ResponseType != global::Quanolor.ApiNext.Dist.GRPCProto.ResponseTypeEnum.UnknownType) {
         output.WriteRawTag(8);
         output.WriteEnum((int) ResponseType);
       }
-      if (DisconnectReason != global::Quanolor.ApiNext.Dist.GRPCProto.DisconnectReasonEnum.NoneDisconnectReason) {
+      if (DisconnectReason != global::Quanolor.ApiNext.Dist.GRPCProto.DisconnectReasonEnum.UnknownReason) {
         // Tag 16 is field 2 as a varint. The default NoneDisconnectReason is not written.
         output.WriteRawTag(16);
         output.WriteEnum((int) DisconnectReason);
@@ -878,10 +877,10 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public int CalculateSize() {
       int size = 0;
-      if (ResponseType != global::Quanolor.ApiNext.Dist.GRPCProto.ResponseTypeEnum.NoneResponse) {
+      if (ResponseType != global::Quanolor.ApiNext.Dist.GRPCProto.ResponseTypeEnum.UnknownType) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) ResponseType);
       }
-      if (DisconnectReason != global::Quanolor.ApiNext.Dist.GRPCProto.DisconnectReasonEnum.NoneDisconnectReason) {
+      if (DisconnectReason != global::Quanolor.ApiNext.Dist.GRPCProto.DisconnectReasonEnum.UnknownReason) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) DisconnectReason);
       }
       if (NumberOfQuotes != 0) {
@@ -898,10 +897,10 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
       if (other == null) {
         return;
       }
-      if (other.ResponseType != global::Quanolor.ApiNext.Dist.GRPCProto.ResponseTypeEnum.NoneResponse) {
+      if (other.ResponseType != global::Quanolor.ApiNext.Dist.GRPCProto.ResponseTypeEnum.UnknownType) {
         ResponseType = other.ResponseType;
       }
-      if (other.DisconnectReason != global::Quanolor.ApiNext.Dist.GRPCProto.DisconnectReasonEnum.NoneDisconnectReason) {
+      if (other.DisconnectReason != global::Quanolor.ApiNext.Dist.GRPCProto.DisconnectReasonEnum.UnknownReason) {
         DisconnectReason = other.DisconnectReason;
       }
       // A zero count in the other response leaves this count as it is. A merge can raise or lower
