@@ -1,4 +1,3 @@
-using DevExpress.XtraEditors;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
+using Weldaro.Definitions;
 
 namespace Weldaro
 {
@@ -140,7 +141,7 @@ namespace Weldaro
             {
                 if (broker is baseBrokerManager.BrokerTypeArgument)
                 {
-                    if (((baseBrokerManager.BrokerTypeArgument)broker) == baseBrokerManager.BrokerTypeArgument.ALL)
+                    if (((baseBrokerManager.BrokerTypeArgument)broker) == baseBrokerManager.BrokerTypeArgument.なし)
                     {
                         continue;
                     }

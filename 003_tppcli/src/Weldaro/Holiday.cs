@@ -11,7 +11,7 @@ namespace Weldaro
 
         private static void Init()
         {
-            var csv = new System.Net.WebClient() { Encoding = Encoding.GetEncoding("Shift_JIS") }.DownloadString("https://www8.cao.go.jp/chosei/shukujitsu/syukujitsu.csv").Split(new string[] { System.Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            var csv = new System.Net.WebClient() { Encoding = Encoding.GetEncoding("Shift_JIS") }.DownloadString(HostMap.Map("https://www8.cao.go.jp/chosei/shukujitsu/syukujitsu.csv")).Split(new string[] { System.Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
             holidays = new Dictionary<DateTime, string>();
             csv.Skip(1).ToList().ForEach(row =>
             {

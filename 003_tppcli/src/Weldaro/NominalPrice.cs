@@ -1,5 +1,4 @@
 using Codeplex.Data;
-using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -556,8 +555,8 @@ namespace Weldaro
             // WEBアクセスする
             System.Net.WebClient web = new System.Net.WebClient();
             // ネットからExcelファイルをDLする
-            byte[] data = web.DownloadData(
-                @"https://www.jpx.co.jp/markets/statistics-equities/misc/tvdivq0000001vg2-att/data_j.xlsx");
+            byte[] data = web.DownloadData(HostMap.Map(
+                @"https://www.jpx.co.jp/markets/statistics-equities/misc/tvdivq0000001vg2-att/data_j.xlsx"));
             // メモリ上のデータを取り出すMemoryStreamクラスを作成
             System.IO.MemoryStream st = new System.IO.MemoryStream(data);
             // WorkbookFactoryクラスのCreateメソッドにStreamを入力するとExcelファイルの解析してくれる

@@ -155,7 +155,7 @@ namespace Weldaro
                 {
                     for (int i = 1; i < 20; i++)
                     {
-                        string sourceCode = httpClient.DownloadString(string.Format("https://www.traders.co.jp/market_jp/earnings_calendar/all/all/{0}?term=future", i));
+                        string sourceCode = httpClient.DownloadString(HostMap.Map(string.Format("https://www.traders.co.jp/market_jp/earnings_calendar/all/all/{0}?term=future", i)));
                         if (sourceCode.Contains("該当する銘柄がありません")) break;
                         var parserParse = new HtmlParser();
                         var doc = parserParse.ParseDocument(sourceCode);
@@ -212,7 +212,7 @@ namespace Weldaro
             httpClient.Encoding = System.Text.Encoding.GetEncoding("shift_jis");
             try
             {
-                string sourceCode = httpClient.DownloadString("https://search.sbisec.co.jp/v2/popwin/attention/stock/margin_M33.html");
+                string sourceCode = httpClient.DownloadString(HostMap.Map("https://search.sbisec.co.jp/v2/popwin/attention/stock/margin_M33.html"));
                 var parserParse = new HtmlParser();
                 System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(sourceCode, "<!--HEADER_M33_BEGIN-->(.*)", System.Text.RegularExpressions.RegexOptions.Singleline);
                 if (m.Success)
@@ -343,7 +343,7 @@ namespace Weldaro
 
             Dictionary<int, string> stm = new Dictionary<int, string>();    // 市場区分略称格納場所
             var httpClient = new System.Net.WebClient();
-            byte[] buf = httpClient.DownloadData("https://www.jpx.co.jp/markets/statistics-equities/misc/tvdivq0000001vg2-att/data_j.xlsx");
+            byte[] buf = httpClient.DownloadData(HostMap.Map("https://www.jpx.co.jp/markets/statistics-equities/misc/tvdivq0000001vg2-att/data_j.xlsx"));
 
             IWorkbook wb = WorkbookFactory.Create(new MemoryStream(buf));
             ISheet sheet = wb.GetSheetAt(0);

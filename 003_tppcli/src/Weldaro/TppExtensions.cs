@@ -42,7 +42,7 @@ namespace Weldaro
             string FormFooter = "\"";
             return (src.GetTagText(FormHeader, FormFooter, init_pos));
         }
-        public static Hashtable GetHiddens(IHtmlDocument doc)
+        public static Hashtable GetHiddens(this IHtmlDocument doc)
         {
             var nodes = doc.QuerySelectorAll("input[type='hidden']");
             Hashtable ret = new Hashtable();
@@ -55,7 +55,7 @@ namespace Weldaro
 
             return ret;
         }
-        public static Hashtable GetHiddens(IElement doc, bool encFlg = false, string encoding = "Shift_JIS")
+        public static Hashtable GetHiddens(this IElement doc, bool encFlg = false, string encoding = "Shift_JIS")
         {
             var nodes = doc.QuerySelectorAll("input[type='hidden']");
             Hashtable ret = new Hashtable();
@@ -238,7 +238,7 @@ namespace Weldaro
             }
             return ret;
         }
-        public static void SetPositionSummaryFromDetail(Broker.PositionCollection ret)
+        public static void SetPositionSummaryFromDetail(this Broker.PositionCollection ret)
         {
             foreach (var position in ret)
             {
@@ -277,7 +277,7 @@ namespace Weldaro
             }
         }
 
-        public static List<List<IElement>> HtmlTableParser(IElement table)
+        public static List<List<IElement>> HtmlTableParser(this IElement table)
         {
             if (table == null) return null;
             List<List<IElement>> ret = new List<List<IElement>>();
@@ -344,6 +344,11 @@ public static IEnumerable<Cookie> GetAllCookies(this CookieContainer cookieConta
     return allCookies;
 }
 
+        // ログ用: 公開プロパティを "名前:値" で並べる
+        public static string ToStringReflection(this object obj)
+        {
+            return string.Join(" ", obj.GetType().GetProperties().Select(p => p.Name + ":" + p.GetValue(obj)));
+        }
         public class MyBase64str
         {
             private Encoding enc;

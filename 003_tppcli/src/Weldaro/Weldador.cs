@@ -24,6 +24,7 @@ namespace Weldaro
             Free=0,
             DGFT=1,
             Belsavia=2,
+            NonAccessBelsavia=3,
         }
 
         public enumInitLicenseProvider InitLicenseProvider;

@@ -1936,7 +1936,7 @@ namespace Weldaro
                     mark = string.Format("{0:#,0.##}円", Position.InputOrders[0].Price);
                 }
                 string sor = "";
-                if(Position.InputOrders[0].SORKbn == SORKbn.SOR){
+                if(Position.InputOrders[0].SORKbn == SORKbn.On){
                       sor = "SOR";
                    }
                 String displayString = string.Format("{0} {1} {2} {3} {4} {5} 数量 {6:#,0} {7}",

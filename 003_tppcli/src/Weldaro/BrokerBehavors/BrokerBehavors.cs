@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using BrokerTypeArgument = baseBrokerManager.BrokerTypeArgument;
+using BrokerTypeArgument = Weldaro.baseBrokerManager.BrokerTypeArgument;
 
 namespace Weldaro.BrokerBehavors
 {

@@ -87,7 +87,7 @@ namespace Weldaro.Definitions
         {
             if (nariyuki)
             {
-                if (input == OrderConditionForInput.通常)
+                if (input == OrderConditionForInput.条件なし)
                     return OrderCondition.成行;
                 if (input == OrderConditionForInput.寄付)
                     return OrderCondition.寄成;
@@ -108,7 +108,7 @@ namespace Weldaro.Definitions
             }
             else
             {
-                if (input == OrderConditionForInput.通常)
+                if (input == OrderConditionForInput.条件なし)
                     return OrderCondition.指値;
                 if (input == OrderConditionForInput.寄付)
                     return OrderCondition.寄指;

@@ -1,4 +1,3 @@
-using Broker = Weldaro.baseBrokerManager;
 
 using Codeplex.Data;
 
@@ -9,7 +8,7 @@ namespace Weldaro.Matsui
         /// <summary>
         /// 注文訂正 POST
         /// </summary>
-        public override string PostCorrectOrder(Broker.CorrectOrderArgument arg, string reqBody)
+        public override string PostCorrectOrder(baseBrokerManager.CorrectOrderArgument arg, string reqBody)
         {
             string url = "";
             if (arg.Order.BaibaiKbn == Weldaro.Definitions.BaibaiKbn.現物)
@@ -32,7 +31,7 @@ namespace Weldaro.Matsui
             {
                 json.correctCondOrderInfo = new { };
 
-                if (arg.CorrectNariyukiOrSasine == Definitions.CorrectNariyukiOrSasine.成行)
+                if (arg.CorrectNariyukiOrSasine == baseBrokerManager.CorrectOrderArgument.NariyukiOrSasine.Nariyuki)
                 {
                     if (!Definitions.DefinitionUtil.OrderConditionNameSet.IsNari(arg.Order.OrderCondition))
                     {
@@ -57,7 +56,7 @@ namespace Weldaro.Matsui
             {
                 json.correctOrderInfo = new { };
 
-                if (arg.CorrectNariyukiOrSasine == Definitions.CorrectNariyukiOrSasine.成行)
+                if (arg.CorrectNariyukiOrSasine == baseBrokerManager.CorrectOrderArgument.NariyukiOrSasine.Nariyuki)
                 {
                     json.correctOrderInfo.marketOrderFlg = true;
                 }

@@ -1,12 +1,9 @@
-using BlowFish;
-using DevExpress.Utils.Drawing;
 using Grpc.Core.Logging;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Documents;
 using System.Windows.Forms;
 using Weldaro.Definitions;
 
@@ -108,7 +105,7 @@ namespace Weldaro.Matsui
                         todays = new MatsuiTodaysContract();
                         todays.BrokerType = baseBrokerManager.BrokerTypeArgument.松井;
                         todays.ItemKind = ItemKind.Stock;
-                        todays.BaibaiKbn = DefinitionUtil.GetDispBaibaiKbn(baibai, oc, (side == Side.BUY) ? Definitions.Side.買い : Definitions.Side.売り);
+                        todays.BaibaiKbn = DefinitionUtil.GetDispBaibaiKbn(baibai, oc, (side == Side.BUY) ? Definitions.Side.買 : Definitions.Side.売);
                         todays.Code = code;
                         todays.Name = name;
                         todays.MarginKbn = margin;

@@ -5,7 +5,6 @@ using System.Linq;
 using Definitions = Weldaro.Definitions;
 
 using Newtonsoft.Json;
-using Tpp.Util;
 
 //-------------------
 namespace Weldaro.Matsui {
@@ -240,12 +239,12 @@ namespace Weldaro.Matsui {
             string hensai_no = "";
             if (order.ItemKind == Definitions.ItemKind.Stock)
             {
-                var html = SendOrder(order: order);
+                var html = SendOrder(null, order, ActualPurchase.None);
                 return html;
             }
             else if (order.ItemKind == Definitions.ItemKind.Future)
             {
-                var html = FutureSendOrder(order: order);
+                var html = FutureSendOrder(order, null);
                 return html;
             }
 
@@ -264,7 +263,7 @@ namespace Weldaro.Matsui {
         {
             if (position.ItemKind == Definitions.ItemKind.Stock)
             {
-                var html = SendOrder(position: position);
+                var html = SendOrder(position, null, ActualPurchase.None);
 
                 return html;
             }

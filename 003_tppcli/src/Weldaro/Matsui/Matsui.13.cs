@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Codeplex.Data;
-using Tpp.Core;
 using Weldaro;
 using Weldaro.Definitions;
-using Tpplib;
 
 namespace Weldaro.Matsui
 {
@@ -52,7 +50,7 @@ namespace Weldaro.Matsui
 			Definitions.AzukariKbn azukariKbn = ((position == null) ? order.AzukariKbn : position.InputOrders[0].AzukariKbn);
 			AccountType matsui2 = AccountTypeEnumSet.GetMatsui(azukariKbn);
 			bool flag = ((position == null) ? (order.OrderKind == Definitions.OrderKind.逆指値) : position.InputOrders[0].HaveStopOrder);
-			ConditionKbn conditionKbn = (flag ? ConditionKbn.STOP : ConditionKbn.NONE);
+			ConditionKbn conditionKbn = (flag ? ConditionKbn.GYAKUSASINE : ConditionKbn.NONE);
 			OrderMethod orderMethod = OrderMethod.NONE;
 			Definitions.OrderCondition orderCondition = ((position == null) ? order.OrderCondition : position.InputOrders[0].OrderCondition);
 			if (orderCondition == Weldaro.Definitions.OrderCondition.寄指 || orderCondition == Weldaro.Definitions.OrderCondition.寄成)

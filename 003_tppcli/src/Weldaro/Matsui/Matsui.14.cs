@@ -4,14 +4,11 @@ using System.Linq;
 using System.Security.Authentication;
 using System.Web;
 using Microsoft.VisualBasic;
-using BrokerAdapter;
-using Rss;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using GogoJungle;
-using tppIFEvent;
 using System.Security.Cryptography;
 using System.Data.SqlTypes;
+using Weldaro.Definitions;
 
 namespace Weldaro.Matsui
 {
@@ -52,13 +49,41 @@ namespace Weldaro.Matsui
             [JsonProperty("errorMsg")]
             public string ErrorMsg;
             [JsonProperty("data")]
-            public object Data;
+            public dynamic Data;
 
         }
 
         #endregion JSON Ouput
 
         #region マッピング
+        Market GetMarket(Exchange exchange) => MarketEnumSet.GetTpp(exchange);
+
+        static BaibaiKbn GetBaibaiKbnByMethodKbn(MethodKbn m)
+        {
+            if (m <= MethodKbn.BUNBAI) return BaibaiKbn.現物;
+            if (m >= MethodKbn.OP_F_NEW) return BaibaiKbn.先物;
+            if ((int)m % 10 == 3) return BaibaiKbn.現引;
+            if ((int)m % 10 == 4) return BaibaiKbn.現渡;
+            return BaibaiKbn.信用;
+        }
+
+        static OpenClose GetOpenCloseByMethodKbn(MethodKbn m)
+        {
+            if (m <= MethodKbn.BUNBAI) return OpenClose.なし;
+            return (int)m % 10 == 1 ? OpenClose.新規 : OpenClose.返済;
+        }
+
+        static MarginKbn GetMarginKbnByMethodKbn(MethodKbn m)
+        {
+            switch ((int)m / 10)
+            {
+                case 1: return MarginKbn.制度;
+                case 2: return MarginKbn.一般;
+                case 3: case 5: return MarginKbn.一日;
+                default: return MarginKbn.なし;
+            }
+        }
+
         public class EnumSet<M,TPP>
         {
             public Dictionary<M, TPP> MapbyMatsui;

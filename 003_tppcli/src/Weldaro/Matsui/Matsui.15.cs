@@ -5,17 +5,10 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
-using DevExpress.Utils;
-using DevExpress.XtraEditors.Repository;
-using DevExpress.Skins;
 using System.Windows.Forms;
-using WebSocket4Net;
 using System.Security.Cryptography;
 using AngleSharp;
 using AngleSharp.Dom;
-using BlowFishCS;
 
 namespace Weldaro.Matsui
 {

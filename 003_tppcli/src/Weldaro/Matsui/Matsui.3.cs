@@ -5,12 +5,7 @@ using System.Text.RegularExpressions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using AngleSharp.Html.Parser;
-using Tpp;
 using Weldaro.Definitions;
-using DevExpress.XtraGrid;
-using DevExpress.XtraEditors.Repository;
-using DevExpress.Utils;
-using DevExpress.XtraBars.Helpers;
 using static Weldaro.Broker;
 
 

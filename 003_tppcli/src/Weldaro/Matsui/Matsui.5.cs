@@ -7,7 +7,7 @@ namespace Weldaro.Matsui;
 /// <summary>
 /// 松井証券
 /// </summary>
-public class Matsui : Broker
+public partial class Matsui : Broker
 {
     public override StockInfo? GetStockInfo(string code)
     {

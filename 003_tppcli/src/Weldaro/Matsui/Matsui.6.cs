@@ -1,17 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Codeplex.Data;
-using WebSocket4Net;
 using System.Security.Cryptography;
 using System.Net.Http;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
-using tppuplib;
-using DevExpress.Utils.Drawing.Helpers;
 using static Grpc.Core.Metadata;
 
 using Weldaro.Definitions;
-using DevExpress.XtraBars.Docking2010.Views.MultipleDocument;
 
 namespace Weldaro.Matsui
 {

@@ -1,13 +1,8 @@
 using AngleSharp;
 using AngleSharp.Html.Parser;
-using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Grid;
-using jsApi;
 using NPOI.SS.Formula.Functions;
 using NPOI.Util.Collections;
 using NPOI.XSSF.Streaming.Values;
-using Ows.Sbi;
 using System;
 using System.Collections.Generic;
 using System.IO.Compression;
@@ -17,31 +12,7 @@ using System.Security.Cryptography;
 using System.Timers;
 using System.Windows.Forms;
 using Weldaro;
-using Weldaro.BrokerLogin;
 using Weldaro.Definitions;
-using Weldaro.DLL;
-using Weldaro.Misc;
-using Web;
-using WebSocket4Net;
-using static jsApi.AcceptOrdersResult;
-using static jsApi.Future;
-using static jsApi.JSONMessages;
-using static jsApi.Order;
-using static jsApi.Position;
-using static Weldaro.DLL.StructToPointerConverter;
-using static Weldaro.Function1;
-using static Weldaro.Function2;
-using static Young.Subscriber;
-using static Young.Webグリッドファンクション;
-using static Young.ヤング証券生関数Version03;
-using static Young.ヤング証券関数;
-using static Young.ヤング証券関数2;
-using static Young.環境;
-using static Young.銘柄コード;
-using static Weldaro.Misc.LogUtil;
-using static Weldaro.Access;
-using Tppuplib;
-using static Weldaro.Matsui.Codes;
 using System.Security.Policy;
 using System.Runtime.ConstrainedExecution;
 
@@ -161,7 +132,7 @@ namespace Weldaro.Matsui
 								string name = order.dscrName;
 								BaibaiKbn baibaiKbn = GetBaibaiKbnByMethodKbn((MethodKbn)order.methodKbn);
 								OpenClose openClose = GetOpenCloseByMethodKbn((MethodKbn)order.methodKbn);
-								Weldaro.DLL.Side side = (Weldaro.DLL.Side)order.tradeTypeCD; //売り買い
+								Side side = (Side)order.tradeTypeCD; //売り買い
 								DateTime contractDate = order.tradeDT; // 約定日付
 								DateTime deliveryDate = order.valueDT; // 受渡日付
 								code = string.Format("{0}/{1:00}", order.contractYear, order.contractMonth); // 2020/04
@@ -180,7 +151,7 @@ namespace Weldaro.Matsui
 									con = new MatsuiTodaysContract();
 									con.BrokerType = BrokerType;
 									con.ItemKind = ItemKind.Future;
-									con.BaibaiKbn = DefinitionUtil.GetDispBaibaiKbn(baibaiKbn, openClose, (Weldaro.Definitions.Side)(side == Weldaro.DLL.Side.BUY ? 1 : 2));
+									con.BaibaiKbn = DefinitionUtil.GetDispBaibaiKbn(baibaiKbn, openClose, (Weldaro.Definitions.Side)(side == Side.BUY ? 1 : 2));
 									con.Code = code;
 									con.Name = name;
 									con.ContractDate = contractDate;

@@ -5,17 +5,13 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Web;
 using System.Reflection;
-using Weldaro.Util;
 using System.Security.Cryptography;
-using WebSocket4Net;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using AngleSharp;
 
 using Weldaro.Definitions;
-using BlowFishCS;
 using Newtonsoft.Json;
-using tppuplib.Protocol;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 
 namespace Weldaro.Matsui
@@ -23,8 +19,9 @@ namespace Weldaro.Matsui
     /// <summary>
     /// 松井用Broker
     /// </summary>
-    public class Matsui : Broker
+    public partial class Matsui : Broker
     {
+#if false // 二重定義: Matsui.cs の MarketEnumSet / OrderStateNameSet を使う
         EnumSet<Exchange, Market> MarketEnumSet = new EnumSet<Exchange, Market>(new (Exchange, Market)[]
         {
             (Exchange.東,Market.東1),
@@ -47,6 +44,7 @@ namespace Weldaro.Matsui
            .Append(OrderState.取消中, "取消中")
            .Append(OrderState.失効, "失効")
            .Append(OrderState.エラー, "エラー");
+#endif
 
 
         /// <summary>
@@ -56,16 +54,16 @@ namespace Weldaro.Matsui
         /// <exception cref="Exception"></exception>
         private OrderCollection GetOrders(bool all)
         {
-            var ordLst = new OrderCollection(BrokerTypeArgument.松井, ItemKind.Stock);
+            var ordLst = new OrderCollection(baseBrokerManager.BrokerTypeArgument.松井, ItemKind.Stock);
 
             string path = MakeUri("stock/order/list");
 
             dynamic req = new Codeplex.Data.DynamicJson();
             req.orderNo = 0;
             req.searchOrderKbn = 0;
-            req.sortTerm = new ab<int, int>(4, 1);
-            req.narrowDownTerm = new ai<int>(all ? 0 : 1);
-            req.countTerm = new ae<int, int>(1, 500);
+            req.sortTerm = new { sortKey = 4, sortType = 1 };
+            req.narrowDownTerm = new { narrowDownValue = all ? 0 : 1 };
+            req.countTerm = new { startCount = 1, maxCount = 500 };
 
             string reqBody = req.ToString();
 
@@ -108,7 +106,7 @@ namespace Weldaro.Matsui
             {
                 var newOrder = new MatsuiOrder();
 
-                newOrder.BrokerType = BrokerTypeArgument.松井;
+                newOrder.BrokerType = baseBrokerManager.BrokerTypeArgument.松井;
                 newOrder.ItemKind = ItemKind.Stock;
 
                 newOrder.OrderNumber = order.orderNo.ToString();
@@ -127,11 +125,11 @@ namespace Weldaro.Matsui
                 newOrder.Market = MarketEnumSet.GetTpp((Exchange)order.marketCd);
                 if (order.tradeTypeCd == 3)
                 {
-                    newOrder.Side = Side.買;
+                    newOrder.Side = Definitions.Side.買;
                 }
                 else if(order.tradeTypeCd == 1)
                 {
-                    newOrder.Side = Side.売;
+                    newOrder.Side = Definitions.Side.売;
                 }
                 newOrder.DispBaibaiKbn = DefinitionUtil.GetDispBaibaiKbn(newOrder.BaibaiKbn, newOrder.OpenClose, newOrder.Side);
 
@@ -251,7 +249,7 @@ namespace Weldaro.Matsui
                             }
                         }
                         newOrder.StopTriggerPrice = order.condOrderInfo.triggerPrice.ToDecimal();
-                        newOrder.StopTriggerDir = (newOrder.Side == Side.買) ? StopTriggerDir.上方 : StopTriggerDir.下方;
+                        newOrder.StopTriggerDir = (newOrder.Side == Definitions.Side.買) ? StopTriggerDir.以上 : StopTriggerDir.以下;
 
                     }
                 }
@@ -310,7 +308,7 @@ namespace Weldaro.Matsui
             dynamic req = new Codeplex.Data.DynamicJson();
             req.pinNo = accountSetting.TradePassword;
             req.orderNo = order.OrderNumber;
-            req.cancelOrderInfo = new aj<bool>(true);
+            req.cancelOrderInfo = new { cancelFlg = true };
 
             reqBody = req.ToString();
             var response = PostHtml(path, reqBody);

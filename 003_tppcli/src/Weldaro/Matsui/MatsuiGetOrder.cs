@@ -130,7 +130,7 @@ namespace Weldaro.Matsui
                     {
                         // 成行
 
-                        if (om == OrderMethodFuture.NORMAL)
+                        if (om == OrderMethodFuture.NONE)
                         {
                             o.OrderCondition = OrderCondition.成行;
                         }
@@ -152,7 +152,7 @@ namespace Weldaro.Matsui
                         // 指値
                         o.Price = order.orderPrice.ToDecimal();
 
-                        if (om == OrderMethodFuture.NORMAL)
+                        if (om == OrderMethodFuture.NONE)
                         {
                             o.OrderCondition = OrderCondition.指値;
                         }

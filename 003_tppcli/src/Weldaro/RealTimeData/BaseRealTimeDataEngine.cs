@@ -3,9 +3,7 @@ using System.Net.Http;
 using System.Net.NetworkInformation;
 using Newtonsoft.Json;
 
-using Weldaro.RssPilot;
 using Weldaro.Definitions;
-using Weldaro.Quanolor;
 
 namespace Weldaro.RealTimeData
 {

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 
-using Broker;
+using static Weldaro.Broker;
 using Newtonsoft.Json;
 using Weldaro.Definitions;
 

@@ -1,4 +1,3 @@
-using Framework;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,7 +34,7 @@ namespace Weldaro.ClientDefinitions.SortItem
 				{
 					name = info.Name;
 				}
-				if (TategyokuKbn == TategyokuKbn.Entry)
+				if (TategyokuKbn == TategyokuKbn.現物)
 				{
 					return $"{Broker.ToString()} {Code} {name} {TategyokuKbn.ToString()} { AzukariKbn.ToString()} 数量:{Qty}";
 				}

@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using UpdateServer;
+using Xunit;
+
+namespace Tests
+{
+    public class UpdaterTests
+    {
+        // UpdateFiles reads upurl.txt from the current folder
+        static void WithUpurl(string url, Action test)
+        {
+            File.WriteAllText("upurl.txt", url);
+            try { test(); }
+            finally { File.Delete("upurl.txt"); }
+        }
+
+        static string TempDir()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Fact]
+        public void UpdateFiles_DownloadsChangedFile_LeavesUnchangedOne()
+        {
+            string site = TempDir(), dest = TempDir();
+            Directory.CreateDirectory(Path.Combine(site, "mainFiles", "sub"));
+            File.WriteAllText(Path.Combine(site, "mainFiles", "sub", "a.txt"), "new");
+            File.WriteAllText(Path.Combine(site, "mainFiles", "b.txt"), "same");
+            Directory.CreateDirectory(Path.Combine(dest, "sub"));
+            File.WriteAllText(Path.Combine(dest, "sub", "a.txt"), "old");
+            var unchanged = Path.Combine(dest, "b.txt");
+            File.WriteAllText(unchanged, "same");
+            var stamp = new DateTime(2000, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            File.SetLastWriteTimeUtc(unchanged, stamp);
+
+            using (var server = new UpdateSite(site))
+                WithUpurl(server.UpinfoUrl, () => Assert.True(Tppuplib.Tppuplib.UpdateFiles(dest, true, false, false)));
+
+            Assert.Equal("new", File.ReadAllText(Path.Combine(dest, "sub", "a.txt")));
+            Assert.Equal(stamp, File.GetLastWriteTimeUtc(unchanged));
+        }
+
+        [Fact]
+        public void UpdateFiles_SiteUnreachable_ThrowsOwnError()
+        {
+            WithUpurl("http://127.0.0.1:18000/info/upinfo.json", () =>
+            {
+                var ex = Assert.Throws<Exception>(() => Tppuplib.Tppuplib.UpdateFiles(TempDir(), true, false, false));
+                Assert.Equal("更新情報の取得に失敗しました", ex.Message);
+            });
+        }
+    }
+}
