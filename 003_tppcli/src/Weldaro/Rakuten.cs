@@ -13,8 +13,7 @@ using AngleSharp.Html.Parser;
 
 using Codeplex.Data;
 
-using GlobalCommon;
-using baseBrokerManager;
+using static Weldaro.baseBrokerManager;
 
 using Weldaro.Definitions;
 
@@ -636,7 +635,7 @@ namespace Weldaro
         {
             var engine = new System.Net.WebClient();
             engine.Encoding = Encoding.GetEncoding("EUC-JP");
-            string html = engine.DownloadString("https://www.rakuten-sec.co.jp/ITS/Companyfile/margin_restriction.html");
+            string html = engine.DownloadString(HostMap.Map("https://www.rakuten-sec.co.jp/ITS/Companyfile/margin_restriction.html"));
 
             HtmlParser parser = new AngleSharp.Html.Parser.HtmlParser();
             var bodyDoc = parser.ParseDocument(html);
@@ -2283,10 +2282,7 @@ namespace Weldaro
             {
                 return PreStockOpenOrder(order);
             }
-            else if (order.ItemKind == ItemKind.Strategy)
-            {
-                return "";
-            }else
+            else
             {
                 return "";
             }
@@ -2297,10 +2293,6 @@ namespace Weldaro
             if (order.ItemKind == ItemKind.Stock)
             {
                  PostStockOpenOrder(order, reqBoduy);
-            }
-            else if (order.ItemKind == ItemKind.Strategy)
-            {
-                return "";
             }
             else
             {
