@@ -233,12 +233,27 @@ namespace DevExpress.XtraEditors
             buttonControls.Clear();
             foreach (EditorButton b in ShownButtons.Where(b => b.Visible))
             {
-                var btn = new Button { Text = b.DisplayText, Width = (b.Width > 0 ? b.Width : 16) + 4, Dock = DockStyle.Right, TabStop = false, Padding = Padding.Empty, Enabled = b.Enabled };
+                var btn = new GlyphButton { Text = b.DisplayText, Width = (b.Width > 0 ? b.Width : 16) + 2, Dock = DockStyle.Right, Enabled = b.Enabled };
                 btn.Click += (s, e) => OnClickButton(new EditorButtonObjectInfoArgs(b));
                 Controls.Add(btn);
                 buttonControls.Add(btn);
             }
             MaskBox.BringToFront();
+        }
+
+        /// <summary>A small push button that does not take the focus from the text.</summary>
+        sealed class GlyphButton : Control
+        {
+            bool pressed;
+            public GlyphButton() { SetStyle(ControlStyles.Selectable, false); SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true); }
+            protected override void OnMouseDown(MouseEventArgs e) { pressed = true; Invalidate(); base.OnMouseDown(e); }
+            protected override void OnMouseUp(MouseEventArgs e) { pressed = false; Invalidate(); base.OnMouseUp(e); }
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                ControlPaint.DrawButton(e.Graphics, ClientRectangle, pressed ? ButtonState.Pushed : ButtonState.Normal);
+                TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
+            }
         }
 
         protected virtual void OnClickButton(EditorButtonObjectInfoArgs buttonInfo)

@@ -170,6 +170,14 @@ namespace DevExpress.Utils
             a.backColor = backColor; a.backColor2 = backColor2; a.borderColor = borderColor; a.foreColor = foreColor; a.font = font;
         }
 
+        /// <summary>Takes over the colours and font that the other appearance sets.</summary>
+        internal void MergeFrom(AppearanceObject a)
+        {
+            if (!a.backColor.IsEmpty) backColor = a.backColor;
+            if (!a.foreColor.IsEmpty) foreColor = a.foreColor;
+            if (a.font != null) font = a.font;
+        }
+
         internal ContentAlignment Alignment(ContentAlignment def) =>
             TextOptions.HAlignment == HorzAlignment.Near ? ContentAlignment.MiddleLeft :
             TextOptions.HAlignment == HorzAlignment.Far ? ContentAlignment.MiddleRight :

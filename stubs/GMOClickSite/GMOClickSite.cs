@@ -18,7 +18,7 @@ using System.Web;
 
 namespace GMOClickSite
 {
-    public class GMOClickSite : IDisposable
+    public class GMOSite : IDisposable
     {
         const string Waiting = "注文中", Done = "約定", Cancelled = "取消完了";
         static readonly Encoding Sjis = Encoding.GetEncoding("Shift_JIS");
@@ -58,7 +58,7 @@ namespace GMOClickSite
         readonly Dictionary<string, Session> sessions = new Dictionary<string, Session>();
         int seq = 1000000000;
 
-        public GMOClickSite(string user, string password, string pin, int port = 18050)
+        public GMOSite(string user, string password, string pin, int port = 18050)
         {
             this.user = user; this.password = password; this.pin = pin;
             AddStock("7203", "トヨタ自動車", 2800);
@@ -147,8 +147,8 @@ namespace GMOClickSite
                         return LoginPage("<p class=\"error\">認証に失敗しました。ユーザーIDとパスワードを正しく入力してください。</p>");
                     string sid = Guid.NewGuid().ToString("N"), device = ctx.Request.Cookies["application"]?.Value ?? Guid.NewGuid().ToString("N");
                     s = sessions[sid] = new Session { Authed = !RequireMailAuth, Device = device };
-                    ctx.Response.Headers.Add("Set-Cookie", "sessionId=" + sid + "; Path=/");
-                    ctx.Response.Headers.Add("Set-Cookie", "application=" + device + "; Path=/");
+                    ctx.Response.Headers.Add("Set-Cookie", "sessionId=" + sid + "; Domain=.click-sec.com; Path=/");
+                    ctx.Response.Headers.Add("Set-Cookie", "application=" + device + "; Domain=.click-sec.com; Path=/");
                     if (s.Authed) return MyPage();
                     s.Mf = Guid.NewGuid().ToString("N"); s.MfAt = DateTime.Now;
                     string sso = "http://127.0.0.1:" + ctx.Request.Url.Port + "/loginweb/";
@@ -159,7 +159,7 @@ namespace GMOClickSite
                     if (s == null || s.Mf == null || f["device_id"] != s.Device) return "{\"responseStatus\":\"46\"}";
                     if (s.MfState == 0) { MfAuthWaiting++; Monitor.Wait(gate, PollSeconds * 1000); MfAuthWaiting--; }
                     if (s.MfState == 2) return "{\"responseStatus\":\"43\"}";
-                    if (s.MfState == 1) { s.Authed = true; s.Mf = null; return "{\"responseStatus\":\"0\",\"redirectUrl\":\"https://sec-sso.click-sec.com/loginweb/\"}"; }
+                    if (s.MfState == 1) { s.Authed = true; return "{\"responseStatus\":\"0\",\"redirectUrl\":\"https://sec-sso.click-sec.com/loginweb/\"}"; }
                     return DateTime.Now - s.MfAt > TimeSpan.FromMinutes(10) ? "{\"responseStatus\":\"42\"}" : "{\"responseStatus\":\"45\"}";
                 case "/loginweb/mfApprove":
                 case "/loginweb/mfReject":
@@ -581,7 +581,7 @@ namespace GMOClickSite
 
         static void Main(string[] args)
         {
-            var site = new GMOClickSite(args.Length > 0 ? args[0] : "user", args.Length > 1 ? args[1] : "pass", args.Length > 2 ? args[2] : "1234") { RequireMailAuth = args.Contains("--mail") };
+            var site = new GMOSite(args.Length > 0 ? args[0] : "user", args.Length > 1 ? args[1] : "pass", args.Length > 2 ? args[2] : "1234") { RequireMailAuth = args.Contains("--mail") };
             site.MailSent += Console.WriteLine;
             Console.WriteLine("GMO Click stand-in: sec-sso on 127.0.0.1:18050, kabu on :18051, deri on :18052 (hosts mapped in hostmap.txt)");
             Thread.Sleep(Timeout.Infinite);

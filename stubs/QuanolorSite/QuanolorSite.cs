@@ -366,23 +366,20 @@ namespace QuanolorSite
             var stocks = Positions.Where(p => p.Kind == "stock" && p.Symbol == code && p.AccountType == stockAccount).ToList();
             if (margins.Sum(p => p.Qty - Hold(p)) < qty) throw Result("K01360");
             if (!receipt && stocks.Sum(p => p.Qty - Hold(p)) < qty) throw Result("K01362");
-            decimal amount = 0, rest = qty;
-            var touched = new List<Position>();
-            foreach (var p in margins)
+            List<(Position p, decimal take)> Take(List<Position> list)
             {
-                decimal take = Math.Min(rest, p.Qty - Hold(p));
-                amount += take * p.Price; rest -= take; p.Qty -= take; touched.Add(p);
-                if (rest == 0) break;
+                decimal rest = qty;
+                var r = new List<(Position, decimal)>();
+                foreach (var p in list) { decimal t = Math.Min(rest, p.Qty - Hold(p)); if (t > 0) { r.Add((p, t)); rest -= t; } }
+                return r;
             }
-            if (receipt && amount > StockLimit()) { foreach (var p in touched) p.Qty += qty; throw Result("21"); }   // 差し戻してから断る
-            rest = qty;
+            var takes = Take(margins);
+            decimal amount = takes.Sum(t => t.take * t.p.Price);
+            if (receipt && amount > StockLimit()) throw Result("21");
+            if (!receipt) takes.AddRange(Take(stocks));
+            foreach (var (p, take) in takes) p.Qty -= take;
+            var touched = takes.Select(t => t.p).ToList();
             if (receipt) touched.Add(new Position { Id = NextId("E"), Kind = "stock", Symbol = code, Exchange = o.Exchange, AccountType = stockAccount, Price = amount / qty, Qty = qty });
-            else foreach (var p in stocks)
-                {
-                    decimal take = Math.Min(rest, p.Qty - Hold(p));
-                    p.Qty -= take; rest -= take; touched.Add(p);
-                    if (rest == 0) break;
-                }
             Positions.AddRange(touched.Where(p => !Positions.Contains(p)));
             Positions.RemoveAll(p => p.Qty == 0);
             Cash += receipt ? -amount : amount;
@@ -601,6 +598,9 @@ namespace QuanolorSite
             try { await entry.Item1.Pump(w, ctx.CancellationToken); }
             finally { lock (sync) quoteFeeds.Remove(entry); }
         }
+
+        /// <summary>Number of open order-notification streams.</summary>
+        public int OrderSubscribers { get { lock (sync) return orderFeeds.Count; } }
 
         /// <summary>Number of open quote streams that ask for the symbol.</summary>
         public int QuoteSubscribers(string code) { lock (sync) return quoteFeeds.Count(f => f.tickets.Any(t => t.Symbol == code)); }

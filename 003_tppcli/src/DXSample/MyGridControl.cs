@@ -7,11 +7,8 @@ using System.ComponentModel;
 using System.Drawing;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Registrator;
-using DevExpress.XtraGrid.Views.Layout;
 using System.Reflection;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Grid.Handler;
 using DevExpress.XtraGrid.Views.Grid;
 namespace DXSample {
 	[DesignerCategory("")]

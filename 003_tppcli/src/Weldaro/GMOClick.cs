@@ -15,8 +15,6 @@ using System.Net.WebSockets;
 
 using System.Web;
 
-using WebSocket4Net;
-
 using AngleSharp;
 using AngleSharp.Html.Parser;
 using AngleSharp.Dom;
@@ -26,9 +24,9 @@ using System.Windows.Forms;
 
 using Newtonsoft.Json;
 
-using static baseBrokerManager;
-using static baseBrokerManager.CommandOpenOrder;
-using static baseBrokerManager.CommandAuth2FA;
+using static Weldaro.baseBrokerManager;
+using static Weldaro.baseBrokerManager.CommandOpenOrder;
+using static Weldaro.baseBrokerManager.CommandAuth2FA;
 using static Weldaro.GMOClick;
 
 
@@ -285,6 +283,7 @@ namespace Weldaro
 
             // 口座情報は別ページを取得しているので、それぞれのページで確認する
             brokerAccountRegistInfo.ParserHaveMargin(html, ((GMOClickParser)this.parser).RegistInfoHaveMargin);
+            brokerAccountRegistInfo.ParserHaveFuture(html, ((GMOClickParser)this.parser).RegistInfoHaveFuture);
             // 特定口座かどうかは registInfo.do で確認
             html = engine.RawGet(baseUrl+"/mypage/registInfo.do");
             brokerAccountRegistInfo.ParserIsTokutei(html, ((GMOClickParser)this.parser).RegistInfoIsTokutei);
@@ -471,7 +470,7 @@ namespace Weldaro
             StockInfo info = null;
 
             string req_body = "searchKey="+code;
-            string html = engine.RawPost(baseUrl + "/kabu/generalMeigaraSearch.do", req_body);
+            string html = PostHtml(baseUrl + "/kabu/generalMeigaraSearch.do", req_body);
             // 一つも検索できないと、kabu/meigaraHeader-shared.jspに飛ばされる
             if (html.Contains("入力された銘柄検索キーワードに合致する銘柄は")) {
                 // 見つからなかった
@@ -529,7 +528,7 @@ namespace Weldaro
             // ログイン後に以下のURLで参照できます。
             // 信用取引に係る自社検討銘柄を見る
             //  https://kabu.click-sec.com/sec1/pc/index.html#/auth/attentionStock
-            string html = engine.RawGet(baseUrl + "/kabu/attentionStock.do?categoryCode=0200");
+            string html = GetHtml(baseUrl + "/kabu/attentionStock.do?categoryCode=0200");
 
             var p = new HtmlParser();
             var doc = p.ParseDocument(html);
@@ -1560,7 +1559,7 @@ namespace Weldaro
             AccountSetting ac = AccountSettingGetFunc();
             string limitPrice = "";
             bool marketOrder = false;
-            if (arg.CorrectNariyukiOrSasine == CorrectOrderArgument.NariyukiOrSasineEnum.成り行きへ) {
+            if (arg.CorrectNariyukiOrSasine == CorrectOrderArgument.NariyukiOrSasine.Nariyuki) {
                 marketOrder = true;
             }
             else {
@@ -2000,7 +1999,7 @@ namespace Weldaro
                 det.Expenses = doc.GetElementById($"sundryExpenses{n}").TextContent.Replace("円", "").ToInt();
 
                 det.Market = rec.Market;
-                det.TradeDay = DateTime.Parse("20" + text);
+                det.TradeDay = rec.TradeDay;
                 rec.Details.Add(det);
 
                 if (rec != portfolio) {
@@ -2212,6 +2211,7 @@ namespace Weldaro
 
         public override string PreOpenOrder(InputOrder order)
         {
+            if (order.ItemKind != Definitions.ItemKind.Stock) return "";
             return PreOpenOrderMain(order);
         }
 

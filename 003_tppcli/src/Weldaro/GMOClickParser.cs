@@ -6,6 +6,7 @@ using AngleSharp;
 using AngleSharp.Html.Parser;
 using AngleSharp.Dom;
 using Newtonsoft.Json;
+using static Weldaro.baseBrokerManager;
 
 namespace Weldaro
 {

@@ -44,8 +44,6 @@ using QuanolorNext;
 using NPOI.POIFS;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
-using DevExpress.XtraLayout.Customization;
-using DevExpress.XtraLayout.Utils;
 using shift;
 
 

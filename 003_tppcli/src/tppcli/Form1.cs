@@ -10,14 +10,11 @@
  */
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
-using DevExpress.Utils.Win;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Layout.Customization;
 using DevExpress.XtraLayout;
-using DevExpress.XtraLayout.Helpers;
 using DevExpress.XtraSplashScreen;
 using Newtonsoft.Json;
 using NPOI.HPSF;

@@ -13,7 +13,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout.Events;
 using DevExpress.XtraLayout;
 using Newtonsoft.Json;
 using tppcli.Properties;

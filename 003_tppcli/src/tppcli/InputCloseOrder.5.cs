@@ -13,7 +13,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using NDde.Client;
-using DevExpress.XtraLayout.Helpers;
 using static tppcli.KabuStationControl;
 using DevExpress.XtraEditors.Controls;
 using com;

@@ -4,7 +4,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
-using DevExpress.XtraEditors.Popup;
 using DevExpress.XtraEditors.Repository;
 using Helper;
 using System;

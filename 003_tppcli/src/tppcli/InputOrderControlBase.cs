@@ -8,10 +8,8 @@ using System.Windows.Forms;
 using Weldaro;
 using Weldaro.Definitions;
 using static Weldaro.baseBrokerManager;
-using DevExpress.Utils.Menu;
 using DevExpress.XtraBars;
 using tppcli.BoardControl;
-using DevExpress.Utils.Layout;
 using tppcli.UserControls;
 using DevExpress.XtraEditors;
 

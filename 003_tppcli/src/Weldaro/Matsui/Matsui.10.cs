@@ -1,4 +1,3 @@
-
 using Codeplex.Data;
 
 namespace Weldaro.Matsui

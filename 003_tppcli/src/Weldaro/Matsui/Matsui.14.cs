@@ -58,6 +58,7 @@ namespace Weldaro.Matsui
         #region マッピング
         Market GetMarket(Exchange exchange) => MarketEnumSet.GetTpp(exchange);
 
+        // MethodKbn の十の位: 1 制度, 2 一般, 3 一日, 4 先物・OP, 5 一日先物; 一の位: 1 新規, 2 返済, 3 現引, 4 現渡
         static BaibaiKbn GetBaibaiKbnByMethodKbn(MethodKbn m)
         {
             if (m <= MethodKbn.BUNBAI) return BaibaiKbn.現物;

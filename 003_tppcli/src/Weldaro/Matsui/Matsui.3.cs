@@ -65,7 +65,7 @@ namespace Weldaro.Matsui
         {
             IPOCollection result = new IPOCollection(baseBrokerManager.BrokerTypeArgument.松井);
 
-            if (SessionIdWeb == "")
+            if (SessionIdWeb == "" && !LoginWeb())
             {
                 return result;
             }

@@ -230,6 +230,7 @@ namespace Weldaro.Quanolor
         WHILE_SEND_DELETE_OR_MODIFY = 4, //訂取消送信中
         DONE = 5,
         DELETED = 10, //取消済
+        ERROR = 11, //エラー
     }
     #endregion
 

@@ -32,8 +32,8 @@ namespace Weldaro.Quanolor
                 AccountType accountType = (AccountType)item["accountType"];
                 position.AzukariKbn = accountType == AccountType.IPPAN ? AzukariKbn.一般 : accountType == AccountType.TOKUTEI ? AzukariKbn.特定 : accountType == AccountType.SOGO ? AzukariKbn.法人 : AzukariKbn.なし;
                 position.Code = item["symbol"];
-                if (item.buySell == 1) position.Side = Side.売;
-                else if (item.buySell == 2) position.Side = Side.買;
+                if (item.buySell == 1) position.Side = Definitions.Side.売;
+                else if (item.buySell == 2) position.Side = Definitions.Side.買;
                 int marginTradeType = (int)item.marginTradeType;
                 if (marginTradeType == 1) position.MarginKbn = MarginKbn.制度;
                 else if (marginTradeType == 2) position.MarginKbn = MarginKbn.一般;

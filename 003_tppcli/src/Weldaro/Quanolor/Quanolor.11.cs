@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using Weldaro.Definitions;
 using static Weldaro.Definitions.DefinitionUtil;
+using static Weldaro.baseBrokerManager;
 
 namespace Weldaro.Quanolor
 {
@@ -81,18 +82,18 @@ namespace Weldaro.Quanolor
 			int sell_buy = 0;
 			if (order != null)
 			{
-				if (order.Side == Side.買) { sell_buy = 2; }
-				if (order.Side == Side.売) { sell_buy = 1; }
+				if (order.Side == Definitions.Side.買) { sell_buy = 2; }
+				if (order.Side == Definitions.Side.売) { sell_buy = 1; }
 			}
 			else if (position != null)
 			{
-				if (position.Side == Side.買) { sell_buy = 1; } // 返済時は売却
-				if (position.Side == Side.売) { sell_buy = 2; }
+				if (position.Side == Definitions.Side.買) { sell_buy = 1; } // 返済時は売却
+				if (position.Side == Definitions.Side.売) { sell_buy = 2; }
 			}
 			json.buySell = sell_buy;
 
 			//  銘柄市場コード
-			Market market = (order != null) ? order.Market : position.InputOrders[0].Market;
+			Definitions.Market market = (order != null) ? order.Market : position.InputOrders[0].Market;
 
 			// 有効期限 
 			DateTime nouki = GetEnableTradeDay(DateTime.Now, market);

@@ -7,12 +7,10 @@ namespace Weldaro.Quanolor
 	using System.Collections.Generic;
 	using System.Security.Cryptography.X509Certificates;
 	using Codeplex.Data;
+	using Grpc.Core;
 
-	using Bprofile;
-	using Util;
-	using baseBrokerManager;
+	using static Weldaro.baseBrokerManager;
 	using Weldaro.RealTimeData;
-	using Plugin;
 	using Weldaro.Definitions;
 
 	public partial class Quanolor : Broker
@@ -214,6 +212,15 @@ MrY=
 		}
 
 
+		/// <summary>
+		/// gRPCのチャネル。ホスト設定(HostMap)が http:// の宛先に置き換えたときは証明書なしで繋ぐ
+		/// </summary>
+		private static Grpc.Core.Channel MakeChannel(string host, int port)
+		{
+			Uri uri = new Uri(HostMap.Map($"https://{host}:{port}/"));
+			return new Grpc.Core.Channel(uri.Host, uri.Port, uri.Scheme == "http" ? Grpc.Core.ChannelCredentials.Insecure : new Grpc.Core.SslCredentials(cert), KeepAliveChannelOptions());
+		}
+
 		public class PushClient
 		{
 			public string AccessToken { get; set; } = "";
@@ -262,8 +269,7 @@ MrY=
 			public OrderPushClient()
 			{
 				targetHost = "prod.pushorder.api.kabu.co.jp";
-				var pushSslCert = new Grpc.Core.SslCredentials(cert);
-				Channel = new Grpc.Core.Channel(targetHost, targetPort, pushSslCert, KeepAliveChannelOptions());
+				Channel = MakeChannel(targetHost, targetPort);
 				client = new global::Quanolor.ApiNext.Dist.GRPCProto.OrderNotificationService.OrderNotificationServiceClient(Channel);
 			}
 
@@ -296,7 +302,7 @@ MrY=
 
 						request.NotifyOrderStatusChanged = true;
 						request.NotifyPositionStatusChanged = true;
-						var oct = global::Quanolor.ApiNext.Dist.GRPCProto.OrderCommodityTypeEnum.OrderCommodityAll;
+						var oct = global::Quanolor.ApiNext.Dist.GRPCProto.OrderCommodityTypeEnum.AllCommodityTypes;
 						request.CommodityTypes.Add(oct);
 
 						using (var streamingCall = client.OrderNotifyStream(request, Metadata, null, CancelToken.Token))
@@ -355,12 +361,12 @@ MrY=
 					{
 						receivedAny = true;
 						var order = streamReader.Current;
-						if (order.ResponseType == global::Quanolor.ApiNext.Dist.GRPCProto.ResponseTypeEnum.Disconnection)
+						if (order.ResponseType == global::Quanolor.ApiNext.Dist.GRPCProto.ResponseTypeEnum.DisconnectNotification)
 						{
 							System.Console.WriteLine("切断通知受信[切断理由:{0}]", order.DisconnectReason);
 							break;
 						}
-						if (order.ResponseType == global::Quanolor.ApiNext.Dist.GRPCProto.ResponseTypeEnum.Notification)
+						if (order.ResponseType == global::Quanolor.ApiNext.Dist.GRPCProto.ResponseTypeEnum.DataDistribution)
 						{
 							System.Console.WriteLine("*********************************");
 							var orderInfo = order.Order;

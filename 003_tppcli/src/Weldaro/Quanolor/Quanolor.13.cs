@@ -3,12 +3,10 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
-using WebSocket4Net;
 using Weldaro.Definitions;
 using Weldaro.RealTimeData;
 using Grpc.Core;
 using Quanolor.ApiNext.Dist.GRPCProto;
-using BlowFish;
 using System.Threading;
 using System.Collections.Concurrent;
 using Microsoft.Win32;
@@ -23,71 +21,71 @@ namespace Weldaro.Quanolor
 
             public List<QuanolorElementClass> ElementList = new List<QuanolorElementClass>()
             {
-                new QuanolorElementClass(ElementIdEnum.CurrentPrice, Element.現在値, null),
-                new QuanolorElementClass(ElementIdEnum.CurrentPriceTime, Element.現在値時刻, TimeFormatter),
-                new QuanolorElementClass(ElementIdEnum.OpeningPrice, Element.始値, null),
-                new QuanolorElementClass(ElementIdEnum.OpeningPriceTime, Element.始値時刻, TimeFormatter),
-                new QuanolorElementClass(ElementIdEnum.HighPrice, Element.高値, null),
-                new QuanolorElementClass(ElementIdEnum.HighPriceTime, Element.高値時刻, TimeFormatter),
-                new QuanolorElementClass(ElementIdEnum.LowPrice, Element.安値, null),
-                new QuanolorElementClass(ElementIdEnum.LowPriceTime, Element.安値時刻, TimeFormatter),
-                new QuanolorElementClass(ElementIdEnum.PreviousClose, Element.前日終値, null),
-                new QuanolorElementClass(ElementIdEnum.TradingVolume, Element.出来高, null),
-                new QuanolorElementClass(ElementIdEnum.ChangePreviousClose, Element.前日比, null),
-                new QuanolorElementClass(ElementIdEnum.ChangePreviousClosePer, Element.前日比率, null),
-                new QuanolorElementClass(ElementIdEnum.CurrentPriceChangeStatus, Element.現在値ティック, null),
-                new QuanolorElementClass(ElementIdEnum.CurrentPriceStatus, Element.現在値フラグ, v => GetDayPriceStatus(v)),
-                new QuanolorElementClass(ElementIdEnum.TradingValue, Element.売買代金, v => (TppExtensions.ToDecimal(v) / 1000m).ToString()),
+                new QuanolorElementClass(ElementIdEnum.Price, Element.現在値, null),
+                new QuanolorElementClass(ElementIdEnum.PriceTime, Element.現在値時刻, TimeFormatter),
+                new QuanolorElementClass(ElementIdEnum.Open, Element.始値, null),
+                new QuanolorElementClass(ElementIdEnum.OpenTime, Element.始値時刻, TimeFormatter),
+                new QuanolorElementClass(ElementIdEnum.High, Element.高値, null),
+                new QuanolorElementClass(ElementIdEnum.HighTime, Element.高値時刻, TimeFormatter),
+                new QuanolorElementClass(ElementIdEnum.Low, Element.安値, null),
+                new QuanolorElementClass(ElementIdEnum.LowTime, Element.安値時刻, TimeFormatter),
+                new QuanolorElementClass(ElementIdEnum.Close, Element.前日終値, null),
+                new QuanolorElementClass(ElementIdEnum.DayVolume, Element.出来高, null),
+                new QuanolorElementClass(ElementIdEnum.Change, Element.前日比, null),
+                new QuanolorElementClass(ElementIdEnum.PercentChange, Element.前日比率, null),
+                new QuanolorElementClass(ElementIdEnum.DayPriceCompare, Element.現在値ティック, null),
+                new QuanolorElementClass(ElementIdEnum.DayPriceStatus, Element.現在値フラグ, v => GetDayPriceStatus(v)),
+                new QuanolorElementClass(ElementIdEnum.Turnover, Element.売買代金, v => (TppExtensions.ToDecimal(v) / 1000m).ToString()),
                 new QuanolorElementClass(ElementIdEnum.Vwap, Element.VWAP, null),
-                new QuanolorElementClass(ElementIdEnum.Sell1Price, Element.売気配値段1, null),
-                new QuanolorElementClass(ElementIdEnum.Sell2Price, Element.売気配値段2, null),
-                new QuanolorElementClass(ElementIdEnum.Sell3Price, Element.売気配値段3, null),
-                new QuanolorElementClass(ElementIdEnum.Sell4Price, Element.売気配値段4, null),
-                new QuanolorElementClass(ElementIdEnum.Sell5Price, Element.売気配値段5, null),
-                new QuanolorElementClass(ElementIdEnum.Sell6Price, Element.売気配値段6, null),
-                new QuanolorElementClass(ElementIdEnum.Sell7Price, Element.売気配値段7, null),
-                new QuanolorElementClass(ElementIdEnum.Sell8Price, Element.売気配値段8, null),
-                new QuanolorElementClass(ElementIdEnum.Sell9Price, Element.売気配値段9, null),
-                new QuanolorElementClass(ElementIdEnum.Sell10Price, Element.売気配値段10, null),
-                new QuanolorElementClass(ElementIdEnum.Sell1Qty, Element.売気配数量1, null),
-                new QuanolorElementClass(ElementIdEnum.Sell2Qty, Element.売気配数量2, null),
-                new QuanolorElementClass(ElementIdEnum.Sell3Qty, Element.売気配数量3, null),
-                new QuanolorElementClass(ElementIdEnum.Sell4Qty, Element.売気配数量4, null),
-                new QuanolorElementClass(ElementIdEnum.Sell5Qty, Element.売気配数量5, null),
-                new QuanolorElementClass(ElementIdEnum.Sell6Qty, Element.売気配数量6, null),
-                new QuanolorElementClass(ElementIdEnum.Sell7Qty, Element.売気配数量7, null),
-                new QuanolorElementClass(ElementIdEnum.Sell8Qty, Element.売気配数量8, null),
-                new QuanolorElementClass(ElementIdEnum.Sell9Qty, Element.売気配数量9, null),
-                new QuanolorElementClass(ElementIdEnum.Sell10Qty, Element.売気配数量10, null),
-                new QuanolorElementClass(ElementIdEnum.Buy1Price, Element.買気配値段1, null),
-                new QuanolorElementClass(ElementIdEnum.Buy2Price, Element.買気配値段2, null),
-                new QuanolorElementClass(ElementIdEnum.Buy3Price, Element.買気配値段3, null),
-                new QuanolorElementClass(ElementIdEnum.Buy4Price, Element.買気配値段4, null),
-                new QuanolorElementClass(ElementIdEnum.Buy5Price, Element.買気配値段5, null),
-                new QuanolorElementClass(ElementIdEnum.Buy6Price, Element.買気配値段6, null),
-                new QuanolorElementClass(ElementIdEnum.Buy7Price, Element.買気配値段7, null),
-                new QuanolorElementClass(ElementIdEnum.Buy8Price, Element.買気配値段8, null),
-                new QuanolorElementClass(ElementIdEnum.Buy9Price, Element.買気配値段9, null),
-                new QuanolorElementClass(ElementIdEnum.Buy10Price, Element.買気配値段10, null),
-                new QuanolorElementClass(ElementIdEnum.Buy1Qty, Element.買気配数量1, null),
-                new QuanolorElementClass(ElementIdEnum.Buy2Qty, Element.買気配数量2, null),
-                new QuanolorElementClass(ElementIdEnum.Buy3Qty, Element.買気配数量3, null),
-                new QuanolorElementClass(ElementIdEnum.Buy4Qty, Element.買気配数量4, null),
-                new QuanolorElementClass(ElementIdEnum.Buy5Qty, Element.買気配数量5, null),
-                new QuanolorElementClass(ElementIdEnum.Buy6Qty, Element.買気配数量6, null),
-                new QuanolorElementClass(ElementIdEnum.Buy7Qty, Element.買気配数量7, null),
-                new QuanolorElementClass(ElementIdEnum.Buy8Qty, Element.買気配数量8, null),
-                new QuanolorElementClass(ElementIdEnum.Buy9Qty, Element.買気配数量9, null),
-                new QuanolorElementClass(ElementIdEnum.Buy10Qty, Element.買気配数量10, null),
-                new QuanolorElementClass(ElementIdEnum.OverSellQty, Element.OVER, null),
-                new QuanolorElementClass(ElementIdEnum.UnderBuyQty, Element.UNDER, null),
-                new QuanolorElementClass(ElementIdEnum.MarketOrderSellQty, Element.売成行数量, null),
-                new QuanolorElementClass(ElementIdEnum.MarketOrderBuyQty, Element.買成行数量, null),
+                new QuanolorElementClass(ElementIdEnum.Ask1, Element.売気配値段1, null),
+                new QuanolorElementClass(ElementIdEnum.Ask2, Element.売気配値段2, null),
+                new QuanolorElementClass(ElementIdEnum.Ask3, Element.売気配値段3, null),
+                new QuanolorElementClass(ElementIdEnum.Ask4, Element.売気配値段4, null),
+                new QuanolorElementClass(ElementIdEnum.Ask5, Element.売気配値段5, null),
+                new QuanolorElementClass(ElementIdEnum.Ask6, Element.売気配値段6, null),
+                new QuanolorElementClass(ElementIdEnum.Ask7, Element.売気配値段7, null),
+                new QuanolorElementClass(ElementIdEnum.Ask8, Element.売気配値段8, null),
+                new QuanolorElementClass(ElementIdEnum.Ask9, Element.売気配値段9, null),
+                new QuanolorElementClass(ElementIdEnum.Ask10, Element.売気配値段10, null),
+                new QuanolorElementClass(ElementIdEnum.AskSize1, Element.売気配数量1, null),
+                new QuanolorElementClass(ElementIdEnum.AskSize2, Element.売気配数量2, null),
+                new QuanolorElementClass(ElementIdEnum.AskSize3, Element.売気配数量3, null),
+                new QuanolorElementClass(ElementIdEnum.AskSize4, Element.売気配数量4, null),
+                new QuanolorElementClass(ElementIdEnum.AskSize5, Element.売気配数量5, null),
+                new QuanolorElementClass(ElementIdEnum.AskSize6, Element.売気配数量6, null),
+                new QuanolorElementClass(ElementIdEnum.AskSize7, Element.売気配数量7, null),
+                new QuanolorElementClass(ElementIdEnum.AskSize8, Element.売気配数量8, null),
+                new QuanolorElementClass(ElementIdEnum.AskSize9, Element.売気配数量9, null),
+                new QuanolorElementClass(ElementIdEnum.AskSize10, Element.売気配数量10, null),
+                new QuanolorElementClass(ElementIdEnum.Bid1, Element.買気配値段1, null),
+                new QuanolorElementClass(ElementIdEnum.Bid2, Element.買気配値段2, null),
+                new QuanolorElementClass(ElementIdEnum.Bid3, Element.買気配値段3, null),
+                new QuanolorElementClass(ElementIdEnum.Bid4, Element.買気配値段4, null),
+                new QuanolorElementClass(ElementIdEnum.Bid5, Element.買気配値段5, null),
+                new QuanolorElementClass(ElementIdEnum.Bid6, Element.買気配値段6, null),
+                new QuanolorElementClass(ElementIdEnum.Bid7, Element.買気配値段7, null),
+                new QuanolorElementClass(ElementIdEnum.Bid8, Element.買気配値段8, null),
+                new QuanolorElementClass(ElementIdEnum.Bid9, Element.買気配値段9, null),
+                new QuanolorElementClass(ElementIdEnum.Bid10, Element.買気配値段10, null),
+                new QuanolorElementClass(ElementIdEnum.BidSize1, Element.買気配数量1, null),
+                new QuanolorElementClass(ElementIdEnum.BidSize2, Element.買気配数量2, null),
+                new QuanolorElementClass(ElementIdEnum.BidSize3, Element.買気配数量3, null),
+                new QuanolorElementClass(ElementIdEnum.BidSize4, Element.買気配数量4, null),
+                new QuanolorElementClass(ElementIdEnum.BidSize5, Element.買気配数量5, null),
+                new QuanolorElementClass(ElementIdEnum.BidSize6, Element.買気配数量6, null),
+                new QuanolorElementClass(ElementIdEnum.BidSize7, Element.買気配数量7, null),
+                new QuanolorElementClass(ElementIdEnum.BidSize8, Element.買気配数量8, null),
+                new QuanolorElementClass(ElementIdEnum.BidSize9, Element.買気配数量9, null),
+                new QuanolorElementClass(ElementIdEnum.BidSize10, Element.買気配数量10, null),
+                new QuanolorElementClass(ElementIdEnum.Over, Element.OVER, null),
+                new QuanolorElementClass(ElementIdEnum.Under, Element.UNDER, null),
+                new QuanolorElementClass(ElementIdEnum.AskMarketSize, Element.売成行数量, null),
+                new QuanolorElementClass(ElementIdEnum.BidMarketSize, Element.買成行数量, null),
                 new QuanolorElementClass(ElementIdEnum.Per, Element.PER, null),
                 new QuanolorElementClass(ElementIdEnum.Pbr, Element.PBR, null),
                 new QuanolorElementClass(ElementIdEnum.YearHighPrice, Element.年初来高値, null),
                 new QuanolorElementClass(ElementIdEnum.YearLowPrice, Element.年初来安値, null),
-                new QuanolorElementClass(ElementIdEnum.MarketCapitalization, Element.時価総額, v => (TppExtensions.ToDecimal(v) / 1000000m).ToString())
+                new QuanolorElementClass(ElementIdEnum.MarketCap, Element.時価総額, v => (TppExtensions.ToDecimal(v) / 1000000m).ToString())
             };
 
             public Dictionary<ElementIdEnum, QuanolorElementClass> ElementMapByQuanolorElement = new Dictionary<ElementIdEnum, QuanolorElementClass>();
@@ -103,8 +101,7 @@ namespace Weldaro.Quanolor
                     ElementMapByRealTimeDataElement[elementClass.RealTimeDataElement] = elementClass;
                 }
 
-                ChannelCredentials credentials = new SslCredentials(Quanolor.cert);
-                Channel = new Channel(targetHost, targetPort, credentials, Quanolor.KeepAliveChannelOptions());
+                Channel = Quanolor.MakeChannel(targetHost, targetPort);
                 client = new QuotesDistributionService.QuotesDistributionServiceClient(Channel);
                 AccessTokenGetFunc = accessTokenGetFunc;
             }
@@ -128,7 +125,7 @@ namespace Weldaro.Quanolor
 
             public async Task StartStreaming(RealTimeItem item,ElementGroup elementGroup,Element elem,EngineDispatchEventHandler func)
             {
-                if (elementGroup == ElementGroup.none)
+                if (elementGroup == ElementGroup.None)
                 {
                     if (ElementMapByRealTimeDataElement.ContainsKey(elem) == false)
                     {
@@ -141,7 +138,7 @@ namespace Weldaro.Quanolor
 
                 QuotesRequest request = new QuotesRequest
                 {
-                    Command = QuotesRequestCommandEnum.Register
+                    Command = QuotesRequestCommandEnum.Regist
                 };
 
                 AsyncServerStreamingCall<QuotesResponse> streamingCall;
@@ -150,10 +147,10 @@ namespace Weldaro.Quanolor
                     QuotesTicket quotesTicket = new QuotesTicket()
                     {
                         Symbol = item.Code,
-                        Exchange = ExchangeEnum.ToushouTokyou,
+                        Exchange = ExchangeEnum.T,
                     };
 
-                    if (elementGroup == ElementGroup.none)
+                    if (elementGroup == ElementGroup.None)
                     {
                         quotesTicket.ElementIdList.Add(ElementMapByRealTimeDataElement[elem].QuanolorElement);
                     }
@@ -185,10 +182,10 @@ namespace Weldaro.Quanolor
                     QuotesTicket quotesTicket = new QuotesTicket()
                     {
                         Symbol = MakeFutureCode(item),
-                        Exchange = ExchangeEnum.Future
+                        Exchange = ExchangeEnum.O
                     };
 
-                    if (elementGroup == ElementGroup.none)
+                    if (elementGroup == ElementGroup.None)
                     {
                         quotesTicket.ElementIdList.Add(ElementMapByRealTimeDataElement[elem].QuanolorElement);
                     }
@@ -224,7 +221,7 @@ namespace Weldaro.Quanolor
                     while (await streamReader.MoveNext())
                     {
                         QuotesResponse message = streamReader.Current;
-                        if (message.ResponseType == ResponseTypeEnum.Disconnect)
+                        if (message.ResponseType == ResponseTypeEnum.DisconnectNotification)
                         {
                             //投資情報提供サービスゲートウェイの再接続時に送られてくる。
                             Console.WriteLine("切断通知受信[切断理由:{0}]", message.DisconnectReason);

@@ -10,11 +10,11 @@ namespace Weldaro.Quanolor
 {
     public partial class Quanolor : Broker
     {
-        public DateTime GetEnableTradeDay(DateTime dt, Market market)
+        public DateTime GetEnableTradeDay(DateTime dt, Definitions.Market market)
         {
             bool checkDay = false;
 
-            if (market == Market.名証 || market == Market.札証 || market == Market.福証)
+            if (market == Definitions.Market.名証 || market == Definitions.Market.札証 || market == Definitions.Market.福証)
             {
                 DateTime checkTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 15, 30, 00);
                 if (dt < checkTime)

@@ -6,7 +6,7 @@ using Codeplex.Data;
 
 namespace Weldaro.Quanolor
 {
-    public class Quanolor : Broker
+    public partial class Quanolor : Broker
     {
 
         /// <summary>
@@ -25,16 +25,16 @@ namespace Weldaro.Quanolor
                 stock.Code = code;
                 stock.Name = stockInfo.symbolName;
                 stock.unit = (int)stockInfo.tradeUnit;
-                Market market1 = GetReadableExchange(stockInfo.primaryExchange);
-                if (market1 == Market.東証)
+                Definitions.Market market1 = GetReadableExchange(stockInfo.primaryExchange);
+                if (market1 == Definitions.Market.東証)
                 {
-                    market1 = Market.MS東証;
+                    market1 = Definitions.Market.MS東証;
                 }
                 stock.PriorityMarket = market1;
                 stock.Markets.Add(market1);
                 foreach (var market in stockInfo.exchanges)
                 {
-                    Market market2 = GetReadableExchange(market.exchange);
+                    Definitions.Market market2 = GetReadableExchange(market.exchange);
                     if (market2 == market1)
                     {
                         stock.SeidoSinyoBuyFlg = (bool)market.systemMarginBuy;

@@ -6,8 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography;
 using Weldaro.Definitions;
-using Weldaro.General;
-using Weldaro.Ib;
 
 namespace Weldaro.Quanolor
 {
@@ -47,7 +45,7 @@ namespace Weldaro.Quanolor
             dynamic data = Codeplex.Data.DynamicJson.Parse(retstr);
             CheckResponseError(data);
             string p = "";
-            if (elem == ElementIdEnum.CurrentPrice)
+            if (elem == ElementIdEnum.Price)
             {
                 p = "price";
             }
@@ -69,33 +67,33 @@ namespace Weldaro.Quanolor
         /// </summary>
         /// <param name="exchange"></param>
         /// <returns></returns>
-        private Market GetReadableExchange(string exchange)
+        private Definitions.Market GetReadableExchange(string exchange)
         {
             if (exchange == "T")
             {
-                return Market.東証;
+                return Definitions.Market.東証;
             }
             else if (exchange == "M")
             {
-                return Market.名証;
+                return Definitions.Market.名証;
             }
             else if (exchange == "F")
             {
-                return Market.福証;
+                return Definitions.Market.福証;
             }
             else if (exchange == "S")
             {
-                return Market.札証;
+                return Definitions.Market.札証;
             }
             else if (exchange.Contains("SOR")) 
             {
-                return Market.SOR;
+                return Definitions.Market.SOR;
             }
             else if (exchange == "MST") 
             {
-                return Market.MS東証;
+                return Definitions.Market.MS東証;
             }
-            return Market.None;
+            return Definitions.Market.None;
         }
 
         /// <summary>

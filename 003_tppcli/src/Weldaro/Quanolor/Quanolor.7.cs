@@ -16,7 +16,6 @@ using System.Net.Http.Headers;
 using NPOI.HSSF.UserModel;
 using NPOI.XSSF.UserModel;
 using NPOI.SS.UserModel;
-using NDde.Client;
 
 using System.Windows;
 using System.IO.Pipes;
@@ -24,11 +23,10 @@ using System.IO.Pipes;
 using Codeplex.Data;
 
 using Newtonsoft.Json.Linq;
-using WebSocket4Net;
 
 namespace Weldaro.Quanolor
 {
-    public class Quanolor : Broker
+    public partial class Quanolor : Broker
     {
    
 

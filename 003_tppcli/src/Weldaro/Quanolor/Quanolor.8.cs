@@ -1,16 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using baseBrokerManager;
-using tppwebsocket4net;
+using static Weldaro.baseBrokerManager;
 using Codeplex.Data;
 using System.Web;
 using System.Web.UI;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using BlowFishCS;
-using pdata;
-using gtapi = Quanolor.Dist.ApiNext.V1;
 using grpc = Grpc.Core;
 using Google.Protobuf.WellKnownTypes;
 using Weldaro.Definitions;
@@ -99,7 +95,7 @@ namespace Weldaro.Quanolor
 
                 foreach (var jsonOrder in jsonOrders)
                 {
-                    if (!all && (jsonOrder.orderState == (int)OrderState.取消済 || jsonOrder.orderState == (int)OrderState.エラー))
+                    if (!all && (jsonOrder.orderState == (int)OrderState.DELETED || jsonOrder.orderState == (int)OrderState.ERROR))
                     {
                         continue;
                     }
@@ -109,7 +105,7 @@ namespace Weldaro.Quanolor
                     order.ItemKind = ItemKind.Stock;
                     order.OrderNumber = jsonOrder.orderID;
                     order.OrderStatus = OrderStateNameSet.GetName((OrderState)jsonOrder.orderState);
-                    if (jsonOrder.orderState == (int)OrderState.エラー)
+                    if (jsonOrder.orderState == (int)OrderState.ERROR)
                     {
                         string fos = this.FrontOrderStateNameSet.GetName((FrontOrderState)jsonOrder.frontOrderState);
                         if (fos != "")
@@ -121,10 +117,10 @@ namespace Weldaro.Quanolor
                     switch/*売買*/ (jsonOrder.buySell)
                     {
                         case 2:
-                            order.Side = Side.買;
+                            order.Side = Definitions.Side.買;
                             break;
                         case 1:
-                            order.Side = Side.売;
+                            order.Side = Definitions.Side.売;
                             break;
                     }
                     var tradeType = 0;
@@ -201,10 +197,10 @@ namespace Weldaro.Quanolor
                             {
                                 switch ((FrontOrderState)foState)
                                 {
-                                    case FrontOrderState.完了:
-                                    case FrontOrderState.取消完了:
-                                    case FrontOrderState.エラー:
-                                    case FrontOrderState.失効:
+                                    case FrontOrderState.DONE_ALL:
+                                    case FrontOrderState.DELETED:
+                                    case FrontOrderState.ERROR:
+                                    case FrontOrderState.LOST:
                                         continue;
                                 }
                             }
@@ -279,7 +275,7 @@ namespace Weldaro.Quanolor
                                 order.StopTriggerPrice = m.Groups[1].ToString().ToDecimal();
                             }
                             //方向
-                            order.StopTriggerDir = triggerInfo.condition.Contains("以上") ? StopTriggerDir.超 : StopTriggerDir.未満;
+                            order.StopTriggerDir = triggerInfo.condition.Contains("以上") ? StopTriggerDir.以上 : StopTriggerDir.以下;
                         }
 
                         order.Description = triggerInfo.condition;
@@ -391,7 +387,7 @@ namespace Weldaro.Quanolor
             if (arg.Order.Qty == arg.Order.CorrectQty)
             {
                 //数量は同じなので価格訂正の場合
-                if (arg.CorrectNariyukiOrSasine == CorrectNariyukiOrSasine.訂正する)
+                if (arg.CorrectNariyukiOrSasine == CorrectOrderArgument.NariyukiOrSasine.Sasine)
                 {
                     json.price = arg.Order.CorrectPrice;
                     if (arg.Order.BaibaiKbn != BaibaiKbn.先物 && DefinitionUtil.OrderConditionNameSet.IsNari(arg.Order.OrderCondition))

@@ -9,7 +9,6 @@ using System.Data;
 using System.Text;
 using Weldaro.Definitions;
 using static Weldaro.Definitions.DefinitionUtil;
-using static Weldaro.Utility.WebSocketReceiver;
 
 namespace Weldaro.Quanolor
 {
@@ -61,16 +60,6 @@ namespace Weldaro.Quanolor
         /// 認証・ユーザ認可サーバ
         /// </summary>
         private string baseHostName= "api20.kabu.co.jp";
-        private static string oauth_host_auth;
-        /// <summary>
-        /// トークン取得サーバ
-        /// </summary>
-        private static string oauth_host_token;
-        private static string oauth_rest;
-        private static string oauth_client_id;
-        private static string oauth_client_secret;
-        private static string redirectURL;
-        private static string oauth_api_key;
 
         private string oauth_code = "";
         private string oauth_access_token = "";
@@ -95,22 +84,22 @@ namespace Weldaro.Quanolor
         /// </summary>
         public EnumSet<FrontOrderType,Definitions.OrderCondition> FrontOrderTypeEnumSet= new EnumSet<FrontOrderType,Definitions.OrderCondition>(new Dictionary<FrontOrderType, Definitions.OrderCondition>
         {
-            { Quanolor.FrontOrderType.NARI,OrderCondition.成行},
-            { Quanolor.FrontOrderType.YORINARI_ZENBA,OrderCondition.寄成_前場},
-            { Quanolor.FrontOrderType.YORINARI_GOBA,OrderCondition.寄成_後場},
-            { Quanolor.FrontOrderType.HIKENARI_ZENBA,OrderCondition.引成_前場},
-            { Quanolor.FrontOrderType.HIKENARI_GOBA,OrderCondition.引成_後場},
-            { Quanolor.FrontOrderType.IOC_NARI,OrderCondition.IOC成},
-            { Quanolor.FrontOrderType.HIKENARI_HASEI,OrderCondition.引成},
-            { Quanolor.FrontOrderType.SASINE,OrderCondition.指値},
-            { Quanolor.FrontOrderType.YORISASI_ZENBA,OrderCondition.寄指_前場},
-            { Quanolor.FrontOrderType.YORISASI_GOBA,OrderCondition.寄指_後場},
-            { Quanolor.FrontOrderType.HIKESASI_ZENBA,OrderCondition.引指_前場},
-            { Quanolor.FrontOrderType.HIKESASI_GOBA,OrderCondition.引指_後場},
-            { Quanolor.FrontOrderType.HIKESASI_HASEI,OrderCondition.引指},
-            { Quanolor.FrontOrderType.HUNARI_ZENBA,OrderCondition.不成},
-            { Quanolor.FrontOrderType.HUNARI_GOBA,OrderCondition.大引不成},
-            { Quanolor.FrontOrderType.IOC_SASI,OrderCondition.IOC指},
+            { FrontOrderType.NARI,OrderCondition.成行},
+            { FrontOrderType.YORINARI_ZENBA,OrderCondition.寄成_前場},
+            { FrontOrderType.YORINARI_GOBA,OrderCondition.寄成_後場},
+            { FrontOrderType.HIKENARI_ZENBA,OrderCondition.引成_前場},
+            { FrontOrderType.HIKENARI_GOBA,OrderCondition.引成_後場},
+            { FrontOrderType.IOC_NARI,OrderCondition.IOC成},
+            { FrontOrderType.HIKENARI_HASEI,OrderCondition.引成},
+            { FrontOrderType.SASINE,OrderCondition.指値},
+            { FrontOrderType.YORISASI_ZENBA,OrderCondition.寄指_前場},
+            { FrontOrderType.YORISASI_GOBA,OrderCondition.寄指_後場},
+            { FrontOrderType.HIKESASI_ZENBA,OrderCondition.引指_前場},
+            { FrontOrderType.HIKESASI_GOBA,OrderCondition.引指_後場},
+            { FrontOrderType.HIKESASI_HASEI,OrderCondition.引指},
+            { FrontOrderType.HUNARI_ZENBA,OrderCondition.不成},
+            { FrontOrderType.HUNARI_GOBA,OrderCondition.大引不成},
+            { FrontOrderType.IOC_SASI,OrderCondition.IOC指},
         });
         /// <summary>
         /// 共通の状態名の置き換え

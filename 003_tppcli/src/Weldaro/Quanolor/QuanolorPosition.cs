@@ -1,10 +1,6 @@
 using System;
 using Codeplex.Data;
 using Weldaro;
-using Weldaro.Quanolor.JsonPacket;
-using Weldaro.Quanolor.Response;
-using Weldaro.Model;
-using Weldaro.Utility;
 using Weldaro.Definitions;
 
 namespace Weldaro.Quanolor
@@ -61,11 +57,11 @@ namespace Weldaro.Quanolor
                 }
                 if (item.buySell == 1)
                 {
-                    layItem.Side = Side.売;
+                    layItem.Side = Definitions.Side.売;
                 }
                 else if (item.buySell == 2)
                 {
-                    layItem.Side = Side.買;
+                    layItem.Side = Definitions.Side.買;
                 }
                 var isNew = true;
                 foreach (var pos in ret)

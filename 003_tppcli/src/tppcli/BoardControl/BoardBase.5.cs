@@ -1,7 +1,6 @@
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraTreeList.Columns;
 using System;
 using System.Drawing;
 using System.Runtime.Serialization.Formatters.Binary;
