@@ -430,10 +430,10 @@ namespace DevExpress.XtraBars
             }
         }
 
-        /// <summary>Clicks the items whose shortcut is the key, on the managers of the form that has the key, unless cancelled.</summary>
-        bool ProcessShortcut(Keys keys, Form target)
+        /// <summary>Clicks the items whose shortcut is the key when the focus is within the manager's form or control, unless cancelled.</summary>
+        bool ProcessShortcut(Keys keys, Control focused)
         {
-            if (Form == null || Form.IsDisposed || (Form as Form ?? Form.FindForm()) != target) return false;
+            if (Form == null || Form.IsDisposed || !Form.Contains(focused)) return false;
             bool handled = false;
             foreach (BarItem item in Items.Where(i => i.ItemShortcut != null && i.ItemShortcut.Key == keys && i.Enabled).ToList())
             {
@@ -454,8 +454,8 @@ namespace DevExpress.XtraBars
                 Keys key = (Keys)(int)(long)m.WParam & Keys.KeyCode;
                 if (key == Keys.ControlKey || key == Keys.ShiftKey || key == Keys.Menu) return false;
                 Keys keys = key | Control.ModifierKeys;
-                Form target = Control.FromChildHandle(m.HWnd)?.FindForm();
-                if (target == null) return false;
+                Control focused = Control.FromChildHandle(m.HWnd);
+                if (focused == null) return false;
                 List<BarManager> live;
                 lock (managers)
                 {
@@ -463,7 +463,7 @@ namespace DevExpress.XtraBars
                     live = managers.Select(w => w.Target as BarManager).Where(b => b != null).ToList();
                 }
                 bool handled = false;
-                foreach (BarManager b in live) handled |= b.ProcessShortcut(keys, target);
+                foreach (BarManager b in live) handled |= b.ProcessShortcut(keys, focused);
                 return handled;
             }
         }

@@ -111,7 +111,15 @@ namespace QuanolorSite
         {
             foreach (int port in new[] { RestPort, AuthPort, TokenPort }) listener.Prefixes.Add($"http://127.0.0.1:{port}/");
             listener.Start();
-            new Thread(() => { while (listener.IsListening) try { var c = listener.GetContext(); ThreadPool.QueueUserWorkItem(_ => Handle(c)); } catch (Exception) { } }) { IsBackground = true }.Start();
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    HttpListenerContext c;
+                    try { c = listener.GetContext(); } catch (Exception) { return; }   // closed
+                    ThreadPool.QueueUserWorkItem(_ => Handle(c));
+                }
+            }) { IsBackground = true }.Start();
             grpc = new Server
             {
                 Services = { OrderNotificationService.BindService(new OrderPush { Site = this }), QuotesDistributionService.BindService(new QuotesPush { Site = this }) },
