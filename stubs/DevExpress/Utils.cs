@@ -219,7 +219,16 @@ namespace DevExpress.Utils
         public string Link { get; set; }
     }
 
-    public class ImageCollectionStreamer { }
+    /// <summary>The images of a collection as a form's resources keep them (read from bytes, kept as nothing here).</summary>
+    [TypeConverter(typeof(ImageCollectionStreamer.BytesConverter))]
+    public class ImageCollectionStreamer
+    {
+        class BytesConverter : TypeConverter
+        {
+            public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) { return sourceType == typeof(byte[]) || base.CanConvertFrom(context, sourceType); }
+            public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value) { return value is byte[] ? new ImageCollectionStreamer() : base.ConvertFrom(context, culture, value); }
+        }
+    }
 
     /// <summary>A list of images whose key names can be set by index (names of missing images are kept aside).</summary>
     public class Images : List<Image>
