@@ -27,11 +27,10 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using tppcli.Properties;
-using tppuplib;
+using Tppuplib;
 using Weldaro;
-using Weldaro.Broker;
+using static Weldaro.Broker;
 using Weldaro.Definitions;
-using Weldaro.Excel;
 using static tppcli.Form1;
 using static tppcli.Form1.Win32APIMethods;
 

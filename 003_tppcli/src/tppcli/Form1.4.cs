@@ -25,13 +25,12 @@ using System.Xml.Serialization;
 
 using System.Resources;
 
-using BlowFish;
 
 using AngleSharp.Common;
 using AngleSharp.Text;
 using AngleSharp.Dom;
 using Weldaro;
-using Weldaro.Broker;
+using static Weldaro.Broker;
 using DevExpress.XtraBars.Docking;
 using tppcli.BoardControl;
 using DevExpress.XtraBars;
@@ -417,7 +416,7 @@ namespace tppcli
                 }
                 catch (Exception e)
                 {
-                    Log("ポータルの接続に失敗しました。[" + e.Message + "]");
+                    Log("システム", LogControl.LogEventType.Error, "ポータルの接続に失敗しました。[" + e.Message + "]");
                     return;
                 }
                 // The receive loop runs while the socket stays Open, reading into a 256 KiB buffer
@@ -655,13 +654,13 @@ namespace tppcli
                         {
                             if (tppcli.Properties.Settings.Default.UseLicenseType == 1)
                             {
-                                await Weldaro.Weldador.GetInstance().Poll(TargetNo: 0, Username: tppcli.Properties.Settings.Default.GetSecret("StripeMailAddr"), Password: tppcli.Properties.Settings.Default.GetSecret("StripePassword"),
-                                                                                                                                CallbackFunction: new System.Action<string>(WeldadorReceivedMessageCallback));
+                                await Weldaro.Weldador.GetInstance().Poll(mode: 0, belsavia_id: tppcli.Properties.Settings.Default.GetSecret("StripeMailAddr"), belsavia_pass: tppcli.Properties.Settings.Default.GetSecret("StripePassword"),
+                                                                                                                                ReceivedMessageCallback: new System.Action<string>(WeldadorReceivedMessageCallback));
                             }
                             else if (tppcli.Properties.Settings.Default.UseLicenseType == 2)
                             {
-                                await Weldaro.Weldador.GetInstance().Poll(TargetNo: 1, Username: tppcli.Properties.Settings.Default.GetSecret("BelsaviaMailAddr"), Password: tppcli.Properties.Settings.Default.GetSecret("BelsaviaPassword"), 
-                                                                                                                                CallbackFunction: new System.Action<string>(WeldadorReceivedMessageCallback));
+                                await Weldaro.Weldador.GetInstance().Poll(mode: 1, belsavia_id: tppcli.Properties.Settings.Default.GetSecret("BelsaviaMailAddr"), belsavia_pass: tppcli.Properties.Settings.Default.GetSecret("BelsaviaPassword"), 
+                                                                                                                                ReceivedMessageCallback: new System.Action<string>(WeldadorReceivedMessageCallback));
                             }
                         }
                         catch(Weldaro.BelsaviaDuplicateLoginException e)

@@ -6,7 +6,7 @@ namespace tppcli
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private DevExpress.XtraBars.Docking.DockManager dockManager1;
+        internal DevExpress.XtraBars.Docking.DockManager dockManager1;
         private DevExpress.XtraBars.Docking.DockPanel panelContainer1;
         private DevExpress.XtraBars.Docking.DockPanel panelContainer3;
         private DevExpress.XtraBars.BarManager barManager1;
@@ -20,7 +20,7 @@ namespace tppcli
         private DevExpress.XtraBars.BarCheckItem barCheckItemLog;
         private DevExpress.XtraBars.BarCheckItem barCheckItemMemo;
         private DevExpress.XtraBars.BarSubItem barSubItemBroker;
-        private DevExpress.XtraBars.BarButtonItem barButtonItemConnectSBI;
+        internal DevExpress.XtraBars.BarButtonItem barButtonItemConnectSBI;
         private DevExpress.XtraBars.BarSubItem barSubItemOrder;
         private DevExpress.XtraBars.BarSubItem barSubItemTool;
         private DevExpress.XtraBars.BarButtonItem barButtonItemConfig;
@@ -40,7 +40,7 @@ namespace tppcli
         private DevExpress.XtraBars.BarButtonItem barButtonItemConnectSBIFuture;
         private DevExpress.XtraBars.BarButtonItem barButtonItemConnectOkasan;
         private DevExpress.XtraBars.BarButtonItem barButtonItemOpenConfigFolder;
-        private DevExpress.XtraBars.BarButtonItem barButtonItemConnectQuanolor;
+        internal DevExpress.XtraBars.BarButtonItem barButtonItemConnectQuanolor;
         private DevExpress.XtraBars.BarButtonItem barButtonItemConnectMatsui;
         private DevExpress.XtraBars.BarButtonItem barButtonItemConnectRakuten;
         private DevExpress.XtraBars.BarButtonItem barButtonItemOpenConfigSBI;

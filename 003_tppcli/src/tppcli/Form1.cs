@@ -37,20 +37,14 @@ using System.Runtime.Serialization.Json;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using tppcli.Comparer;
-using tppcli.EA;
-using tppcli.Helper.JsonHelper;
 using tppcli.Properties;
 using tppcli.UserControls;
 using Weldaro;
-using Weldaro.Broker;
+using static Weldaro.Broker;
 using Weldaro.ClientDefinitions.SortItem;
-using Weldaro.Discord;
-using Weldaro.GmoClick;
 using Weldaro.RealTimeData;
 using Newtonsoft.Json.Linq;
 using System.Security.Policy;
-using tppcli.Broker;
 
 namespace tppcli
 {
