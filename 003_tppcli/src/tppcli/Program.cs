@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Newtonsoft.Json;
+using tppcli.Properties;
+using Weldaro;
+
+[assembly: InternalsVisibleTo("Tests")]
+
+namespace tppcli
+{
+    static class Program
+    {
+        /// <summary>
+        /// timerHeartBeat_Tick が毎秒更新する、UIスレッドが最後に応答した時刻
+        /// </summary>
+        public static DateTime LastUiAlive { get; private set; } = DateTime.Now;
+
+        [STAThread]
+        static void Main()
+        {
+            // wav、updateurl.txt、hostmap.txt 等はカレントディレクトリから読むので、exe のフォルダに合わせる
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            DevExpress.Skins.SkinManager.EnableFormSkins();
+
+            ConnectLicense();
+
+            Application.Run(new Form1());
+        }
+
+        public static void NotifyUiAlive()
+        {
+            LastUiAlive = DateTime.Now;
+        }
+
+        /// <summary>
+        /// UseLicenseType に従い認証サーバーへ最初の接続をして、InitLicenseProvider を決める。
+        /// 1:Stripe(DGFT) 2:Belsavia それ以外:無料。サーバーの一覧は TppDGFTHosts.json / TppHosts.json (URL の配列)。
+        /// どのサーバーにも届かなければ NonAccessBelsavia。
+        /// </summary>
+        internal static void ConnectLicense()
+        {
+            Weldador weldador = Weldador.GetInstance();
+            int type = Settings.Default.UseLicenseType;
+            if (type != 1 && type != 2)
+            {
+                weldador.InitLicenseProvider = Weldador.enumInitLicenseProvider.Free;
+                return;
+            }
+
+            string hostsFile = type == 1 ? Settings.Default.TppDGFTHostsFileName : Settings.Default.TppHostsFileName;
+            List<string> urls = File.Exists(hostsFile) ? JsonConvert.DeserializeObject<List<string>>(File.ReadAllText(hostsFile)) : new List<string>();
+            foreach (string url in urls)
+            {
+                try
+                {
+                    if (type == 1)
+                    {
+                        weldador.ConnectDGFT(HostMap.Map(url), Settings.Default.GetSecret("StripeMailAddr"), Settings.Default.GetSecret("StripePassword")).Wait();
+                    }
+                    else
+                    {
+                        weldador.Connect(HostMap.Map(url), Settings.Default.GetSecret("BelsaviaMailAddr"), Settings.Default.GetSecret("BelsaviaPassword")).Wait();
+                    }
+                    weldador.InitLicenseProvider = type == 1 ? Weldador.enumInitLicenseProvider.DGFT : Weldador.enumInitLicenseProvider.Belsavia;
+                    return;
+                }
+                catch (AggregateException ex)
+                {
+                    // 接続できたがログインを断られた場合
+                    if (weldador.ConnectionStatus != Weldador.ConnectionStatusParams.Idle)
+                    {
+                        weldador.InitLicenseProvider = type == 1 ? Weldador.enumInitLicenseProvider.DGFT : Weldador.enumInitLicenseProvider.Belsavia;
+                        weldador.licenseState = Weldador.enumLicenseState.Error;
+                        weldador.ErrorMsg = ex.InnerException.Message;
+                        return;
+                    }
+                }
+            }
+            weldador.InitLicenseProvider = Weldador.enumInitLicenseProvider.NonAccessBelsavia;
+        }
+    }
+}
