@@ -108,7 +108,8 @@ namespace Tests
         [Fact]
         public void HolidaysComeFromTheMappedHost()
         {
-            // hostmap.txt maps www8.cao.go.jp to 127.0.0.1:18001
+            // hostmap.txt maps www8.cao.go.jp to 127.0.0.1:18001; the list is read once a process, so forget any earlier one
+            typeof(Holiday).GetField("holidays", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             using (new LocalServer(c =>
             {
                 if (c.Request.Url.AbsolutePath == "/chosei/shukujitsu/syukujitsu.csv")

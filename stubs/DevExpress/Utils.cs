@@ -427,6 +427,7 @@ namespace DevExpress.Utils.Drawing
 namespace DevExpress.XtraSplashScreen
 {
     public enum SplashFormStartPosition { Default, Manual, CenterScreen }
+    public class SplashScreen : DevExpress.XtraEditors.XtraForm { }
 
     /// <summary>Shows a splash form of the given type at a point until CloseForm.</summary>
     public class SplashScreenManager : Component

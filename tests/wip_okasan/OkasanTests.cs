@@ -161,11 +161,11 @@ namespace Tests
         {
             using (var h = new Harness())
             {
-                var info = h.Send<CommandResultStockInfo>(new CommandStockInfo { Code = "1234" }).stockInfo;
+                var info = h.Send<CommandResultStockInfo>(new CommandStockInfo("1234")).stockInfo;
                 Assert.Equal(("テスト貸借外", 100, Market.東証), (info.Name, info.unit, info.PriorityMarket));
                 Assert.True(info.SeidoSinyoBuyFlg);
                 Assert.False(info.SeidoSinyoSellFlg);
-                Assert.Null(h.Send<CommandResultStockInfo>(new CommandStockInfo { Code = "0000" }).stockInfo);
+                Assert.Null(h.Send<CommandResultStockInfo>(new CommandStockInfo("0000")).stockInfo);
             }
         }
 

@@ -9,10 +9,9 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using Weldaro.baseBrokerManager;
+using static Weldaro.baseBrokerManager;
 using System.Windows.Forms;
 using Weldaro.Definitions;
-using Weldaro.Integration;
 using Weldaro.RealTimeData;
 using DevExpress.XtraBars;
 using tppcli.Properties;

@@ -15,10 +15,8 @@ using System.Windows.Forms;
 using tppcli.UserControls;
 using static tppcli.UserControls.AlertControl;
 using Weldaro;
-using Weldaro.baseBrokerManager;
+using static Weldaro.baseBrokerManager;
 using Weldaro.Definitions;
-using Weldaro.kabuApi;
-using static TppForm;
 
 namespace tppcli
 {

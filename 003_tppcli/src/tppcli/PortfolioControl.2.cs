@@ -7,7 +7,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using Weldaro.Broker;
+using static Weldaro.Broker;
 using DevExpress.Data;
 using Weldaro;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;

@@ -12,7 +12,7 @@ using DXSample;
 using Newtonsoft.Json;
 using Weldaro.ClientDefinitions.SortItem;
 using Weldaro.Definitions;
-using tppcli.UserControls.AlertControl;
+using static tppcli.UserControls.AlertControl;
 
 namespace tppcli
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using Weldaro.RealTimeData;
 using Weldaro;
-using Weldaro.Broker;
+using static Weldaro.Broker;
 using Weldaro.Definitions;
 
 using DevExpress.XtraEditors;
@@ -186,7 +186,6 @@ namespace tppcli
         }
 
         enum SpinMode { Small, Big };
-        enum HikenariMode { なし, 引成_通常, 引成_前場, 引成_後場 };
 
 
         /// <summary>

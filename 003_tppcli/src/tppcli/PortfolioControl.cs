@@ -16,9 +16,8 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Base;
 using Newtonsoft.Json;
-using static tppcli.NewOrderForm;
 using Weldaro;
-using Weldaro.Broker;
+using static Weldaro.Broker;
 using Weldaro.Definitions;
 using tppcli.Properties;
 

@@ -26,7 +26,6 @@ namespace tppcli
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            DevExpress.Skins.SkinManager.EnableFormSkins();
 
             ConnectLicense();
 

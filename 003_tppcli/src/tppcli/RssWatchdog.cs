@@ -15,7 +15,7 @@ using System.Threading.Tasks;
 using System.Timers;
 using Weldaro;
 using Weldaro.RealTimeData;
-using static Weldaro.Definitions;
+using Weldaro.Definitions;
 
 namespace tppcli
 {

@@ -14,7 +14,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Newtonsoft.Json;
 using Weldaro;
-using Weldaro.Broker;
+using static Weldaro.Broker;
 using Weldaro.Definitions;
 using Weldaro.RealTimeData;
 using static tppcli.Utils;

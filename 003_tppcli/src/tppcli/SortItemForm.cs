@@ -5,7 +5,7 @@ using System.Linq;
 using DevExpress.XtraGrid;
 using Weldaro;
 using Weldaro.ClientDefinitions.SortItem;
-using Weldaro.Broker;
+using static Weldaro.Broker;
 using ItemKind = Weldaro.Definitions.ItemKind;
 using FutureKind = Weldaro.Definitions.FutureKind;
  

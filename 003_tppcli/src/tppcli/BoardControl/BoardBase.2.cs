@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using tppcli.BoardControl;
 using Weldaro;
-using Weldaro.Broker;
+using static Weldaro.Broker;
 using Weldaro.Definitions;
 using Weldaro.RealTimeData;
 using Keyboard = System.Windows.Input.Keyboard;

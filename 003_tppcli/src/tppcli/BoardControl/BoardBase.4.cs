@@ -11,8 +11,6 @@ using DevExpress.XtraGrid.Views.Grid;
 
 using Weldaro;
 using Weldaro.RealTimeData;
-using Weldaro.ControlUtility;
-using tppcli.NRMA;
 
 namespace tppcli.BoardControl
 {

@@ -7,7 +7,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
-using tppui;
+using tppui = tppcli.BoardControl;
 using Weldaro.RealTimeData;
 
 namespace tppcli.BoardControl

@@ -7,18 +7,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Concurrent;
 using DevExpress.XtraEditors;
-using Weldaro.Messages;
-using CodingSeb.ExpressionEvaluator;
-using tppcli.RealTimeView;
 using Weldaro.RealTimeData;
 using Weldaro;
 using System.Runtime;
 using System.Timers;
-using static tppcli.BoardControl.FormBoard;
 using Newtonsoft.Json.Linq;
-using Weldaro.OSAKA;
 using Newtonsoft.Json;
-using static Weldaro.RealTimeData.RealTimeData;
 
 namespace tppcli.BoardControl
 {

@@ -9,7 +9,7 @@ using DevExpress.XtraEditors.Controls;
 using System.Drawing;
 using Weldaro.RealTimeData;
 using System.Runtime.InteropServices.ComTypes;
-using tppcli.Config;
+using static tppcli.Config;
 
 
 namespace tppcli.BoardControl

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Weldaro.Broker;
+using static Weldaro.Broker;
 using Weldaro.Definitions;
 using Weldaro.RealTimeData;
 

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using Weldaro;
-using Weldaro.Broker;
+using static Weldaro.Broker;
 using Weldaro.Definitions;
 using Weldaro.RealTimeData;
 
