@@ -88,6 +88,15 @@ namespace DevExpress.XtraGrid
         public object MenuManager { get; set; }
         public bool ShowOnlyPredefinedDetails { get; set; }
         public ToolTipController ToolTipController { get; set; }
+        /// <summary>Makes a view by its registered name (RegisterAvailableViewsCore); the default view is a GridView.</summary>
+        public BaseView CreateView(string name)
+        {
+            var views = new Registrator.InfoCollection();
+            RegisterAvailableViewsCore(views);
+            return views.Find(r => r.ViewName == name)?.CreateView(this);
+        }
+        protected virtual void RegisterAvailableViewsCore(Registrator.InfoCollection collection) { collection.Add(new Registrator.GridInfoRegistrator()); }
+        protected virtual BaseView CreateDefaultView() => CreateView("GridView");
         ColumnView View => mainView as ColumnView;
 
         void ISupportInitialize.BeginInit() { }
@@ -611,7 +620,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             new DragOverGridEventArgs { Action = e.Action, InsertIndicatorLocation = e.InsertIndicatorLocation, InsertType = e.InsertType };
     }
 
-    public class PopupMenuShowingEventArgs : EventArgs { }
+    public class PopupMenuShowingEventArgs : EventArgs
+    {
+        public GridMenuType MenuType { get; set; }
+        public XtraGrid.Menu.GridViewMenu Menu { get; set; }
+    }
     public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
 
     public class RowCellStyleEventArgs : EventArgs

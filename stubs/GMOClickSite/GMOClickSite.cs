@@ -4,6 +4,9 @@
 // JSON and <responseStatus> replies in UTF-8). One account: cash, holdings, margin and futures
 // positions and all orders live in memory. Orders match against a price table kept here: a market
 // order fills at once, a limit or stop order waits until SetPrice moves the price through it.
+// Passkey sign-in (for the embedded browser): the login page's #authenticatePasskey button opens
+// /loginweb/passkey, whose form stands for the authenticator's confirmation of the account's passkey:
+// posting its one-time challenge signs in and redirects to the stock host's my-page.
 // Ports: SSO on port, kabu on port+1, deri on port+2 (see stubs/hostmap.txt).
 // Run alone: mono GMOClickSite.exe [user password pin] [--mail]
 using System;
@@ -56,6 +59,7 @@ namespace GMOClickSite
         readonly Dictionary<string, Holding> holdings = new Dictionary<string, Holding>();
         readonly Dictionary<string, string> tokens = new Dictionary<string, string>();
         readonly Dictionary<string, Session> sessions = new Dictionary<string, Session>();
+        readonly HashSet<string> challenges = new HashSet<string>();
         int seq = 1000000000;
 
         public GMOSite(string user, string password, string pin, int port = 18050)
@@ -120,7 +124,7 @@ namespace GMOClickSite
                 }
                 bool utf8 = path.Contains("/wpi/") || path.Contains("/ajax/xml") || path.Contains("/mypage2/") || path.EndsWith("mfAuth");
                 var bytes = (utf8 ? Encoding.UTF8 : Sjis).GetBytes(reply ?? "");
-                ctx.Response.StatusCode = reply == null ? 404 : 200;
+                ctx.Response.StatusCode = reply == null ? 404 : ctx.Response.RedirectLocation != null ? 302 : 200;
                 ctx.Response.ContentType = (reply ?? "").StartsWith("{") ? "application/json; charset=UTF-8" : "text/html; charset=" + (utf8 ? "UTF-8" : "Shift_JIS");
                 ctx.Response.ContentLength64 = bytes.Length;
                 ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
@@ -168,6 +172,21 @@ namespace GMOClickSite
                     m.MfState = path.EndsWith("mfApprove") ? 1 : 2;
                     Monitor.PulseAll(gate);
                     return Page("認証", m.MfState == 1 ? "<p>ログインを承認しました。</p>" : "<p>ログインを拒否しました。</p>");
+                case "/loginweb/passkey":
+                    if (f["challenge"] == null)
+                    {
+                        string c = Guid.NewGuid().ToString("N");
+                        challenges.Add(c);
+                        return Page("パスキー認証 - GMOクリック証券", $"<p>登録済みのパスキー（{user}）でログインします。</p><form action=\"/loginweb/passkey\" method=\"post\">" +
+                            $"<input type=\"hidden\" name=\"challenge\" value=\"{c}\"><button type=\"submit\">パスキーで認証する</button></form>");
+                    }
+                    if (!challenges.Remove(f["challenge"])) return Page("パスキー認証 - GMOクリック証券", "<p class=\"error\">パスキー認証に失敗しました。</p>");
+                    string psid = Guid.NewGuid().ToString("N"), pdevice = ctx.Request.Cookies["application"]?.Value ?? Guid.NewGuid().ToString("N");
+                    sessions[psid] = new Session { Authed = true, Device = pdevice };
+                    ctx.Response.Headers.Add("Set-Cookie", "sessionId=" + psid + "; Domain=.click-sec.com; Path=/");
+                    ctx.Response.Headers.Add("Set-Cookie", "application=" + pdevice + "; Domain=.click-sec.com; Path=/");
+                    ctx.Response.RedirectLocation = "https://kabu.click-sec.com/sec1/mypage/";
+                    return "";
                 case "/loginweb/sso-logout":
                     sessions.Remove(ctx.Request.Cookies["sessionId"]?.Value ?? "");
                     return Page("ログアウト - GMOクリック証券", "<p>ログアウトしました。</p>");
@@ -179,7 +198,8 @@ namespace GMOClickSite
             "<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=Shift_JIS\"><title>" + title + "</title></head><body>" + body + "</body></html>";
 
         static string LoginPage(string error) => Page("ログイン - GMOクリック証券", error +
-            "<form action=\"/loginweb/sso-redirect\" method=\"post\"><input type=\"text\" name=\"j_username\"><input type=\"password\" name=\"j_password\"></form>");
+            "<form action=\"/loginweb/sso-redirect\" method=\"post\"><input type=\"text\" name=\"j_username\"><input type=\"password\" name=\"j_password\"></form>" +
+            "<form action=\"/loginweb/passkey\" method=\"get\"><button type=\"submit\" id=\"authenticatePasskey\">パスキーでログイン</button></form>");
 
         string MyPage() => Page("マイページ - GMOクリック証券",
             "<a href=\"https://kabu.click-sec.com/sec1/mypage/\">株式</a><table>" +
@@ -197,6 +217,8 @@ namespace GMOClickSite
             if (!path.StartsWith("/sec1/")) return null;
             switch (path.Substring(5))
             {
+                case "/mypage/":
+                    return MyPage();
                 case "/mypage/registInfo.do":
                     return Page("お客様情報", $"<table><tr><th>口座区分</th><td>{(Tokutei ? "特定口座（源泉徴収あり）" : "一般口座")}</td></tr></table>");
                 case "/mypage2/assetHistory/":

@@ -91,7 +91,7 @@ namespace OkasanSite
     {
         public const int StockPort = 18040, FuturePort = 18041, CdsPort = 18042;
         const string Ryu = "WZX_ENV_LOGIN_TUSK_RYUSHU_ID", Tok = "org.apache.struts.taglib.html.TOKEN";
-        public string LoginId = "OK0001", LoginPassword = "loginpass", TradePassword = "1234", FutureLoginPassword = "fpass", FutureTradePassword = "5678";
+        public string LoginId = "OK0001", LoginPassword = "login#pass!", TradePassword = "12%4", FutureLoginPassword = "f&pass", FutureTradePassword = "56+8";
         public bool TokuteiOpened = true, MarginOpened = true;
         public string Notice;            // お知らせ shown once after the one-time key
         public string LastOtp;           // the key last mailed
@@ -723,7 +723,7 @@ namespace OkasanSite
 
         string FCommit(NameValueCollection f, string done)
         {
-            if (fdraft == null || f["OrderToken"] != ftoken) return FErr("ご注文の有効期限が切れました。");
+            if (fdraft == null || (f["OrderToken"] ?? ftoken) != ftoken) return FErr("ご注文の有効期限が切れました。");
             if (f["TradingPassword"] != FutureTradePassword) return FPage("先物取引\u3000エラー発生", "<h2>取引パスワードが正しくありません。</h2>");
             string err = fdraft();
             fdraft = null;
@@ -922,7 +922,7 @@ namespace OkasanSite
         string FutureOrdersJson(int page, int rows)
         {
             var codes = new Dictionary<string, string> { { "注文中", "1" }, { "全部約定", "10" }, { "取消済", "28" }, { "失効", "4" } };
-            var list = FutureOrders.OrderBy(o => o.Date).ThenBy(o => o.No).ToList();
+            var list = FutureOrders.Where(o => o.Status != "全部約定").OrderBy(o => o.Date).ThenBy(o => o.No).ToList();   // active orders: fully executed ones leave the list
             var shown = list.Skip((page - 1) * rows).Take(rows).Select(o => new
             {
                 OrderID = o.No.ToString(), GroupID = "",

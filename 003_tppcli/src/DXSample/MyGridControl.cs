@@ -1,7 +1,7 @@
 /*
  * Defines grid views that never scroll to bring a row into view. MyGridView also replaces the base
  * view's private tab control with a MyViewTab through reflection. MyAdvGridViewInfo is a grid view
- * info type with no behavior of its own.
+ * info type with no behavior of its own. MyGridControl registers MyGridView as its default view.
  */
 using System.ComponentModel;
 using System.Drawing;
@@ -36,6 +36,20 @@ namespace DXSample {
 		/// </summary>
 		protected override void MakeRowVisibleCore(int rowHandle, bool invalidate) {
 		}
+	}
+	/// <summary>
+	/// A grid whose default view is a MyGridView, offered to the grid by its own registrator.
+	/// </summary>
+	public class MyGridControl : GridControl {
+		protected override BaseView CreateDefaultView() { return CreateView("MyGridView"); }
+		protected override void RegisterAvailableViewsCore(DevExpress.XtraGrid.Registrator.InfoCollection collection) {
+			base.RegisterAvailableViewsCore(collection);
+			collection.Add(new MyGridViewInfoRegistrator());
+		}
+	}
+	public class MyGridViewInfoRegistrator : DevExpress.XtraGrid.Registrator.GridInfoRegistrator {
+		public override string ViewName { get { return "MyGridView"; } }
+		public override BaseView CreateView(GridControl grid) { return new MyGridView(grid); }
 	}
 	public class MyAdvGridView : DevExpress.XtraGrid.Views.BandedGrid.AdvBandedGridView {
 		protected override void MakeRowVisibleCore(int rowHandle, bool invalidate) {

@@ -249,7 +249,7 @@ namespace Weldaro
 			AccountSetting ac = this.AccountSettingGetFunc();
 
 			req = req.MakeRequestBody("loginTuskLoginId", ac.AccountNumber);
-			req = req.MakeRequestBody("gnziLoginPswd", Uri.EscapeDataString(ac.LoginPassword));
+			req = req.MakeRequestBody("gnziLoginPswd", ac.LoginPassword);
 
 			// ログイン種別 => ACT固定
 			req = req.MakeRequestBody("loginStatKbn", "ACT");
@@ -451,7 +451,7 @@ namespace Weldaro
 
 			//株式情報基本情報テーブルを取得
 			IHtmlCollection<IElement> nameAndCodeTables = doc.GetElementsByClassName("tbl_nameandcodetabs");
-			if (nameAndCodeTables == null)
+			if (nameAndCodeTables.Length == 0)
 				return null;
 
 			IHtmlCollection<IElement> trs = nameAndCodeTables[0].QuerySelectorAll("tr");
@@ -480,7 +480,7 @@ namespace Weldaro
 
 			// 注文条件
 			var buyKeiExist = doc.GetElementsByClassName("minibtn_trdmgnbuy");
-			if (buyKeiExist == null)
+			if (buyKeiExist.Length == 0)
 			{
 				stockInfo.SeidoSinyoBuyFlg = false;
 				stockInfo.IppanSinyoBuyFlg = false;
@@ -493,7 +493,7 @@ namespace Weldaro
 
 			var sellKeiExist = doc.GetElementsByClassName("minibtn_trdmgnsell");
 			stockInfo.IppanSinyoSellFlg = false;
-			if (sellKeiExist == null)
+			if (sellKeiExist.Length == 0)
 			{
 				stockInfo.SeidoSinyoSellFlg = false;
 			}
@@ -785,7 +785,7 @@ namespace Weldaro
 			IElement doc = parser.ParseDocument(html).QuerySelector("form[name='trdStkIpoDofForm']");
 
 			if (doc == null)
-				throw new CancelIPOOrderException("IPOキャンセルページの取得に失敗しました。");
+				throw new OpenIPOOrderException("IPO申込ページの取得に失敗しました。");
 
 			string action = doc.GetAttribute("action");
 			Hashtable hiddens = GetHiddens(doc);
@@ -2475,7 +2475,7 @@ namespace Weldaro
 				reqBody = reqBody.MakeRequestBody(str_tkshChumnKbn, strTkshChumnKbn);
 			}
 			AccountSetting ac = AccountSettingGetFunc();
-			reqBody = reqBody.MakeRequestBody("trhkPswd", Uri.EscapeDataString(ac.TradePassword));
+			reqBody = reqBody.MakeRequestBody("trhkPswd", ac.TradePassword);
 
 			return reqBody;
 		}
@@ -2623,7 +2623,7 @@ namespace Weldaro
 				reqBody = reqBody.MakeRequestBody(str_org, html.GetHiddenText(str_org));
 				str_org = "serializedDto";
 				reqBody = reqBody.MakeRequestBody(str_org, html.GetHiddenText(str_org));
-				reqBody = reqBody.MakeRequestBody("trhkPswd", Uri.EscapeDataString(ac.TradePassword));
+				reqBody = reqBody.MakeRequestBody("trhkPswd", ac.TradePassword);
 			}
 
 			return reqBody;
@@ -3211,7 +3211,7 @@ namespace Weldaro
 
 			scOrg = "serializedDto";
 			req = req.MakeRequestBody(scOrg, html.GetHiddenText(scOrg));
-			req = req.MakeRequestBody("trhkPswd", Uri.EscapeDataString(ac.TradePassword));
+			req = req.MakeRequestBody("trhkPswd", ac.TradePassword);
 
 			if (order.OrderKind == OrderKind.逆指値)
 			{
@@ -3473,7 +3473,7 @@ namespace Weldaro
 				}
 
 				AccountSetting ac = AccountSettingGetFunc();
-				reqBody = reqBody.MakeRequestBody("trhkPswd", Uri.EscapeDataString(ac.TradePassword));
+				reqBody = reqBody.MakeRequestBody("trhkPswd", ac.TradePassword);
 			}
 
 			return reqBody;
@@ -3672,7 +3672,7 @@ namespace Weldaro
 						}
 
 						AccountSetting ac = AccountSettingGetFunc();
-						req = req.MakeRequestBody("trhkPswd", Uri.EscapeDataString(ac.TradePassword));
+						req = req.MakeRequestBody("trhkPswd", ac.TradePassword);
 
 						// 注文入力（送信）
 						if (ActualPurchase)

@@ -33,6 +33,7 @@ namespace tppcli
         public ConfigDefaultMarginKbnByCode()
         {
             InitializeComponent();
+            checkEditUseDefaultMarginKbnByCode_CheckedChanged(null, null);
         }
 
         private void simpleButtonDelete_Click(object sender, EventArgs e)

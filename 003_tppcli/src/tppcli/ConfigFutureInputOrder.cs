@@ -13,7 +13,7 @@ using System;
 using System.ComponentModel;
 using System.Resources;
 using System.Windows.Forms;
-using Weldaro.baseBrokerManager;
+using static Weldaro.baseBrokerManager;
 
 namespace tppcli
 {

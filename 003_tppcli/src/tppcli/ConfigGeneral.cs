@@ -19,6 +19,8 @@ namespace tppcli
             // ステータス値は本来はモデルクラスが保持すべきものだが、
             // 行儀が悪いがここで設定する。
             brokerTypeArgumentBindingSource.DataSource = System.Enum.GetValues(typeof(Weldaro.baseBrokerManager.BrokerTypeArgument));
+            checkEditDispSumPL_CheckedChanged(null, null);
+            checkEditUseCustomConfigDir_CheckedChanged(null, null);
         }
         #endregion
 

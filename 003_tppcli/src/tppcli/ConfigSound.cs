@@ -78,6 +78,7 @@ namespace tppcli
         public ConfigSound()
         {
             InitializeComponent();
+            SetStatus();
         }
 
         private void MyOpenFileDialog(int index, bool folder = false)

@@ -5,6 +5,7 @@ using System.IO;
 using System.IO.Pipes;
 using System.Net.WebSockets;
 using System.Threading;
+using Newtonsoft.Json;
 using Weldaro.RealTimeData;
 
 namespace tppcli
@@ -34,5 +35,21 @@ namespace tppcli
 
         WebSocket4Net.WebSocket websocket;
         ClientWebSocket _ws;
+
+        /// <summary>
+        /// レイアウト読込: バックアップのワークスペースと注文入力設定で、パネルを作り直す
+        /// </summary>
+        internal void LoadLayout(string workspaceFile, string inputOrderSettingFile)
+        {
+            ClearInputOrderPanel();
+            if (File.Exists(inputOrderSettingFile))
+            {
+                InputOrderSettings = JsonConvert.DeserializeObject<Dictionary<Guid, InputOrderSetting>>(File.ReadAllText(inputOrderSettingFile));
+            }
+            workspaceManager1.LoadWorkspace(TppLayoutName, workspaceFile, true);
+            workspaceManager1.ApplyWorkspace(TppLayoutName);
+            RestoreInputOrderPanels();
+            RestoreSubportFolio();
+        }
     }
 }

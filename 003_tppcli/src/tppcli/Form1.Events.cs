@@ -427,11 +427,11 @@ namespace tppcli
                         // Outside auto mode, On maps to SOR and any other setting maps to Tosho.
                         if (isOpen)
                         {
-                            oOpen.Order.Market = sor == Weldaro.Definitions.SORKbn.On ? Weldaro.Definitions.Market.SOR : Weldaro.Definitions.Market.Tosho;
+                            oOpen.Order.Market = sor == Weldaro.Definitions.SORKbn.On ? Weldaro.Definitions.Market.SOR : Weldaro.Definitions.Market.東証;
                         }
                         else if (isClose)
                         {
-                            oClose.Position.InputOrders[0].Market = sor == Weldaro.Definitions.SORKbn.On ? Weldaro.Definitions.Market.SOR : Weldaro.Definitions.Market.Tosho;
+                            oClose.Position.InputOrders[0].Market = sor == Weldaro.Definitions.SORKbn.On ? Weldaro.Definitions.Market.SOR : Weldaro.Definitions.Market.東証;
                         }
                         return;
                     }

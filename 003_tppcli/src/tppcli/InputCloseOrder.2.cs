@@ -10,12 +10,11 @@ using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using Weldaro;
-using Weldaro.baseBrokerManager;
-using Weldaro.Broker;
+using static Weldaro.baseBrokerManager;
+using static Weldaro.Broker;
 using Weldaro.Definitions;
-using Utils;
+using static tppcli.Utils;
 using DevExpress.XtraGrid.Views.Grid;
-using static tppcli.ViewUtil;
 
 namespace tppcli
 {
@@ -340,7 +339,7 @@ namespace tppcli
             this.textEditQty.Text = (Position.Qty - Position.OrderedQty).ToString();
             this.textEditQty.Focus();
             if (Position.ItemKind == ItemKind.Stock)
-                Utils.Utils.SelectStringQty(textEditUnit.Text.ToInt(), textEditQty, false);
+                Utils.SelectStringQty(textEditUnit.Text.ToInt(), textEditQty, false);
             else
                 this.textEditQty.SelectAll();
         }
@@ -399,29 +398,29 @@ namespace tppcli
         {
             if (this.textEditQty.Text.ToInt() <= 0)
             {
-                Utils.Utils.MyMessageBox(this, "株数を入力してください。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.None, BoxColor.Normal);
+                Utils.MyMessageBox(this, "株数を入力してください。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.None, BoxColor.Normal);
                 return false;
             }
             if (!actualFlg && radioButtonSasine.Checked && textEditPrice.Text.ToDecimal() <= 0)
             {
-                Utils.Utils.MyMessageBox(this, "無効な指値です。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.None, BoxColor.Normal);
+                Utils.MyMessageBox(this, "無効な指値です。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.None, BoxColor.Normal);
                 return false;
             }
             if (this is InputTrailingStop)
             {
                 if (tppPriceSpinEditTSTarget.Text.ToDecimal() <= 0)
                 {
-                    Utils.Utils.MyMessageBox(this, "目標値を入力してください。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.None, BoxColor.Normal);
+                    Utils.MyMessageBox(this, "目標値を入力してください。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.None, BoxColor.Normal);
                     return false;
                 }
                 if (buttonEditTSThreshold.Text.ToDecimal() <= 0)
                 {
-                    Utils.Utils.MyMessageBox(this, "しきい値を入力してください。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.None, BoxColor.Normal);
+                    Utils.MyMessageBox(this, "しきい値を入力してください。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.None, BoxColor.Normal);
                     return false;
                 }
                 if (tppPriceSpinEditTSInitTriggerPrice.Text.ToDecimal() <= 0)
                 {
-                    Utils.Utils.MyMessageBox(this, "損切り値を入力してください。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.None, BoxColor.Normal);
+                    Utils.MyMessageBox(this, "損切り値を入力してください。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.None, BoxColor.Normal);
                     return false;
                 }
             }

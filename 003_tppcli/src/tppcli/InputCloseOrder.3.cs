@@ -17,12 +17,9 @@ using DevExpress.XtraLayout;
 using Newtonsoft.Json;
 using tppcli.Properties;
 using Weldaro;
-using Weldaro.baseBrokerManager;
-using Weldaro.Broker;
-using Weldaro.Daishin.DaishinPacket;
+using static Weldaro.baseBrokerManager;
+using static Weldaro.Broker;
 using Weldaro.Definitions;
-using Weldaro.Rakuten.JsonData;
-using Weldaro.SBI.JsonData;
 
 namespace tppcli
 {

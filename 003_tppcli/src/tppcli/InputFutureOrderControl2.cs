@@ -8,9 +8,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using static tppcli.TsuykaBaibaiHoyuuInfo;
-using static tppcli.TypRestClient;
-using static tppcli.tppFormUpperForm;
 
 namespace tppcli
 {

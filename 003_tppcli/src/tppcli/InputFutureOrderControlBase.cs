@@ -1,11 +1,9 @@
-using BlowFish;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
-using Helper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -18,7 +16,6 @@ using Weldaro;
 using static Weldaro.Broker;
 using Weldaro.Definitions;
 using Weldaro.RealTimeData;
-using static Weldaro.Edge;
 
 namespace tppcli
 {

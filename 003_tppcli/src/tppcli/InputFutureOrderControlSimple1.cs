@@ -10,10 +10,6 @@ using System.Drawing;
 using System.Web;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using tpp;
-using tppclilib;
-using tpprft;
-using tppcli.BroadCast;
 namespace tppcli
 {
 	public class InputFutureOrderControlSimple1 : InputFutureOrderControlBase

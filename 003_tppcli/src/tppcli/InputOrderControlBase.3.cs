@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Weldaro;
-using Weldaro.Broker;
+using static Weldaro.Broker;
 using static Weldaro.baseBrokerManager;
 using Weldaro.Definitions;
 using System.Threading;

@@ -16,7 +16,6 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using tppcli.BoardControl;
-using tppcli.Dialog;
 using Weldaro;
 
 namespace tppcli
@@ -24,8 +23,6 @@ namespace tppcli
     public partial class InputOrderControlBase : DevExpress.XtraEditors.XtraUserControl
     {
         #region コントロールのフィールド
-
-        public RadioButton radioButtonOneDay;
         #endregion
 
         /// <summary>

@@ -95,7 +95,7 @@ namespace tppcli
             //記号で表示は停止
             if (e.Column.FieldName == "MarginKbn")
             {
-                if ((Weldaro.Definitions.MarginKbn)e.Value == Weldaro.Definitions.MarginKbn.None)
+                if ((Weldaro.Definitions.MarginKbn)e.Value == Weldaro.Definitions.MarginKbn.なし)
                 {
                     e.DisplayText = "";
                     return;
@@ -178,7 +178,7 @@ namespace tppcli
             //記号で表示は停止
             if (e.Column.FieldName == "AzukariKbn")
             {
-                if ((Weldaro.Definitions.AzukariKbn)e.Value == Weldaro.Definitions.AzukariKbn.None)
+                if ((Weldaro.Definitions.AzukariKbn)e.Value == Weldaro.Definitions.AzukariKbn.なし)
                 {
                     e.DisplayText = "";
                     return;

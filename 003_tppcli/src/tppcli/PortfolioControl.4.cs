@@ -10,6 +10,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Weldaro.ClientDefinitions.SortItem;
 using Weldaro.Definitions;
+using TategyokuKbn = Weldaro.ClientDefinitions.SortItem.TategyokuKbn;
 
 namespace tppcli
 {

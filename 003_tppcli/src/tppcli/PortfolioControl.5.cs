@@ -25,6 +25,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
 using DevExpress.Utils;
 using Weldaro;
+using Definitions = Weldaro.Definitions;
 using static Weldaro.baseBrokerManager;
 using static tppcli.RepositoryItemTppQtySpinEdit;
 using static tppcli.RepositoryItemTppPriceSpinEdit;
@@ -215,7 +216,7 @@ namespace tppcli
 			}
 			else if (e.Column.FieldName == "InputOrderPriority")
 			{
-				if ((Definitions.OrderPriorityForInput)e.Value == Definitions.OrderPriorityForInput.通常)
+				if ((Definitions.OrderPriorityForInput)e.Value == Definitions.OrderPriorityForInput.なし)
 				{
 					e.DisplayText = "";
 				}
@@ -241,7 +242,7 @@ namespace tppcli
 		{
 			var settings = Settings.Default;
 
-			if (futureKind == Definitions.FutureKind.Unknown)
+			if (futureKind == Definitions.FutureKind.なし)
 			{
 				return 0;
 			}
@@ -319,7 +320,7 @@ namespace tppcli
 
 			var code = position.Code;
 			var text = repositoryItemSpinEdit.Text.ToDecimal();
-			var plusMinus = e.IsSpinUp ? NominalPrice.PlusMinus.NOMINAL_PLUS : NominalPrice.PlusMinus.NOMINAL_MINUS;
+			var plusMinus = e.IsSpinUp ? NominalPrice.PlusMinus.Plus : NominalPrice.PlusMinus.Minus;
 			repositoryItemSpinEdit.Properties.Increment =  NominalPrice.GetInstance().GetNominalPrice(text, plusMinus, code, position.ItemKind, position.FutureKind, NominalPrice.GetNominalPriceResultOptions.IncreaseOrDecreasePrice);
 		}
 

@@ -88,7 +88,7 @@ namespace tppcli
             repositoryItemTppPriceSpinEdit.FutureKindGetter = FutureKindGetter;
             {
                 RepositoryItemComboBox comb;
-                foreach (var pair in BrokerBehavors.GetInstance())
+                foreach (KeyValuePair<Weldaro.baseBrokerManager.BrokerTypeArgument, BrokerBehavor> pair in BrokerBehavors.GetInstance())
                 {
                     var bt = pair.Key;
                     comb = new RepositoryItemComboBox();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
@@ -23,6 +24,15 @@ namespace tppcli
         {
             // wav、updateurl.txt、hostmap.txt 等はカレントディレクトリから読むので、exe のフォルダに合わせる
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+
+            // 設定フォルダを指定している場合は、前回そこへ保存した user.config で始める
+            string customConfig = Form1.GetConfigDir() + "user.config";
+            string userConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
+            if (Settings.Default.UseCustomConfigDir && File.Exists(customConfig) && Path.GetFullPath(customConfig) != Path.GetFullPath(userConfig))
+            {
+                File.Copy(customConfig, userConfig, true);
+                Settings.Default.Reload();
+            }
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
@@ -56,6 +66,7 @@ namespace tppcli
             List<string> urls = File.Exists(hostsFile) ? JsonConvert.DeserializeObject<List<string>>(File.ReadAllText(hostsFile)) : new List<string>();
             foreach (string url in urls)
             {
+                weldador.ConnectionStatus = Weldador.ConnectionStatusParams.Idle;
                 try
                 {
                     if (type == 1)

@@ -8,6 +8,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
@@ -447,7 +448,7 @@ namespace tppcli
             var sentOrders = new List<SavedOrder>();
             foreach (SavedOrder so in savedOrderBindingSource)
             {
-                if (so.Operation == SavedOrder.OperationType.TPPノーマル)
+                if (so.Operation == SavedOrder.OperationType.通常)
                     continue;
                 if (so.TriggerInfo == null)
                     continue;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using Weldaro;
+using Definitions = Weldaro.Definitions;
 using static Weldaro.Broker;
 using Weldaro.RealTimeData;
 using DevExpress.Utils;
@@ -327,7 +328,7 @@ namespace tppcli
             {
                 if (e.Column.FieldName == "MarginKbn")
                 {
-                    if ((Definitions.MarginKbn)e.Value == Definitions.MarginKbn.不明)
+                    if ((Definitions.MarginKbn)e.Value == Definitions.MarginKbn.なし)
                     {
                         e.DisplayText = "";
                     }

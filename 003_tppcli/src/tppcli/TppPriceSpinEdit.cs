@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using Weldaro;
+using RealTimeData = Weldaro.RealTimeData;
 
 namespace tppcli
 {

@@ -23,16 +23,12 @@ namespace tppcli
         public enum SpinSize { Small, Big }
         public enum GengetuKind { Major, Minor }
 
-        public static DialogResult MyMessageBox(IWin32Window owner, string text, string caption, MessageBoxButtons buttons)
-        {
-            return MyMessageBox(owner, text, caption, buttons, MessageBoxIcon.None, BoxColor.Normal);
-        }
-
         /// <summary>
         /// The colour names the order side the box confirms; a standard message box has no colours
         /// of its own, so the box is shown alike for every colour.
         /// </summary>
-        public static DialogResult MyMessageBox(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, BoxColor color)
+        public static DialogResult MyMessageBox(IWin32Window owner, string text, string caption, MessageBoxButtons buttons,
+            MessageBoxIcon icon = MessageBoxIcon.None, BoxColor color = BoxColor.Normal)
         {
             return MsgBox.Show(owner, text, caption, buttons, icon);
         }

@@ -436,7 +436,7 @@ namespace tppcli.BoardControl
                         Weldaro.RealTimeData.RealTimeDataManager.GetInstance().Delete(
                             new Weldaro.RealTimeData.RealTimeItem() { itemKind = Weldaro.Definitions.ItemKind.Future, futureKind = Weldaro.Definitions.FutureKind.日経平均先物, Code = RealTimeItemAutoLarge.Code },
                             Weldaro.RealTimeData.ElementGroup.板情報,
-                            Weldaro.RealTimeData.Element.None
+                            Weldaro.RealTimeData.Element.None, null
                             );
                         RealTimeItemAutoLarge = null;
                     }
@@ -448,7 +448,7 @@ namespace tppcli.BoardControl
                     Weldaro.RealTimeData.RealTimeDataManager.GetInstance().Add(
                         RealTimeItemAutoLarge,
                         Weldaro.RealTimeData.ElementGroup.板情報,
-                        Weldaro.RealTimeData.Element.None
+                        Weldaro.RealTimeData.Element.None, null
                         );
                     return true;
                 }
@@ -512,7 +512,7 @@ namespace tppcli.BoardControl
                     Weldaro.RealTimeData.RealTimeDataManager.GetInstance().Delete(
                         this.RealTimeItemAutoLarge,
                         Weldaro.RealTimeData.ElementGroup.板情報,
-                        Weldaro.RealTimeData.Element.None
+                        Weldaro.RealTimeData.Element.None, null
                         );
                     RealTimeItemAutoLarge = null;
 
@@ -544,7 +544,7 @@ namespace tppcli.BoardControl
                     Weldaro.RealTimeData.RealTimeDataManager.GetInstance().Delete(
                         this.RealTimeItemAutoLarge,
                         Weldaro.RealTimeData.ElementGroup.板情報,
-                        Weldaro.RealTimeData.Element.None
+                        Weldaro.RealTimeData.Element.None, null
                         );
                     RealTimeItemAutoLarge = null;
                 }
@@ -1090,8 +1090,8 @@ namespace tppcli.BoardControl
             }
             Weldaro.Definitions.FutureKind fuji = Weldaro.Definitions.FutureKind.日経平均先物;
             var jik = this.comboBoxEditGengetu.Text;
-            decimal fujiPrice = ((object)Weldaro.RealTimeData.RealTimeDataManager.GetInstance().GetDataOne(new Weldaro.RealTimeData.RealTimeItem(fuji, jik), element)).ToDecimal();
-            decimal jikiPrice = ((object)Weldaro.RealTimeData.RealTimeDataManager.GetInstance().GetDataOne(new Weldaro.RealTimeData.RealTimeItem(Weldaro.Definitions.FutureKind.日経平均先物ミニ, jik), element)).ToDecimal();
+            decimal fujiPrice = ((string)Weldaro.RealTimeData.RealTimeDataManager.GetInstance().GetDataOne(new Weldaro.RealTimeData.RealTimeItem(fuji, jik), element)).ToDecimal();
+            decimal jikiPrice = ((string)Weldaro.RealTimeData.RealTimeDataManager.GetInstance().GetDataOne(new Weldaro.RealTimeData.RealTimeItem(Weldaro.Definitions.FutureKind.日経平均先物ミニ, jik), element)).ToDecimal();
             if (side == Weldaro.Definitions.Side.買)
             {
                 element = Weldaro.RealTimeData.Element.売気配数量1;
@@ -1100,7 +1100,7 @@ namespace tppcli.BoardControl
             {
                 element = Weldaro.RealTimeData.Element.買気配数量1;
             }
-            uint fujiQty = ((object)Weldaro.RealTimeData.RealTimeDataManager.GetInstance().GetDataOne(new Weldaro.RealTimeData.RealTimeItem(fuji, jik), element)).ToUint();
+            uint fujiQty = ((string)Weldaro.RealTimeData.RealTimeDataManager.GetInstance().GetDataOne(new Weldaro.RealTimeData.RealTimeItem(fuji, jik), element)).ToUint();
             if (fujiPrice != 0)
             {
                 if (side == Weldaro.Definitions.Side.買)
@@ -1643,7 +1643,7 @@ namespace tppcli.BoardControl
                     Weldaro.RealTimeData.RealTimeDataManager.GetInstance().Delete(
                         this.RealTimeItemAutoLarge,
                         Weldaro.RealTimeData.ElementGroup.板情報,
-                        Weldaro.RealTimeData.Element.None
+                        Weldaro.RealTimeData.Element.None, null
                         );
                     RealTimeItemAutoLarge = null;
                 }

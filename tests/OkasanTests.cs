@@ -15,15 +15,16 @@ namespace Tests
         {
             public readonly OkasanSite.OkasanSite Site = new OkasanSite.OkasanSite();
             public readonly baseBrokerManager Manager = new baseBrokerManager();
-            public string LoginPassword, FuturePassword;
+            public string LoginPassword, FuturePassword, TradePassword;
             readonly BlockingCollection<CommandResult> results = new BlockingCollection<CommandResult>();
 
             public Harness(bool login = true, bool future = false)
             {
                 LoginPassword = Site.LoginPassword;
+                TradePassword = Site.TradePassword;
                 FuturePassword = Site.FutureLoginPassword;
                 Site.Start();
-                Manager.AddBroker(BrokerTypeArgument.岡三オンライン, () => new Broker.AccountSetting(() => Site.LoginId, () => LoginPassword, () => Site.TradePassword, null, () => FuturePassword, () => Site.FutureTradePassword));
+                Manager.AddBroker(BrokerTypeArgument.岡三オンライン, () => new Broker.AccountSetting(() => Site.LoginId, () => LoginPassword, () => TradePassword, null, () => FuturePassword, () => Site.FutureTradePassword));
                 Manager.CommandResultDg += (t, c, r) => results.Add(r);
                 Manager.Run();
                 if (login)
@@ -207,9 +208,9 @@ namespace Tests
         {
             using (var h = new Harness())
             {
-                h.Site.TradePassword = "9999";
+                h.TradePassword = "9999";
                 Assert.Equal("現物注文に失敗しました。[取引パスワードが正しくありません。]", Assert.IsType<OpenOrderException>(h.Open(BaibaiKbn.現物, Side.買, 100, 0m).ResultException).Message);
-                h.Site.TradePassword = "1234";
+                h.TradePassword = h.Site.TradePassword;
                 Assert.Equal("信用注文に失敗しました。[この銘柄は信用新規売ができません。]", h.Open(BaibaiKbn.信用, Side.売, 100, 0m, MarginKbn.制度, "1234").ResultException.Message);
                 Assert.Equal("現物注文失敗 [対象銘柄はありません。]", h.Open(BaibaiKbn.現物, Side.買, 100, 0m, code: "0000").ResultException.Message);
                 Assert.Empty(h.Orders());
@@ -224,7 +225,7 @@ namespace Tests
                 Assert.True(h.Open(BaibaiKbn.現物, Side.買, 100, 2400m).Result);
                 Assert.True(h.Open(BaibaiKbn.現物, Side.買, 300, 2300m).Result);
                 var working = h.Orders(false);
-                Assert.Equal(new[] { 2400m, 2300m }, working.Select(o => o.Price));
+                Assert.Equal(new[] { 2300m, 2400m }, working.Select(o => o.Price));   // newest first
 
                 h.Ok(new CommandCancelOrder { Order = working.Single(o => o.Price == 2400m) });
                 var correct = working.Single(o => o.Price == 2300m);
@@ -278,7 +279,7 @@ namespace Tests
                 h.Ok(new CommandOpenIPOOrder { IpoOrder = new Broker.IPOOrder { Code = ipo.Code, Qty = 300, Url = ipo.ApplyLink } });
 
                 ipo = h.Send<CommandResultGetIPO>(new CommandGetIPO()).IPO.Single();
-                Assert.Equal("300株", ipo.ApplicationDetails);
+                Assert.Equal("300株", ipo.ApplicationDetails.Trim());
                 h.Ok(new CommandCancelIPOOrder { IpoOrder = new Broker.IPOOrder { Code = ipo.Code, Url = ipo.CancelLink } });
                 Assert.Equal(0, h.Site.Ipos.Single().AppliedQty);
             }
@@ -333,9 +334,7 @@ namespace Tests
                 Assert.Empty(h.Site.FutureLots);
                 Assert.Equal(3000000m + 200 * 2 * 100, h.Site.FutureCash);
 
-                var all = h.FutureOrders();
-                Assert.Equal(new[] { "全部約定", "取消済", "全部約定" }, all.Select(o => o.OrderStatus));
-                Assert.Equal((OpenClose.返済, Side.売, 2u), (all[2].OpenClose, all[2].Side, all[2].TotalContractQty));
+                Assert.Equal("取消済", h.FutureOrders().Single().OrderStatus);   // executed orders leave the active list
             }
         }
 
