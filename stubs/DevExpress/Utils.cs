@@ -200,7 +200,7 @@ namespace DevExpress.Utils
             if (value == null || value == DBNull.Value) return "";
             if (FormatType != FormatType.None && !string.IsNullOrEmpty(FormatString) && value is IFormattable f)
             {
-                try { return f.ToString(FormatString, null); } catch (FormatException) { }
+                try { return FormatString.Contains("{0") ? string.Format(FormatString, value) : f.ToString(FormatString, null); } catch (FormatException) { }
             }
             return value.ToString();
         }

@@ -3,6 +3,7 @@
 //   18002 www.jpx.co.jp       .../data_j.xlsx                     listed-companies workbook (date, code, name, market, ..., size class), written with NPOI
 //   18003 www.traders.co.jp   /market_jp/earnings_calendar/all/all/<page>?term=future  earnings calendar pages, 5 rows a page
 //   18004 search.sbisec.co.jp /v2/popwin/attention/stock/margin_M33.html  margin restrictions (Shift_JIS)
+//   18004 search.sbisec.co.jp /v2/popwin/attention/stock/margin_M29.html  SBI's own margin restrictions (Shift_JIS)
 // The listed companies, their next earnings dates and the restricted codes are kept in memory (Companies).
 using System;
 using System.Collections.Generic;
@@ -28,7 +29,7 @@ namespace MarketData
         readonly List<HttpListener> listeners = new List<HttpListener>();
         static readonly Encoding Sjis = Encoding.GetEncoding("shift_jis");
 
-        public MarketDataSite(int basePort = 18001)
+        public MarketDataSite(int basePort = 18001, int firstSite = 0)   // firstSite: serve only the sites from that index on
         {
             DateTime d = DateTime.Today;
             void Add(string code, string name, string market, string size, int days, bool restricted = false) =>
@@ -46,7 +47,7 @@ namespace MarketData
             Add("4488", "ＡＩ　ｉｎｓｉｄｅ", "グロース（内国株式）", "-", 40);
 
             Func<HttpListenerRequest, (string, byte[])>[] sites = { Holidays, Workbook, Earnings, MarginRegulation };
-            for (int i = 0; i < sites.Length; i++)
+            for (int i = firstSite; i < sites.Length; i++)
             {
                 var l = new HttpListener();
                 l.Prefixes.Add($"http://127.0.0.1:{basePort + i}/");
@@ -144,10 +145,21 @@ namespace MarketData
 
         (string, byte[]) MarginRegulation(HttpListenerRequest req)
         {
+            if (req.Url.AbsolutePath.EndsWith("margin_M29.html")) return MarginRegulationM29();
             if (!req.Url.AbsolutePath.EndsWith("margin_M33.html")) return (null, null);
             var sb = new StringBuilder("<html><body><!--HEADER_M33_BEGIN--><table><tbody><tr><td><table><tbody><tr><th>銘柄名</th><th>コード</th><th>規制</th><th>内容</th></tr>");
             foreach (var c in Companies.Where(c => c.SellRestricted))
                 sb.Append($"<tr><td>{c.Name}</td><td>{c.Code}</td><td>日証金</td><td>新規売停止</td></tr>");
+            sb.Append("</tbody></table></td></tr></tbody></table></body></html>");
+            return ("text/html; charset=shift_jis", Sjis.GetBytes(sb.ToString()));
+        }
+
+        // columns: name, code, side, kind of margin, the rule with the day it starts
+        (string, byte[]) MarginRegulationM29()
+        {
+            var sb = new StringBuilder("<html><body><!--HEADER_M29_BEGIN--><table><tbody><tr><td><table><tbody><tr><th>銘柄名</th><th>コード</th><th>売買</th><th>取引</th><th>内容</th></tr>");
+            foreach (var c in Companies.Where(c => c.SellRestricted))
+                sb.Append($"<tr><td>{c.Name}</td><td>{c.Code}</td><td>売建</td><td>制度信用・一般信用</td><td>新規建停止（{DateTime.Today.AddDays(-1):yyyy/MM/dd}～）</td></tr>");
             sb.Append("</tbody></table></td></tr></tbody></table></body></html>");
             return ("text/html; charset=shift_jis", Sjis.GetBytes(sb.ToString()));
         }

@@ -37,6 +37,19 @@ namespace Tests
         }
 
         [Fact]
+        public void GetSpinedNum_FutureStepsByTheSpinSettingUpToTheMaximum()
+        {
+            var ctl = new TppQtySpinEdit();
+            long step = tppcli.Properties.Settings.Default.N225MiniSpinSmall;
+            Utils.GetSpinedNum(Utils.SpinDir.Up, Utils.SpinSize.Small, 1, Weldaro.baseBrokerManager.BrokerTypeArgument.なし,
+                ItemKind.Future, FutureKind.日経平均先物ミニ, "2025/06", ctl, 1 + step);
+            Assert.Equal((1 + step).ToString(), ctl.Text);
+            Utils.GetSpinedNum(Utils.SpinDir.Up, Utils.SpinSize.Small, 1 + step, Weldaro.baseBrokerManager.BrokerTypeArgument.なし,
+                ItemKind.Future, FutureKind.日経平均先物ミニ, "2025/06", ctl, 1 + step);
+            Assert.Equal((1 + step).ToString(), ctl.Text);
+        }
+
+        [Fact]
         public void GetFutureGengetu_FrontMonthRollsOnTheSQDay()
         {
             Assert.Equal(new[] { "2025/03", "2025/06", "2025/09", "2025/12" }, Utils.GetFutureGengetu(Utils.GengetuKind.Major, new DateTime(2025, 3, 13)));

@@ -380,6 +380,10 @@ namespace Weldaro
 			if ( IsReady == false ) throw new NotLoginException( "ログインしていません。" );
 			return "";
 		}
+		public virtual string PostCloseFuture( Broker.Position position )
+		{
+			return "";
+		}
 
 		public virtual IPOCollection GetIPO()
 		{

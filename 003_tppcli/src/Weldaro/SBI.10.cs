@@ -1,7 +1,6 @@
 using Newtonsoft.Json.Linq;
 using System;
 using System.Windows.Forms;
-using Tpp.TppUpLib;
 
 namespace Weldaro
 {

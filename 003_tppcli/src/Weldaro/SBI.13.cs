@@ -44,7 +44,7 @@ namespace Weldaro
             {
                 CommondField.conditionCls = "";
             }
-            else if (arg.CorrectNariyukiOrSasine == CorrectNariyukiOrSasine.訂正約定)
+            else if (arg.CorrectNariyukiOrSasine == CorrectOrderArgument.NariyukiOrSasine.Nariyuki)
             {
                 CommondField.conditionCls = "NARIYUKI";
                 CommondField.blockCls = "FAK";

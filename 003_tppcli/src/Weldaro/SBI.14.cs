@@ -1,11 +1,9 @@
 using Codeplex.Data;
-using Microsoft.VisualBasic.CompilerServices;
 using System.Collections;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Web;
 using System.Net.Http;
-using Tppu;
 using AngleSharp.Css.Dom;
 using AngleSharp;
 using AngleSharp.Dom;
@@ -81,7 +79,7 @@ namespace Weldaro
             #endregion
 
             #region 反対売買指定
-            if (inputOrder.InputOrderPriority == OrderPriorityForInput.未選択)
+            if (inputOrder.InputOrderPriority == OrderPriorityForInput.なし)
             {
                 o.sortCls = "SENTAKU";
                 var positionList = new List<object>();
@@ -124,7 +122,7 @@ namespace Weldaro
             }
             #endregion
 
-            string url = this.FutureHostName + "order/entrySettlement";
+            string url = FutureHostName + "order/entrySettlement";
             string body = o.ToString();
             string content = this.PostHtmlF(url, body, (Hashtable)null);
 

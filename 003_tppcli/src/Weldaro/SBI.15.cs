@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using Codeplex.Data;
-using WebSocket4Net;
-using Tpp2;
 using Weldaro.Definitions;
 
 namespace Weldaro
@@ -54,7 +52,7 @@ namespace Weldaro
 
                         int k = 5;    //口座区分は"5":現金で振り分ける。
                         int t = code.ocCls.ToString() == "SHINKI" ? 1 : 2;    //但し信用取引が確認できていないため、新規と返済のロジックは弱い。
-                        con.BaibaiKbn = DefinitionUtil.GetDispBaibaiKbn((BaibaiKbn)k, (OpenClose)t, (code.bsCls.ToString() != "KAI") ? Side.KAI : Side.URI);
+                        con.BaibaiKbn = DefinitionUtil.GetDispBaibaiKbn((BaibaiKbn)k, (OpenClose)t, (code.bsCls.ToString() == "KAI") ? Side.買 : Side.売);
 
                         contractCollection.Add(con);
                         contractDictionary[key] = con;

@@ -6,7 +6,6 @@ using static Weldaro.baseBrokerManager;
 using Newtonsoft.Json;
 using Grpc.Core;
 using System.Security.Cryptography.X509Certificates;
-using tppuplib;
 using static Google.Protobuf.Reflection.SourceCodeInfo.Types;
 using Weldaro.Definitions;
 using AngleSharp.Io;
@@ -26,7 +25,6 @@ namespace Weldaro
 {
     public partial class SBI : Broker
     {
-        string ReqUrl;
         public override OrderCollection FutureRequireNotifyOrders()
         {
             var orders = new OrderCollection(BrokerTypeArgument.SBI, Weldaro.Definitions.ItemKind.Future);

@@ -14,15 +14,8 @@ using AngleSharp.Dom;
 
 namespace Weldaro
 {
-    public class SBI : Broker
+    public partial class SBI : Broker
     {
-        private string ReqUrl;
-
-        private static string AdditionalMessage1;
-
-        private static string AdditionalMessage2;
-
-        private static string AdditionalAuthExceptionMessage;
 
         public override TodaysContractCollection GetTodaysContracts()
         {
@@ -41,13 +34,15 @@ namespace Weldaro
                 {
                     int from = page * 20 + 1;
                     int to = (page + 1) * 20;
-                    url = ReqUrl + "?_ControlID=WPLETstT012Control&getFlg=on&_ActionID=DefaultAID&_PageID=DefaultPID&" + $"ref_from={from}&ref_to={to}";
+                    url = ReqUrl + "?_ControlID=WPLETagR001Control&getFlg=on&_ActionID=DefaultAID&_PageID=DefaultPID&" + $"ref_from={from}&ref_to={to}";
                 }
                 string html = GetHtml(url);
                 if (html.Contains("現在、お客様の当日約定はございません。"))
                 {
                     break;
                 }
+                Match countMatch = Regex.Match(html, @"(\d+)</span><span>件中");
+                if (countMatch.Success) maxPage = (countMatch.Groups[1].ToString().ToInt() + 19) / 20;
                 AngleSharp.Html.Parser.HtmlParser hp = new AngleSharp.Html.Parser.HtmlParser();
                 IHtmlDocument document = hp.ParseDocument(html);
                 // table最初の要素は画面メニュー

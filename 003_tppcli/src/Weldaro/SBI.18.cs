@@ -7,17 +7,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Weldaro.Account;
-using Weldaro.Common;
 using Weldaro.Definitions;
-using Weldaro.MarketSignalR;
-using Weldaro.Order;
 
 namespace Weldaro
 {
     public partial class SBI : Broker
     {
-        string ReqUrl;
 
         private bool CheckResultCloseGenbutu(string html, out string status)
         {

@@ -6,16 +6,10 @@ using Newtonsoft.Json;
 using System.Text.RegularExpressions;
 using AngleSharp.Html.Parser;
 using Weldaro.Definitions;
-using TppUpLib;
-using tppupExtensions;
 using Grpc.Core;
 using Quanolor.ApiNext.Dist.GRPCProto;
-using Quanolor.ApiNext.Dist.GRPCProto.Common;
-using Quanolor.ApiNext.Dist.GRPCProto.ApiServer;
-using Quanolor.ApiNext.Dist.GRPCProto.ApiServer.common;
-using baseBrokerManager;
+using static Weldaro.baseBrokerManager;
 using System.Security.Cryptography;
-using tppupFacade;
 using NDde.Client;
 using System.Web;
 
@@ -38,7 +32,6 @@ namespace Weldaro
             public SBIEngine() : base("Shift_JIS", 15) { }
         }
 
-        private string ReqUrl;
 
         private static string PasskeyUserAgent = null;
 
@@ -243,7 +236,7 @@ namespace Weldaro
 
             Hashtable ht_query = TppExtensions.ParseQueryStringToHashtable(query);
             AngleSharp.Html.Parser.HtmlParser parser_validate = new AngleSharp.Html.Parser.HtmlParser();
-            AngleSharp.Dom.IHtmlFormElement form = parser_validate.ParseDocument(html_pre).QuerySelector("form");
+            AngleSharp.Html.Dom.IHtmlFormElement form = (AngleSharp.Html.Dom.IHtmlFormElement)parser_validate.ParseDocument(html_pre).QuerySelector("form");
             Hashtable hiddens = TppExtensions.GetHiddens(form, false, "Shift_JIS");
             foreach (DictionaryEntry de in ht_query)
             {
@@ -386,7 +379,7 @@ namespace Weldaro
                 // 現引きの場合、返済市場と弁済市場は同じものをいれる?
                 string bensai_market_code = Tcd[item.Market];
 
-                string trade_date = item.TradeDate.ToShortDateString().Replace("/", "");
+                string trade_date = item.TradeDate.ToString("yyyyMMdd");
 
                 if (html.Contains("取引パスワード-->") == true)
                 {//直接ページ遷移しているケース
@@ -427,8 +420,8 @@ namespace Weldaro
                         {
                             found_genpyou = true;
                             HtmlParser parser_genpyou_page = new HtmlParser();
-                            AngleSharp.Dom.IHtmlDocument doc = parser_genpyou_page.ParseDocument(match_pre.Groups[0].ToString());
-                            AngleSharp.Dom.IHtmlAnchorElement anchors = (AngleSharp.Dom.IHtmlAnchorElement)doc.QuerySelector("a");
+                            AngleSharp.Html.Dom.IHtmlDocument doc = parser_genpyou_page.ParseDocument(match_pre.Groups[0].ToString());
+                            AngleSharp.Html.Dom.IHtmlAnchorElement anchors = (AngleSharp.Html.Dom.IHtmlAnchorElement)doc.QuerySelector("a");
                             string action = anchors.GetAttribute("href");
                             action = action.Replace("/ETGate/?", "");
 
@@ -454,7 +447,7 @@ namespace Weldaro
                     }
 
                     HtmlParser parser_validate = new HtmlParser();
-                    AngleSharp.Dom.IHtmlFormElement form = parser_validate.ParseDocument(html).QuerySelector("form");
+                    AngleSharp.Html.Dom.IHtmlFormElement form = (AngleSharp.Html.Dom.IHtmlFormElement)parser_validate.ParseDocument(html).QuerySelector("form");
 
                     Hashtable hiddens = TppExtensions.GetHiddens(form, true, "Shift_JIS");
                     foreach (DictionaryEntry de in ht)

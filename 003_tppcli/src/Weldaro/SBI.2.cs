@@ -12,7 +12,6 @@ using System.Net;
 using System.Net.Http;
 using AngleSharp;
 using Newtonsoft.Json;
-using WebSocket4Net;
 
 namespace Weldaro
 {

@@ -17,7 +17,6 @@ namespace Weldaro
 {
     public partial class SBI : Broker
     {
-        private string ReqUrl;
 
         public string MakeSwitchnaviUrl(String url)
         {
@@ -515,7 +514,7 @@ namespace Weldaro
             string url = "https://search.sbisec.co.jp/v2/popwin/attention/stock/margin_M29.html";
             WebClient webClient = new WebClient();
             webClient.Encoding = Encoding.GetEncoding("shift_jis");
-            string html = webClient.DownloadString(url);
+            string html = webClient.DownloadString(HostMap.Map(url));
             HtmlParser parser = new HtmlParser();
             Regex r = new Regex("<!--HEADER_M29_BEGIN-->(.*)", RegexOptions.Singleline);
             Match m = r.Match(html);

@@ -12,8 +12,6 @@ using AngleSharp.Dom;
 using AngleSharp.Html.Parser;
 using Codeplex.Data;
 using Quanolor.ApiNext.Dist.GRPCProto;
-using BlowFish;
-using tppuplib;
 
 namespace Weldaro
 {

@@ -17,7 +17,6 @@ using Newtonsoft.Json.Converters;
 using Codeplex.Data;
 using System.Windows.Forms;
 using AngleSharp.Html.Parser;
-using tpp;
 using static Weldaro.Broker;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
@@ -37,14 +36,9 @@ using System.Runtime.Serialization.Json;
 using System.Security.Policy;
 using System.Timers;
 using System.Windows;
-using WebSocket4Net;
 using System.Runtime.CompilerServices;
 using Microsoft.CSharp.RuntimeBinder;
-using QuanolorNext;
 using NPOI.POIFS;
-using DevExpress.XtraEditors;
-using DevExpress.XtraLayout;
-using shift;
 
 
 namespace Weldaro

@@ -103,10 +103,10 @@ namespace Weldaro
 
 		}
 
-		private object GetCommonField()
+		private dynamic GetCommonField()
 		{
 			// 設定データによって作る
-			var ASetting = Broker.AccountSettingGetFunc();
+			var ASetting = AccountSettingGetFunc();
 
 			dynamic param = new DynamicJson();
 			param.serverName = LocalIP;

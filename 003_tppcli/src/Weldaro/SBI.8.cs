@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Timers;
-using WebSocket4Net;
 using Newtonsoft.Json.Linq;
 
 namespace Weldaro

@@ -4,14 +4,8 @@ using System.Net.Http.Headers;
 using System.Web;
 using System.Windows.Forms;
 using AngleSharp.Html.Parser;
-using Tpp;
-using Tpp.MyCollection;
-using Utility;
-using Weldaro.Common;
-using Weldaro.Common.Interface;
 using Weldaro.Definitions;
-using static Tpp.baseBrokerManager;
-using Utility.BlowFish;
+using static Weldaro.baseBrokerManager;
 
 namespace Weldaro
 {

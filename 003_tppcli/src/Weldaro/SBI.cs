@@ -1,4 +1,3 @@
-using BlowFish;
 using Newtonsoft.Json;
 using System.Net.Http;
 using System.Net.Sockets;
@@ -7,6 +6,5 @@ namespace Weldaro
 {
     public partial class SBI : Broker
     {
-        private string ReqUrl;
     }
 }

@@ -1,13 +1,10 @@
 using System;
 using System.Linq;    
 using Codeplex.Data;
-using SBINEXT;
 using Weldaro.Definitions;
 using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
 
-using Weldaro.API;
-using QuanolorApiNext;
 
 namespace Weldaro
 {
@@ -31,7 +28,7 @@ namespace Weldaro
             string senddata = makeMoveData.ToString();
 
             // 取得
-            string url = this.FutureHostName + @"refer/referPosition";
+            string url = FutureHostName + @"refer/referPosition";
             string html;
             html = this.PostHtmlF(url, senddata);
             if (html.Contains("<html><body><h1>503 Service Unavailable</h1>"))
@@ -55,7 +52,7 @@ namespace Weldaro
             }
 
             // エラーチェック
-            if (!(this.CheckApiError(json, out string resultCode, out string resultError)))
+            if (this.CheckApiError(json, out string resultCode, out string resultError))
             {
                 throw new Exception("建玉データ受信に失敗しました。[" + resultCode + "] [" + resultError + "]");
             }

@@ -1,6 +1,4 @@
-using BlowFish;
 using Codeplex.Data;
-using Microsoft.Web.WebView2.WinForms;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -138,7 +136,7 @@ namespace Weldaro
                 else if (_nar == "SAIDAI_SASHINE")
                     src.OrderCondition = Definitions.OrderCondition.最大指値;
 
-                src.Market = oldItem.orderTradingFloorCls.ToString() == "SOR" ? Weldaro.Definitions.Market.SOR : Weldaro.Definitions.Market.UNKNOWN;
+                src.Market = oldItem.orderTradingFloorCls.ToString() == "SOR" ? Weldaro.Definitions.Market.SOR : Weldaro.Definitions.Market.None;
 
                 //'逆指注文
                 if (oldItem.triggerCls.ToString() == "GYAKUSASHI_ORDER")

@@ -476,7 +476,7 @@ namespace tppcli
             else
             {
                 inputOrder_.Market = DefinitionUtil.MarketNameSet.GetEnumerate(this.comboBoxEditMarket.Text, Weldaro.Definitions.Market.東証);
-                inputOrder_.AzukariKbn = (Weldaro.Definitions.AzukariKbn)(this.comboBoxEditAzukariKbn.SelectedIndex == 1 ? Weldaro.Definitions.AzukariKbn.信用取引 : Weldaro.Definitions.AzukariKbn.一般信用取引);
+                inputOrder_.AzukariKbn = (Weldaro.Definitions.AzukariKbn)(this.comboBoxEditAzukariKbn.SelectedIndex == 1 ? Weldaro.Definitions.AzukariKbn.一般 : Weldaro.Definitions.AzukariKbn.特定);
             }
 
             inputOrder_.Qty = this.textEditQty.Text.ToInt();

@@ -243,7 +243,7 @@ namespace tppcli
         {
             Properties.Settings appSettings = Properties.Settings.Default;
             FutureKind kind = Position.FutureKind;
-            if (kind == FutureKind.N225先物)
+            if (kind == FutureKind.なし)
             {
                 return 0;
             }
@@ -600,7 +600,7 @@ namespace tppcli
             if (this is InputTrailingStop)
             {
                 savedOrder.TriggerInfo = new SavedOrder.Trigger();
-                savedOrder.TriggerInfo.StopTriggerDir = cmd.Position.Side == Side.買 ? StopTriggerDir.下降 : StopTriggerDir.上昇;
+                savedOrder.TriggerInfo.StopTriggerDir = cmd.Position.Side == Side.買 ? StopTriggerDir.以下 : StopTriggerDir.以上;
                 savedOrder.TriggerInfo.TriggerPrice =
                     TppExtensions.ToDecimal(tppPriceSpinEditTSInitTriggerPrice.Text);
 

@@ -490,7 +490,7 @@ namespace tppcli
                 comboBoxEditSOR.Visible = false;
             }
 
-            if (ex != null && Broker != Weldaro.baseBrokerManager.BrokerTypeArgument.未指定)
+            if (ex != null && Broker != Weldaro.baseBrokerManager.BrokerTypeArgument.なし)
             {
                 if ((bb.EnableSOROrder == true && tppcli.Properties.Settings.Default.AutoInputMarket) || bb.EnableSOROrder == false)
                 {

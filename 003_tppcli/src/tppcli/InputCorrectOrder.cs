@@ -25,9 +25,9 @@ namespace tppcli
             labelControlOrder.Text = String.Format("{0} {1} {2}\n{3} {4:#,0}株 {5:#,0.##} {6}", order.BrokerType, order.Name, order.Code, order.DispBaibaiKbn, order.Qty, order.Price, order.OrderCondition);
             radioButtonNariyuki.Checked = order.Price == 0;
             radioButtonSasine.Checked = order.Price != 0;
-            textEditPrice.Text = order.Price.ToString();
+            textEditPrice.Text = order.Price.ToString("0.##");
             textEditQty.Text = order.Qty.ToString();
-            textEditTriggerPrice.Text = order.StopTriggerPrice.ToString();
+            textEditTriggerPrice.Text = order.StopTriggerPrice.ToString("0.##");
             textEditTriggerPrice.Enabled = order.OrderKind == OrderKind.逆指値;
             timeEdit.Time = DateTime.Now;
             timeEdit.Enabled = false;

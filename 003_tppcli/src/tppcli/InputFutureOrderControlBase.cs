@@ -1316,7 +1316,7 @@ namespace tppcli
         private void ButtonExpantion_Click(object sender, EventArgs e)
         {
             baseBrokerManager.BrokerTypeArgument b = baseBrokerManager.GetBrokerTypeFromName(comboBoxEditBroker.Text);
-            if (b == baseBrokerManager.BrokerTypeArgument.None)
+            if (b == baseBrokerManager.BrokerTypeArgument.なし)
             {
                 Utils.MyMessageBox(this, "証券会社を選択してください。", "拡張入力", MessageBoxButtons.OK, MessageBoxIcon.None, Utils.BoxColor.Normal);
                 return;

@@ -183,7 +183,7 @@ namespace tppcli
 
                     //証券会社切替
                     var broker2 = GetSelectedBroker();
-                    if (first && broker2 != baseBrokerManager.BrokerTypeArgument.None)
+                    if (first && broker2 != baseBrokerManager.BrokerTypeArgument.なし)
                     {
                         var behavor = BrokerBehavors.GetInstance()[broker2];
                         if ((behavor.EnableSOROrder == true && tppcli.Properties.Settings.Default.AutoInputMarket) || behavor.EnableSOROrder == false)
@@ -255,7 +255,7 @@ namespace tppcli
                 }
 
                 //取得失敗か、プレ市場銘柄に切り替わっていたらもう1回検索する。
-                if (broker != baseBrokerManager.BrokerTypeArgument.None &&
+                if (broker != baseBrokerManager.BrokerTypeArgument.なし &&
                     ((si == null || si.LastUpdate.Date != DateTime.Now.Date || si.PremiumSellFlg == true || si.Broker != broker) &&
                      (first || brokerChanged)))
                 {
@@ -651,7 +651,7 @@ namespace tppcli
             if (this.textEditCode.Text.Length >= 4)
             {
                 var broker = GetSelectedBroker();
-                if (broker != baseBrokerManager.BrokerTypeArgument.None)
+                if (broker != baseBrokerManager.BrokerTypeArgument.なし)
                 {
                     this.simpleButtonUpdate.Enabled = false;
                     this.simpleButtonUpdate2.Enabled = false;

@@ -66,7 +66,7 @@ namespace tppcli
                 return false;
             }
 
-            if (GetSelectedBroker() == BrokerTypeArgument.undefined)
+            if (GetSelectedBroker() == BrokerTypeArgument.なし)
             {
                 Utils.MyMessageBox(this, "証券会社を選択してください。", "入力エラー", MessageBoxButtons.OK);
                 return false;

@@ -32,7 +32,7 @@ namespace tppcli
     {
         private void ButtonExpantion_Click(object sender, EventArgs e)
         {
-            if (GetSelectedBroker() == Broker.None)
+            if (GetSelectedBroker() == baseBrokerManager.BrokerTypeArgument.なし)
             {
                 Utils.MyMessageBox(this,"証券会社を選択してください。", "拡張入力", MessageBoxButtons.OK, MessageBoxIcon.None, Utils.BoxColor.Normal);
                 return;

@@ -146,7 +146,7 @@ namespace tppcli
             SetBrokerButtonPosition();
             if (brokerManager != null)
             {
-                List<BrokerTypeArgument> onlineTypes = brokerManager.GetOnlineBrokerTypes(brokerFilter: false);
+                List<BrokerTypeArgument> onlineTypes = brokerManager.GetOnlineBrokerTypes(isFuture: false);
                 comboBoxEditBroker.Properties.Items.Clear();
                 foreach (BrokerTypeArgument broker in onlineTypes)
                 {

@@ -14,7 +14,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace tppcli
 {
@@ -213,7 +212,7 @@ namespace tppcli
 
         public OrderCollection GetOrderCollection()
         {
-            OrderCollection ret = new OrderCollection(BrokerTypeArgument.なし, ItemKind.None);
+            OrderCollection ret = new OrderCollection(baseBrokerManager.BrokerTypeArgument.なし, ItemKind.None);
             ret.AddRange(orderBindingSource.Cast<Order>());
             return ret;
         }
@@ -379,7 +378,7 @@ namespace tppcli
                 return;
             if (e.Column.FieldName == "MarginKbn")
             {
-                if ((MarginKbn)e.Value == MarginKbn.なし || (MarginKbn)e.Value == MarginKbn.不明)
+                if ((MarginKbn)e.Value == MarginKbn.なし)
                     e.DisplayText = "";
             }
             else if (e.Column.FieldName == "Price" || e.Column.FieldName == "ContractAvePrice")

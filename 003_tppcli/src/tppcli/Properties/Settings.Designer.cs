@@ -850,7 +850,7 @@ namespace tppcli.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("wav\\se01.wav")]
+        [global::System.Configuration.DefaultSettingValueAttribute("wav/se01.wav")]
         public string WavFileNameWhenStarted {
             get {
                 return ((string)(this["WavFileNameWhenStarted"]));
@@ -862,7 +862,7 @@ namespace tppcli.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("wav\\se04.wav")]
+        [global::System.Configuration.DefaultSettingValueAttribute("wav/se04.wav")]
         public string WavFileNameError {
             get {
                 return ((string)(this["WavFileNameError"]));
@@ -874,7 +874,7 @@ namespace tppcli.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("wav\\se06.wav")]
+        [global::System.Configuration.DefaultSettingValueAttribute("wav/se06.wav")]
         public string WavFileNameAlert {
             get {
                 return ((string)(this["WavFileNameAlert"]));
@@ -886,7 +886,7 @@ namespace tppcli.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("wav\\se07.wav")]
+        [global::System.Configuration.DefaultSettingValueAttribute("wav/se07.wav")]
         public string WavFileNameChangePosition {
             get {
                 return ((string)(this["WavFileNameChangePosition"]));
@@ -898,7 +898,7 @@ namespace tppcli.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("wav\\se05.wav")]
+        [global::System.Configuration.DefaultSettingValueAttribute("wav/se05.wav")]
         public string WavFileNameSendOrder {
             get {
                 return ((string)(this["WavFileNameSendOrder"]));
@@ -3202,7 +3202,7 @@ namespace tppcli.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("wav\\se08.wav")]
+        [global::System.Configuration.DefaultSettingValueAttribute("wav/se08.wav")]
         public string WavFileNameWarning {
             get {
                 return ((string)(this["WavFileNameWarning"]));

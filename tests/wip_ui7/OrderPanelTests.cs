@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using tppcli;
+using tppcli.Properties;
+using Weldaro;
+using Weldaro.Definitions;
+using Xunit;
+using static Weldaro.baseBrokerManager;
+
+namespace Tests
+{
+    /// <summary>The stock, close and actual-order panels send what is set on their controls, against the Okasan stand-in.</summary>
+    public class OrderPanelTests
+    {
+        sealed class Session : IDisposable
+        {
+            public readonly OkasanSite.OkasanSite Site = new OkasanSite.OkasanSite();
+            public readonly BrokerManager Manager = new BrokerManager();
+            readonly BlockingCollection<CommandResult> results = new BlockingCollection<CommandResult>();
+
+            public Session()
+            {
+                Settings.Default.ConfirmSendOrder = false;
+                Settings.Default.SoundWavFileDir = false;
+                Settings.Default.DefaultStockBroker = (int)BrokerTypeArgument.岡三オンライン;
+                Site.AddStock("6501", "日立製作所", 3000m, "TOKYO");
+                Site.Start();
+                Manager.AddBroker(BrokerTypeArgument.岡三オンライン, () => new Broker.AccountSetting(() => Site.LoginId, () => Site.LoginPassword, () => Site.TradePassword, null, null, null));
+                Manager.CommandResultDg += (t, c, r) => results.Add(r);
+                Manager.Run();
+                Manager.AddCommand(BrokerTypeArgument.岡三オンライン, new CommandLogin(), false);
+                Next<CommandResultLogin>();
+                Manager.AddCommand(BrokerTypeArgument.岡三オンライン, new CommandAuth2FA { Auth2FaParam = new CommandAuth2FA.Auth2FAParamOkasan { AuthCode = Site.LastOtp } }, false);
+                Assert.True(Next<CommandResult>().Result);
+            }
+
+            /// <summary>The next result of type T; the stock-info look-ups the panels make meanwhile are passed over.</summary>
+            public T Next<T>() where T : CommandResult
+            {
+                while (true)
+                {
+                    Assert.True(results.TryTake(out var r, 20000), "no " + typeof(T).Name);
+                    if (r is T t && !(r is CommandResultStockInfo)) return t;
+                }
+            }
+
+            public Broker.Position MarginPosition()
+            {
+                Manager.AddCommand(BrokerTypeArgument.岡三オンライン, new CommandMarginPortfolio(), false);
+                return Next<CommandResultMarginPortfolio>().Portfolio.Single();
+            }
+
+            public void Dispose()
+            {
+                Manager.Stop();
+                Site.Dispose();
+            }
+        }
+
+        static OkasanSite.Lot MarginBuyLot(int id, int qty, decimal price, int daysAgo) =>
+            new OkasanSite.Lot { Id = id, Code = "6501", Qty = qty, Price = price, Margin = true, Side = "買", Kbn = "SEIDO", Date = DateTime.Today.AddDays(-daysAgo) };
+
+        [Fact]
+        public void EachStockLayoutSendsTheOrderSetOnItsControls()
+        {
+            using (var s = new Session())
+            {
+                var main = new InputOrderControlMain(s.Manager, null, InputOrderControlMain.InputMode.Stock) { Panel = new DevExpress.XtraBars.Docking.DockPanel { ID = Guid.NewGuid() } };
+                for (int layout = 0; layout < 4; layout++)
+                {
+                    main.ShowInputOrder(layout);
+                    var io = main.InputOrderControls[layout];
+                    bool sell = layout % 2 == 1;
+                    if (io is InputOrderSimple1)
+                    {
+                        io.radioGroupBaibaiKbn2.SelectedIndex = sell ? 2 : 0;
+                        io.textEditCode2.Text = sell ? "6501" : "7203";
+                        if (sell) io.radioGroupMarginKbn2.SelectedIndex = 0;
+                        io.radioGroupOrderMethod2.SelectedIndex = 1;
+                        io.tppSpinEditQty2.Text = "200";
+                        io.tppSpinEditPrice2.Text = sell ? "3100" : "2400";
+                    }
+                    else
+                    {
+                        (sell ? io.radioButtonMarginSell : io.radioButtonGenbutu).Checked = true;
+                        io.textEditCode.Text = sell ? "6501" : "7203";
+                        if (sell) io.radioButtonSeido.Checked = true;
+                        io.radioButtonSasine.Checked = true;
+                        io.textEditQty.Text = "200";
+                        io.textEditPrice.Text = sell ? "3100" : "2400";
+                    }
+                    io.simpleButtonSend.PerformClick();
+                    Assert.True(s.Next<CommandResultOpenOrder>().Result, io.GetType().Name);
+                }
+                var cashBuy = ("7203", "現物", "買", "", 200, 2400m);
+                var marginSell = ("6501", "信用", "売", "SEIDO", 200, 3100m);
+                Assert.Equal(new[] { cashBuy, marginSell, cashBuy, marginSell }, s.Site.Orders.Select(o => (o.Code, o.Kind, o.Side, o.Kbn, o.Qty, o.Price)));
+            }
+        }
+
+        [Fact]
+        public void ClosePanelSendsTheQuantitySetOnIt()
+        {
+            using (var s = new Session())
+            {
+                s.Site.Lots.Add(MarginBuyLot(901, 300, 2900m, 5));
+                using (var form = new InputCloseOrder(null, null) { brokerManager = s.Manager })
+                {
+                    form.SetControlValue(s.MarginPosition());
+                    form.radioButtonNariyuki.Checked = true;
+                    form.textEditQty.Text = "200";
+                    form.simpleButtonSend.PerformClick();
+                    var sent = s.Next<CommandResultCloseOrder>();
+                    Assert.True(sent.Result, sent.ResultException?.ToString());
+                }
+                var close = s.Site.Orders.Single();
+                Assert.Equal(("6501", "信用", true, 200, true), (close.Code, close.Kind, close.Close, close.Qty, close.Nari));
+            }
+        }
+
+        [Fact]
+        public void ActualOrderIsSentOncePerOpenInterest()
+        {
+            using (var s = new Session())
+            {
+                s.Site.Lots.Add(MarginBuyLot(901, 100, 2900m, 5));
+                s.Site.Lots.Add(MarginBuyLot(902, 200, 3000m, 3));
+                using (var form = new InputActualOrder(null, null) { brokerManager = s.Manager, BaibaiKbn = BaibaiKbn.現引 })
+                {
+                    form.SetControlValue(s.MarginPosition());
+                    form.textEditQty.Text = "300";
+                    form.simpleButtonSend.PerformClick();
+                    Assert.True(s.Next<CommandResultActualOrder>().Result);
+                    Assert.True(s.Next<CommandResultActualOrder>().Result);
+                }
+                Assert.Equal(new[] { ("現引", 100), ("現引", 200) }, s.Site.Orders.Select(o => (o.Kind, o.Qty)).OrderBy(o => o.Qty));
+                Assert.Empty(s.Site.Lots.Where(l => l.Margin));
+            }
+        }
+    }
+}
