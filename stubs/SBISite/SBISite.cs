@@ -164,11 +164,13 @@ namespace SBISite
         /// <summary>What the user does with the mailed device-authentication link: enters the code shown by the program.</summary>
         public bool ConfirmDevice(string code)
         {
-            lock (this)
-            {
-                deviceConfirmed = deviceToken != null && code == LastDeviceCode && DateTime.Now < deviceCodeExpire;
-                return deviceConfirmed;
-            }
+            lock (this) return ConfirmDeviceLocked(code);
+        }
+
+        bool ConfirmDeviceLocked(string code)
+        {
+            deviceConfirmed = deviceToken != null && code == LastDeviceCode && DateTime.Now < deviceCodeExpire;
+            return deviceConfirmed;
         }
 
         /// <summary>The user calls the number shown for the trade-time authentication.</summary>
@@ -226,6 +228,8 @@ namespace SBISite
                             foreach (var kv in Form(body)) f[kv.Key] = kv.Value;
                             f["__body"] = body;
                             if (port == MobilePort) page = Mobile(path, f, req, ref type, ref enc);
+                            else if (port == SitePort && path == "/deviceauth") page = Page(f.ContainsKey("code") ? (ConfirmDeviceLocked(Get(f, "code")) ? "<p>認証しました。</p>" : "<p>認証コードが正しくありません。</p>")
+                                : "<form method=\"GET\">" + Hidden("token", Get(f, "token")) + "認証コード <input type=\"text\" name=\"code\"><button type=\"submit\">認証する</button></form>");
                             else if (path.StartsWith("/ETGate")) page = EtGate(port, f, req, ctx.Response, ref type);
                             else page = port == LoginPort ? Passkey(path, f, ctx.Response) : null;
                         }

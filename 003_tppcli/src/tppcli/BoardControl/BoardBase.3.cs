@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
-using System.Windows.Media;
 using Color = System.Drawing.Color;
 using Weldaro;
 using Element = Weldaro.RealTimeData.Element;
