@@ -59,6 +59,7 @@ namespace LicenseServer
                         string request = (string)req["request"];
                         if (request != "Login" && request != "LoginDGFT") continue;
                         lock (Logins) Logins.Add(request + " " + (string)req["id"]);
+                        Console.WriteLine("refused " + request);
                         var res = new JObject { ["request"] = request + "Result", ["yourRequest"] = request, ["result"] = false, ["msg"] = "ライセンスが確認できません。" };
                         WriteFrame(s, res.ToString(Newtonsoft.Json.Formatting.None));
                     }

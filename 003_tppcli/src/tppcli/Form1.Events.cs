@@ -194,8 +194,9 @@ namespace tppcli
             // matches time order.
             var n = DateTime.Now.ToString("yyyyMMddHHmmss");
 
-            // ユーザー設定バックアップ
-            System.IO.File.Copy(GetConfigDir() + "user.config", GetConfigDir() + "user_" + n + ".config", true);
+            // ユーザー設定バックアップ (Mono の設定プロバイダは user.config を GetConfigDir() の外に置くので、その時は無い)
+            if (System.IO.File.Exists(GetConfigDir() + "user.config"))
+                System.IO.File.Copy(GetConfigDir() + "user.config", GetConfigDir() + "user_" + n + ".config", true);
 
             // ワークスペースバックアップ
             System.IO.File.Copy(GetWorkSettingFileName(), GetConfigDir() + "workspace_" + n + ".xml", true);

@@ -34,6 +34,12 @@ namespace tppcli
                 Settings.Default.Reload();
             }
 
+            // Mono の設定プロバイダは、代入されていない設定を空の値で保存して次回それを "" と読むので、ユーザー設定を一度ずつ代入しておく
+            foreach (SettingsProperty property in Settings.Default.Properties)
+            {
+                if (property.Attributes[typeof(UserScopedSettingAttribute)] != null) Settings.Default[property.Name] = Settings.Default[property.Name];
+            }
+
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
