@@ -143,6 +143,7 @@ namespace DevExpress.XtraGrid
             else if (e.Button == MouseButtons.Right) (View as GridView)?.RaisePopupMenuShowing();
         }
 
+        protected override void OnClick(EventArgs e) { base.OnClick(e is MouseEventArgs m ? DXMouseEventArgs.GetMouseArgs(m) : e); }
         protected override void OnMouseDown(MouseEventArgs e) { base.OnMouseDown(e); mainView?.RaiseMouseDown(DXMouseEventArgs.GetMouseArgs(e)); }
 
         protected override void OnMouseUp(MouseEventArgs e)

@@ -74,6 +74,7 @@ namespace tppcli
                 if (Properties.Settings.Default.SoundWavFileNameWarning)
                 {
                     SoundPlayer player = new SoundPlayer(Properties.Settings.Default.WavFileNameWarning.ToString());
+                    player.Load();
                     player.Play();
                 }
             }

@@ -50,6 +50,7 @@ namespace tppcli
                     }
                     else
                     {
+                        player.Load();
                         player.Play();
                     }
                 }

@@ -403,6 +403,7 @@ namespace tppcli
                             if (tppcli.Properties.Settings.Default.SoundWavFileNameChangePosition)
                             {
                                 System.Media.SoundPlayer player = new System.Media.SoundPlayer(tppcli.Properties.Settings.Default.WavFileNameChangePosition.ToString());
+                                player.Load();
                                 player.Play();
                             }
 

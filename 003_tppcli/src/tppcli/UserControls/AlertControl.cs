@@ -689,6 +689,7 @@ namespace tppcli.UserControls
                             if (Properties.Settings.Default.SoundWavFileNameAlert)
                             {
                                 System.Media.SoundPlayer player = new System.Media.SoundPlayer(Properties.Settings.Default.WavFileNameAlert.ToString());
+                                player.Load();
                                 player.Play();
                                 Form1.GetInstance().FormTraceSource.TraceInformation("[アラート]" + al.Name + " " + al.GetDisplayName() + " " + GetGengetuNear(al) + " " + al.GetDescription());
                             }
