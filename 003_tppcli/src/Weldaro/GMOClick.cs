@@ -1225,7 +1225,7 @@ namespace Weldaro
             string url;
             if (all) {
                 // displayStatus: 0.全て、1.有効な注文、2.取消し済み、3.約定済み
-                url = baseUrl + "/kabu/findOrderHistories.do?currentPageNumber=-1&currentPageNumber=1&displaySpan=0&displayStatus=3&securityCode=&displayNumber=-1&displayOrder=13&ascDesc=1";
+                url = baseUrl + "/kabu/findOrderHistories.do?currentPageNumber=-1&currentPageNumber=1&displaySpan=0&displayStatus=0&securityCode=&displayNumber=-1&displayOrder=13&ascDesc=1";
             } else {
                 url = baseUrl + "/kabu/findOrderHistories.do?currentPageNumber=-1&currentPageNumber=1&displaySpan=0&displayStatus=1&securityCode=&displayNumber=-1&displayOrder=13&ascDesc=1";
             }

@@ -23,8 +23,8 @@ namespace Tests
             File.WriteAllText(dir + "Earnings.json", JsonConvert.SerializeObject(new StockInfoManager.Earnings { GetDate = DateTime.Now }));
             StockInfoManager.GetInstance().Load(dir, dir);
             var s = Settings.Default;
-            var (configDir, make, port) = (s.ConfigDir, s.MakeWavByVOICEVOX, s.VOICEVOXPort);
-            (s.ConfigDir, s.MakeWavByVOICEVOX, s.VOICEVOXPort) = (dir, true, 50021);
+            var (configDir, read, make, port) = (s.ConfigDir, s.SoundWavFileDir, s.MakeWavByVOICEVOX, s.VOICEVOXPort);
+            (s.ConfigDir, s.SoundWavFileDir, s.MakeWavByVOICEVOX, s.VOICEVOXPort) = (dir, true, true, 50021);
             try
             {
                 var wav = dir + "wav/7203_トヨタ自動車.wav";
@@ -50,7 +50,29 @@ namespace Tests
             }
             finally
             {
-                (s.ConfigDir, s.MakeWavByVOICEVOX, s.VOICEVOXPort) = (configDir, make, port);
+                (s.ConfigDir, s.SoundWavFileDir, s.MakeWavByVOICEVOX, s.VOICEVOXPort) = (configDir, read, make, port);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void 先物名の音声ファイルが無くても落ちずに戻る()
+        {
+            var cwd = Environment.CurrentDirectory;
+            var read = Settings.Default.SoundWavFileDir;
+            Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sound_" + Guid.NewGuid().ToString("N"))).FullName;
+            Settings.Default.SoundWavFileDir = true;
+            try
+            {
+                // wav/ and additionalSound/ are missing here; Mono plays on a pool thread, where a missing file would end the process.
+                PlaySound.PlayItemNameSound(ItemKind.Future, FutureKind.日経平均先物, "");
+                Thread.Sleep(1000);
+            }
+            finally
+            {
+                Settings.Default.SoundWavFileDir = read;
+                Directory.Delete(Environment.CurrentDirectory);
+                Environment.CurrentDirectory = cwd;
             }
         }
     }
