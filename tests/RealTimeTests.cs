@@ -51,7 +51,7 @@ namespace Tests
         [Fact]
         public void AddedItemGetsItsValue()
         {
-            var item = new RealTimeItem("7203");
+            var item = new RealTimeItem("8306");
             using (Feed())
             {
                 manager.Add(item, ElementGroup.None, Element.現在値, Handler);

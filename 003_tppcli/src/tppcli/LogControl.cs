@@ -433,7 +433,7 @@ namespace tppcli
                     handled = true;
                     logEventType = LogEventType.Warning;
                 }
-                if (handled)
+                if (handled && form != null)
                 {
                     string message = data as string;
                     string origin = "";
