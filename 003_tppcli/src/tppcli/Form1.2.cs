@@ -249,9 +249,6 @@ namespace tppcli
                             System.Drawing.Point loc = new System.Drawing.Point(form.Location.X + form.Size.Width / 2 - authForm.Size.Width / 2,
                                                                              form.Location.Y + form.Size.Height / 2 - authForm.Size.Height / 2);
                             authForm.Location = loc;
-                            // authForm.Text has already been prefixed once above, and this line
-                            // prefixes it again.
-                            authForm.Text = Weldaro.baseBrokerManager.GetBrokerName(brokerType) + " " + authForm.Text;
                             authForm.Owner = this;
                             authForm.Show();
 

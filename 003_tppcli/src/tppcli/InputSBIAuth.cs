@@ -22,6 +22,12 @@ namespace tppcli
         {
             labelControl1.Text = "メールのリンク先からデバイス認証をした後、認証完了ボタンを押してください。";
             simpleButtonOK.Click += simpleButtonOK_Click;
+            // リンク先で入力する認証コードを取得して表示する
+            Shown += (s, e) => GetInstance().AddCommand(BrokerType, new CommandBrokerSpecific
+            {
+                arg = new SBISpecificGet2FACodeArgument(),
+                ResultSuccessFunc = r => BeginInvoke(new Action(() => labelControl1.Text += "\n認証コード: " + ((CommandResultBrokerSpecific.ResultDataClassSBI2FA)((CommandResultBrokerSpecific)r).ResultData).AuthCode)),
+            }, false);
             simpleButtonCancel.Click += (s, e) => Close();
             Controls.AddRange(new Control[] { labelControl1, simpleButtonOK, simpleButtonCancel });
             AcceptButton = simpleButtonOK;
