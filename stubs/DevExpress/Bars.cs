@@ -357,6 +357,13 @@ namespace DevExpress.XtraBars
         public BarDockControl() { SetStyle(ControlStyles.Selectable, false); }
         public BarManager Manager { get; set; }
 
+        // docked before the controls added to the parent later, so that a filling control starts below the bars
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent != null) Parent.ControlAdded += (s, a) => { if (!(a.Control is BarDockControl)) SendToBack(); };
+        }
+
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);
