@@ -295,7 +295,7 @@ namespace DevExpress.Utils
         readonly ToolTip tip = new ToolTip();
         public ToolTipController(IContainer container) { container?.Add(this); }
         public int InitialDelay { get => tip.InitialDelay; set => tip.InitialDelay = value; }
-        public void SetToolTip(Control control, string text) { tip.SetToolTip(control, text); }
+        public void SetToolTip(Control control, string text) { if (tip.GetToolTip(control) != (text ?? "")) tip.SetToolTip(control, text); }   // Mono asks the X server for the pointer on every set
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
 
         internal void ShowFor(Control control, Point position)
