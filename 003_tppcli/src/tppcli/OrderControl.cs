@@ -224,6 +224,8 @@ namespace tppcli
         {
             if (orders == null || orders.Count == 0)
                 return false;
+            // the board's list is refilled on its timer while the box is open: cancel the orders shown in the box
+            orders = new List<Order>(orders);
             if (board ? Properties.Settings.Default.BoardConfirmCancelOrder : Properties.Settings.Default.ConfirmCancelOrder)
             {
                 string s = "";
