@@ -1,5 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using DevExpress.Utils;
 using DevExpress.XtraBars;
 using LicenseServer;
 using tppcli;
@@ -90,6 +93,27 @@ namespace Tests
             toolBar.SetConnectStartUp(BrokerTypeArgument.SBI, false, true);
             Assert.False(toolBar.StartUpLogin(BrokerTypeArgument.SBI));
             Assert.Single(sent);
+        }
+
+        // レイアウト読込: the order panels are closed, and a board panel kept in the saved workspace comes back with its board
+        [Fact]
+        public void LoadLayoutBringsBackTheSavedBoardPanel()
+        {
+            var form = new Form1();
+            InputOrderControlMain.OpenNewInputorderWindow(InputOrderControlMain.InputMode.Board, form, 0);
+            var board = form.dockManager1.Panels.Last(p => p.Text.Contains("板発注")).ID;
+            var workspaces = (WorkspaceManager)typeof(Form1).GetField("workspaceManager1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            workspaces.TargetControl = form; // as Form1_Load sets them
+            workspaces.SaveTargetControlSettings = true;
+            string file = Path.GetTempFileName();
+            workspaces.CaptureWorkspace(form.TppLayoutName, true);
+            workspaces.SaveWorkspace(form.TppLayoutName, file, true);
+
+            form.LoadLayout(file, file + ".json");
+
+            var panels = form.dockManager1.Panels.Where(p => p.ID == board).ToList();
+            Assert.IsType<InputOrderControlMain>(Assert.Single(panels).ControlContainer.Controls.Cast<object>().Single());
+            form.Dispose();
         }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the DevExpress WinForms utility types the tpp2 UI uses (DevExpress.Utils, .Data, .LookAndFeel,
 // .Skins, .Accessibility, .XtraSplashScreen, .XtraTab, .XtraLayout): appearances, formats, masks, tooltips,
 // image lists, look-and-feel, skins, splash screen, workspaces and the layout control, kept as plain values over
-// Windows Forms. No rendering finesse, no skins, no design-time support.
+// Windows Forms (a workspace keeps the form's bounds and its dock panels' places). No rendering finesse, no skins, no design-time support.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -327,7 +327,8 @@ namespace DevExpress.Utils
             if (!(TargetControl is Control c) || (!overwrite && workspaces.ContainsKey(name))) return;
             Rectangle b = c is Form f && f.WindowState != FormWindowState.Normal ? f.RestoreBounds : c.Bounds;
             workspaces[name] = new XElement("Workspace", new XAttribute("Name", name),
-                new XAttribute("Bounds", new RectangleConverter().ConvertToInvariantString(b)));
+                new XAttribute("Bounds", new RectangleConverter().ConvertToInvariantString(b)),
+                SaveTargetControlSettings ? XtraBars.Docking.DockManager.all.Where(m => m.Form == c).SelectMany(m => m.SaveLayout()) : null);
         }
 
         public bool SaveWorkspace(string name, string path, bool createDirectory)
@@ -352,6 +353,7 @@ namespace DevExpress.Utils
             XElement ws;
             if (!workspaces.TryGetValue(name, out ws) || !(TargetControl is Control c)) return false;
             c.Bounds = (Rectangle)new RectangleConverter().ConvertFromInvariantString((string)ws.Attribute("Bounds"));
+            foreach (var m in XtraBars.Docking.DockManager.all.Where(m => m.Form == c).ToList()) m.RestoreLayout(ws.Elements("Panel"));
             return true;
         }
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Newtonsoft.Json;
@@ -25,9 +26,17 @@ namespace tppcli
             // wav、updateurl.txt、hostmap.txt 等はカレントディレクトリから読むので、exe のフォルダに合わせる
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
 
+            // Mono の設定プロバイダは user.config を GetConfigDir とは別のフォルダに置くので、設定を読む前に同じフォルダを使わせる
+            string userConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
+            Type monoProvider = Type.GetType("System.Configuration.CustomizableFileSettingsProvider, " + typeof(SettingsProvider).Assembly.FullName);
+            if (monoProvider != null)
+            {
+                foreach (string field in new[] { "userRoamingPath", "userLocalPath" }) monoProvider.GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, Path.GetDirectoryName(userConfig));
+                monoProvider.GetField("userDefine", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
+            }
+
             // 設定フォルダを指定している場合は、前回そこへ保存した user.config で始める
             string customConfig = Form1.GetConfigDir() + "user.config";
-            string userConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
             if (Settings.Default.UseCustomConfigDir && File.Exists(customConfig) && Path.GetFullPath(customConfig) != Path.GetFullPath(userConfig))
             {
                 File.Copy(customConfig, userConfig, true);
