@@ -345,7 +345,7 @@ namespace DevExpress.XtraBars
             DockStyle side = dockStyle == BarDockStyle.Bottom ? System.Windows.Forms.DockStyle.Bottom : dockStyle == BarDockStyle.Left ? System.Windows.Forms.DockStyle.Left :
                 dockStyle == BarDockStyle.Right ? System.Windows.Forms.DockStyle.Right : System.Windows.Forms.DockStyle.Top;
             barControl.Dock = side;
-            barControl.LayoutStyle = side == System.Windows.Forms.DockStyle.Left || side == System.Windows.Forms.DockStyle.Right ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.HorizontalStackWithOverflow;
+            barControl.LayoutStyle = side == System.Windows.Forms.DockStyle.Left || side == System.Windows.Forms.DockStyle.Right ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.Flow;
             Control host = (Control)Manager?.DockControls.FirstOrDefault(d => d.Dock == side) ?? Manager?.Form;
             host?.Controls.Add(barControl);
         }
