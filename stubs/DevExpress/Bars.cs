@@ -186,7 +186,7 @@ namespace DevExpress.XtraBars
         bool down;
         public BarButtonStyle ButtonStyle { get; set; }
         public bool Down { get => down; set { down = value; Refresh(); } }
-        internal override void Apply(ToolStripMenuItem view) { base.Apply(view); view.Checked = down; }
+        internal override void Apply(ToolStripMenuItem view) { base.Apply(view); view.Checked = down; view.BackColor = down ? SystemColors.ControlDark : Color.Empty; }
     }
 
     /// <summary>A button; with a PopupMenu as DropDownControl it shows that menu's links as its drop-down.</summary>

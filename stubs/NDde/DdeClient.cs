@@ -111,6 +111,7 @@ namespace NDde.Client
             catch (IOException) { }
             catch (ObjectDisposedException) { }
             connected = false;
+            tcp.Close();
             replies.Add("ERR\tThe conversation was terminated.");
         }
     }
