@@ -297,8 +297,13 @@ namespace DevExpress.XtraEditors
             FillItems();
         }
 
-        protected override Control CreateBox() => new ComboBox { IntegralHeight = false };
+        protected override Control CreateBox() => new EditCombo { IntegralHeight = false };
         ComboBox Combo => (ComboBox)MaskBox;
+
+        /// <summary>Mono's ComboBox previews a key itself and then hands it to its inner text box, whose preview would
+        /// take the same key up to a KeyPreview form a second time; keys are previewed once, as with DevExpress.</summary>
+        sealed class EditCombo : ComboBox { protected override bool ProcessKeyPreview(ref Message m) => false; }
+
         public override string EditorTypeName => "ComboBoxEdit";
         public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
         protected override IEnumerable<EditorButton> ShownButtons => Properties.Buttons.Where(b => b.Kind != ButtonPredefines.Combo);
