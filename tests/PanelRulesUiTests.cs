@@ -99,5 +99,21 @@ namespace Tests
             Assert.Equal(new[] { "買付余力", "現金", "保証金" }, t2.Rows.Cast<DataRow>().Select(r => (string)r[0]));
             Assert.Equal("100", t2.Rows[1][1]);
         }
+
+        // log panel: a broker's information line reaches the panel's listener as the main window joins them
+        [Fact]
+        public void BrokerInformationReachesTheLogPanel()
+        {
+            var listener = new LogControl.LogPanelListener { form = new Form1() };
+            var lines = new System.Collections.Generic.List<string>();
+            listener.WriteDg += (origin, type, message) => lines.Add(origin + ":" + type + ":" + message);
+            var manager = new baseBrokerManager();
+            manager.AddTraceListener(listener);
+            var broker = manager.AddBroker(baseBrokerManager.BrokerTypeArgument.楽天, () => null);
+
+            broker.TraceInformation("ログアウトしました。");
+
+            Assert.Contains("楽天:Information:ログアウトしました。", lines);
+        }
     }
 }

@@ -199,7 +199,7 @@ namespace DevExpress.XtraBars
         internal override void FillView(ToolStripMenuItem view)
         {
             if (!(DropDownControl is PopupMenuBase menu)) return;
-            menu.Fill(view.DropDownItems);
+            PopupMenuBase.Fill(view.DropDownItems, menu.ItemLinks); // BeforePopup is raised when the drop-down opens, not while the bar is built
             view.DropDownOpening += (s, e) => menu.Fill(view.DropDownItems);
         }
     }

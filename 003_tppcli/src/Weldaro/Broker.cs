@@ -141,7 +141,7 @@ namespace Weldaro
 		public void TraceInformation( string message )
 		{
 			string name = baseBrokerManager.GetBrokerName( this.GetType() );
-			TraceSource.TraceInformation( "[" + name + "]" + message );
+			TraceSource.TraceEvent( TraceEventType.Information, 0, "[" + name + "]" + message ); // what TraceInformation does; Mono 6.8 leaves TraceInformation empty
 		}
 		public void TraceVerbose( string message )
 		{
