@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Linq;
 using Weldaro;
 using Weldaro.Definitions;
@@ -11,92 +10,23 @@ namespace Tests
     /// <summary>Okasan through baseBrokerManager's commands against the in-process stand-in (stubs/OkasanSite).</summary>
     public class OkasanTests
     {
-        sealed class Harness : IDisposable
+        sealed class Harness : BrokerHarness<OkasanSite.OkasanSite>
         {
-            public readonly OkasanSite.OkasanSite Site = new OkasanSite.OkasanSite();
-            public readonly baseBrokerManager Manager = new baseBrokerManager();
             public string LoginPassword, FuturePassword, TradePassword;
-            readonly BlockingCollection<CommandResult> results = new BlockingCollection<CommandResult>();
 
-            public Harness(bool login = true, bool future = false)
+            public Harness(bool login = true, bool future = false) : base(BrokerTypeArgument.岡三オンライン)
             {
                 LoginPassword = Site.LoginPassword;
                 TradePassword = Site.TradePassword;
                 FuturePassword = Site.FutureLoginPassword;
                 Site.Start();
-                Manager.AddBroker(BrokerTypeArgument.岡三オンライン, () => new Broker.AccountSetting(() => Site.LoginId, () => LoginPassword, () => TradePassword, null, () => FuturePassword, () => Site.FutureTradePassword));
-                Manager.CommandResultDg += (t, c, r) => results.Add(r);
-                Manager.Run();
+                Run(() => new Broker.AccountSetting(() => Site.LoginId, () => LoginPassword, () => TradePassword, null, () => FuturePassword, () => Site.FutureTradePassword));
                 if (login)
                 {
                     Assert.IsType<LoginAuth2FAException>(Send<CommandResultLogin>(new CommandLogin()).ResultException);
                     Ok(new CommandAuth2FA { Auth2FaParam = new CommandAuth2FA.Auth2FAParamOkasan { AuthCode = Site.LastOtp } });
                 }
                 if (future) Ok(new CommandFutureLogin());
-            }
-
-            public Broker Broker { get { return Manager.GetBrokerWorker(BrokerTypeArgument.岡三オンライン).GetBroker(); } }
-
-            public T Send<T>(Command c) where T : CommandResult
-            {
-                Manager.AddCommand(BrokerTypeArgument.岡三オンライン, c, false);
-                Assert.True(results.TryTake(out var r, 20000), "no result for " + c.GetType().Name);
-                return (T)r;
-            }
-
-            public void Ok(Command c)
-            {
-                var r = Send<CommandResult>(c);
-                Assert.True(r.Result, r.ResultException?.ToString());
-            }
-
-            public Broker.OrderCollection Orders(bool all = true)
-            {
-                if (all) return Send<CommandResultGetAllOrders>(new CommandGetAllOrders()).Order;
-                return Send<CommandResultGetEnableOrders>(new CommandGetEnableOrders()).Order;
-            }
-
-            public Broker.OrderCollection FutureOrders(bool all = true)
-            {
-                if (all) return Send<CommandResultGetFutureAllOrders>(new CommandGetFutureAllOrders()).Order;
-                return Send<CommandResultGetFutureEnableOrders>(new CommandGetFutureEnableOrders()).Order;
-            }
-
-            public Broker.PositionCollection Positions(bool margin)
-            {
-                if (margin) return Send<CommandResultMarginPortfolio>(new CommandMarginPortfolio()).Portfolio;
-                return Send<CommandResultGenbutuPortfolio>(new CommandGenbutuPortfolio()).Portfolio;
-            }
-
-            public CommandResult Open(BaibaiKbn kbn, Side side, int qty, decimal price, MarginKbn margin = MarginKbn.なし, string code = "7203")
-            {
-                var c = new CommandOpenOrder();
-                c.Order = new CommandOpenOrder.InputOrder { Broker = BrokerTypeArgument.岡三オンライン, ItemKind = ItemKind.Stock, Code = code, Qty = qty, Price = price, Market = Market.東証,
-                    BaibaiKbn = kbn, Side = side, MarginKbn = margin, AzukariKbn = AzukariKbn.特定, OrderKind = OrderKind.通常, OrderCondition = price == 0 ? OrderCondition.成行 : OrderCondition.指値 };
-                return Send<CommandResult>(c);
-            }
-
-            public CommandResult OpenFuture(string gengetuCode, Side side, int qty, decimal price)
-            {
-                var c = new CommandOpenOrder();
-                c.Order = new CommandOpenOrder.InputOrder { Broker = BrokerTypeArgument.岡三オンライン, ItemKind = ItemKind.Future, FutureKind = FutureKind.日経平均先物ミニ, GengetuCode = gengetuCode, Qty = qty, Price = price,
-                    BaibaiKbn = BaibaiKbn.先物, Side = side, OrderKind = OrderKind.通常, OrderCondition = price == 0 ? OrderCondition.FAK成行 : OrderCondition.指値 };
-                return Send<CommandResult>(c);
-            }
-
-            /// <summary>A close order for the whole position, its lots picked as the portfolio panel does.</summary>
-            public static Broker.Position ForClose(Broker.Position p, decimal price)
-            {
-                p.InputOrders.Add(new Broker.Position.InputOrder { Market = Market.東証, Qty = p.Qty, Price = price, AzukariKbn = p.AzukariKbn, HaveOpenInterestFlg = true,
-                    OrderCondition = price == 0 ? OrderCondition.成行 : OrderCondition.指値,
-                    OpenInterests = p.Details.Select(d => new Broker.Position.InputOrder.OpenInterest { Market = d.Market, Price = d.Price, Qty = d.Qty, TradeDate = d.TradeDay, OrderQty = d.Qty }).ToList() });
-                return p;
-            }
-
-            public void Dispose()
-            {
-                Manager.Stop();
-                Site.Dispose();
             }
         }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Linq;
 using Weldaro;
 using Weldaro.Definitions;
@@ -11,72 +10,17 @@ namespace Tests
     /// <summary>Rakuten through baseBrokerManager's commands against the in-process stand-in (stubs/RakutenSite).</summary>
     public class RakutenTests
     {
-        sealed class Harness : IDisposable
+        sealed class Harness : BrokerHarness<RakutenSite.RakutenSite>
         {
-            public readonly RakutenSite.RakutenSite Site = new RakutenSite.RakutenSite();
-            public readonly baseBrokerManager Manager = new baseBrokerManager();
             public string LoginPassword, TradePassword;
-            readonly BlockingCollection<CommandResult> results = new BlockingCollection<CommandResult>();
 
-            public Harness(bool login = true)
+            public Harness(bool login = true) : base(BrokerTypeArgument.楽天)
             {
                 LoginPassword = Site.LoginPassword;
                 TradePassword = Site.TradePassword;
                 Site.Start();
-                Manager.AddBroker(BrokerTypeArgument.楽天, () => new Broker.AccountSetting(() => Site.LoginId, () => LoginPassword, () => TradePassword, null, null, null));
-                Manager.CommandResultDg += (t, c, r) => results.Add(r);
-                Manager.Run();
+                Run(() => new Broker.AccountSetting(() => Site.LoginId, () => LoginPassword, () => TradePassword, null, null, null));
                 if (login) Assert.True(Send<CommandResultLogin>(new CommandLogin()).Result);
-            }
-
-            public Broker Broker { get { return Manager.GetBrokerWorker(BrokerTypeArgument.楽天).GetBroker(); } }
-
-            public T Send<T>(Command c) where T : CommandResult
-            {
-                Manager.AddCommand(BrokerTypeArgument.楽天, c, false);
-                Assert.True(results.TryTake(out var r, 20000), "no result for " + c.GetType().Name);
-                return (T)r;
-            }
-
-            public void Ok(Command c)
-            {
-                var r = Send<CommandResult>(c);
-                Assert.True(r.Result, r.ResultException?.ToString());
-            }
-
-            public Broker.OrderCollection Orders(bool all = true)
-            {
-                if (all) return Send<CommandResultGetAllOrders>(new CommandGetAllOrders()).Order;
-                return Send<CommandResultGetEnableOrders>(new CommandGetEnableOrders()).Order;
-            }
-
-            public Broker.PositionCollection Positions(bool margin)
-            {
-                if (margin) return Send<CommandResultMarginPortfolio>(new CommandMarginPortfolio()).Portfolio;
-                return Send<CommandResultGenbutuPortfolio>(new CommandGenbutuPortfolio()).Portfolio;
-            }
-
-            public CommandResult Open(BaibaiKbn kbn, Side side, int qty, decimal price, MarginKbn margin = MarginKbn.なし, string code = "7203")
-            {
-                var c = new CommandOpenOrder();
-                c.Order = new CommandOpenOrder.InputOrder { Broker = BrokerTypeArgument.楽天, ItemKind = ItemKind.Stock, Code = code, Qty = qty, Price = price, Market = Market.東証,
-                    BaibaiKbn = kbn, Side = side, MarginKbn = margin, AzukariKbn = AzukariKbn.特定, OrderKind = OrderKind.通常, OrderCondition = price == 0 ? OrderCondition.成行 : OrderCondition.指値 };
-                return Send<CommandResult>(c);
-            }
-
-            /// <summary>A close order for the whole position, its lots picked as the portfolio panel does.</summary>
-            public static Broker.Position ForClose(Broker.Position p, decimal price)
-            {
-                p.InputOrders.Add(new Broker.Position.InputOrder { Market = Market.東証, Qty = p.Qty, Price = price, AzukariKbn = p.AzukariKbn, HaveOpenInterestFlg = true,
-                    OrderCondition = price == 0 ? OrderCondition.成行 : OrderCondition.指値,
-                    OpenInterests = p.Details.Select(d => new Broker.Position.InputOrder.OpenInterest { Market = d.Market, Price = d.Price, Qty = d.Qty, TradeDate = d.TradeDay, OrderQty = d.Qty }).ToList() });
-                return p;
-            }
-
-            public void Dispose()
-            {
-                Manager.Stop();
-                Site.Dispose();
             }
         }
 
