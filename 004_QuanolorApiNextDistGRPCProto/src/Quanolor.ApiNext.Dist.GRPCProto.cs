@@ -379,8 +379,8 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public void WriteTo(pb::CodedOutputStream output) {
-      // NoneQuotesRequestCommand is the default, so it is never written. A request without a
-      // command reads back the same as one that sets it to None.
+      // UnknownCommand is the default, so it is never written. A request without a
+      // command reads back the same as one that sets it to UnknownCommand.
       if (Command != global::Quanolor.ApiNext.Dist.GRPCProto.QuotesRequestCommandEnum.UnknownCommand) {
         output.WriteRawTag(8);
         output.WriteEnum((int) Command);
@@ -583,7 +583,7 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public override int GetHashCode() {
       int hash = 1;
-      // The default test for this field is against Symbol, matching the field initializer, so an
+      // The default test for this field is against UnknownSymbolType, matching the field initializer, so an
       // untouched instance hashes to 1.
       if (ElementSymbolType != global::Quanolor.ApiNext.Dist.GRPCProto.ElementSymbolTypeEnum.UnknownSymbolType) hash ^= ElementSymbolType.GetHashCode();
       if (Symbol.Length != 0) hash ^= Symbol.GetHashCode();
@@ -601,7 +601,7 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public void WriteTo(pb::CodedOutputStream output) {
-      // Tag 8 is field 1 as a varint. A message whose ElementSymbolType is Symbol and whose other
+      // Tag 8 is field 1 as a varint. A message whose ElementSymbolType is UnknownSymbolType and whose other
       // fields are at their defaults serializes to zero bytes.
       if (ElementSymbolType != global::Quanolor.ApiNext.Dist.GRPCProto.ElementSymbolTypeEnum.UnknownSymbolType) {
         output.WriteRawTag(8);
@@ -665,8 +665,8 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
       if (other == null) {
         return;
       }
-      // Because Symbol is the default, merging can never set ElementSymbolType back to Symbol once
-      // it has been changed.
+      // Because UnknownSymbolType is the default, merging can never set ElementSymbolType back to
+      // UnknownSymbolType once it has been changed.
       if (other.ElementSymbolType != global::Quanolor.ApiNext.Dist.GRPCProto.ElementSymbolTypeEnum.UnknownSymbolType) {
         ElementSymbolType = other.ElementSymbolType;
       }
@@ -860,7 +860,7 @@ public sealed class QuotesTicket : pb::IMessage<QuotesTicket>
         output.WriteEnum((int) ResponseType);
       }
       if (DisconnectReason != global::Quanolor.ApiNext.Dist.GRPCProto.DisconnectReasonEnum.UnknownReason) {
-        // Tag 16 is field 2 as a varint. The default NoneDisconnectReason is not written.
+        // Tag 16 is field 2 as a varint. The default UnknownReason is not written.
         output.WriteRawTag(16);
         output.WriteEnum((int) DisconnectReason);
       }

@@ -2282,7 +2282,14 @@ namespace Weldaro
             {
                 return PreStockOpenOrder(order);
             }
+#if false // Definitions.ItemKind に Strategy は無い
+            else if (order.ItemKind == ItemKind.Strategy)
+            {
+                return "";
+            }else
+#else
             else
+#endif
             {
                 return "";
             }
@@ -2294,6 +2301,12 @@ namespace Weldaro
             {
                  PostStockOpenOrder(order, reqBoduy);
             }
+#if false // Definitions.ItemKind に Strategy は無い
+            else if (order.ItemKind == ItemKind.Strategy)
+            {
+                return "";
+            }
+#endif
             else
             {
                 return "";

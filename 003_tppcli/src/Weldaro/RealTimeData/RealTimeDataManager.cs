@@ -259,6 +259,7 @@ namespace Weldaro.RealTimeData {
 		public static RealTimeDataManager GetInstance() { return realTimeDataManager; }
 
 		public void Initialize() {
+			var ddeEngine = new DdeEngine();
 			AddEngine(EngineType.None, new NoneEngine());
 			EngineSwitchOnOff(EngineType.None, true);
 		}
