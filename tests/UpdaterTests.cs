@@ -44,6 +44,12 @@ namespace Tests
         }
 
         [Fact]
+        public void Updater_StartsTpp2InItsOwnFolder()
+        {
+            Assert.Equal(Directory.GetCurrentDirectory(), Path.GetDirectoryName(tppupdater.Form1.TARGET_SOFT_PROCESS_NAME));
+        }
+
+        [Fact]
         public void UpdateFiles_SiteUnreachable_ThrowsOwnError()
         {
             WithUpurl("http://127.0.0.1:18000/info/upinfo.json", () =>

@@ -12,7 +12,7 @@ namespace tppupdater
     public partial class Form1 : Form
     {
         public static string SOFT_TITLE = "T++2";
-        public static string SOFT_EXE = "\\tpp2.exe";
+        public static string SOFT_EXE = "/tpp2.exe";
 
         public static string currentDirectory = Directory.GetCurrentDirectory();
         public static string TARGET_SOFT_PROCESS_NAME = $@"{currentDirectory}{SOFT_EXE}";
