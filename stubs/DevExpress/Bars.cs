@@ -157,7 +157,7 @@ namespace DevExpress.XtraBars
         /// <summary>Creates the Windows Forms item that shows this item in a menu or bar.</summary>
         internal ToolStripItem CreateView()
         {
-            var view = new ToolStripMenuItem();
+            ToolStripMenuItem view = NewView();
             view.Click += (s, e) => OnClick();
             view.Disposed += (s, e) => views.Remove(view);
             views.Add(view);
@@ -166,6 +166,7 @@ namespace DevExpress.XtraBars
             return view;
         }
 
+        internal virtual ToolStripMenuItem NewView() => new ToolStripMenuItem();
         internal virtual void FillView(ToolStripMenuItem view) { }
 
         internal virtual void Apply(ToolStripMenuItem view)
@@ -189,18 +190,36 @@ namespace DevExpress.XtraBars
         internal override void Apply(ToolStripMenuItem view) { base.Apply(view); view.Checked = down; view.BackColor = down ? SystemColors.ControlDark : Color.Empty; }
     }
 
-    /// <summary>A button; with a PopupMenu as DropDownControl it shows that menu's links as its drop-down.</summary>
+    /// <summary>A button; with a PopupMenu as DropDownControl it shows that menu's links as its drop-down, which the arrow
+    /// at its right edge opens (a click on the rest raises ItemClick only).</summary>
     public class BarButtonItem : BarBaseButtonItem
     {
         public BarButtonItem() { }
         public BarButtonItem(BarManager manager, string caption) { Manager = manager; Caption = caption; manager?.Items.Add(this); }
         public object DropDownControl { get; set; }
 
-        internal override void FillView(ToolStripMenuItem view)
+        internal override ToolStripMenuItem NewView() => DropDownControl is PopupMenuBase menu ? new SplitView(menu) : base.NewView();
+
+        sealed class SplitView : ToolStripMenuItem
         {
-            if (!(DropDownControl is PopupMenuBase menu)) return;
-            PopupMenuBase.Fill(view.DropDownItems, menu.ItemLinks); // BeforePopup is raised when the drop-down opens, not while the bar is built
-            view.DropDownOpening += (s, e) => menu.Fill(view.DropDownItems);
+            const int ArrowWidth = 16;
+            readonly PopupMenuBase menu;
+            bool arrowHit;
+            public SplitView(PopupMenuBase menu) { this.menu = menu; Padding = new Padding(Padding.Left, Padding.Top, Padding.Right + ArrowWidth, Padding.Bottom); }
+
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                arrowHit = e.Button == MouseButtons.Left && Owner != null && Owner.PointToClient(Cursor.Position).X >= Bounds.Right - ArrowWidth; // Mono gives e in the bar's coordinates
+                if (arrowHit) menu.ShowPopup(Owner.PointToScreen(new Point(Bounds.Left, Bounds.Bottom)));
+                else base.OnMouseDown(e);
+            }
+            protected override void OnClick(EventArgs e) { if (!arrowHit) base.OnClick(e); arrowHit = false; }
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                base.OnPaint(e);
+                TextRenderer.DrawText(e.Graphics, "▼", Font, new Rectangle(Width - ArrowWidth, 0, ArrowWidth, Height), Enabled ? ForeColor : SystemColors.GrayText,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
+            }
         }
     }
 
@@ -498,13 +517,6 @@ namespace DevExpress.XtraBars
             if (menu == null) menu = new ContextMenuStrip();
             Fill(menu.Items, ItemLinks);
             menu.Show(screenPoint);
-        }
-
-        internal void Fill(ToolStripItemCollection target)
-        {
-            var e = new CancelEventArgs();
-            BeforePopup?.Invoke(this, e);
-            Fill(target, ItemLinks);
         }
 
         internal static void Fill(ToolStripItemCollection target, IEnumerable<BarItemLink> links)

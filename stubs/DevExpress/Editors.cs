@@ -212,10 +212,11 @@ namespace DevExpress.XtraEditors
     /// <summary>A text editor with buttons at its right, which raise ButtonPressed/ButtonClick (spin buttons raise Spin).</summary>
     public class ButtonEdit : TextEdit
     {
-        readonly List<Control> buttonControls = new List<Control>();
+        readonly List<GlyphButton> buttonControls = new List<GlyphButton>();
 
         public ButtonEdit()
         {
+            MaskBox.Dock = DockStyle.None;
             Properties.Buttons.Changed += (s, e) => BuildButtons();
             BuildButtons();
         }
@@ -229,22 +230,36 @@ namespace DevExpress.XtraEditors
 
         void BuildButtons()
         {
-            foreach (Control c in buttonControls) { Controls.Remove(c); c.Dispose(); }
+            foreach (GlyphButton c in buttonControls) { Controls.Remove(c); c.Dispose(); }
             buttonControls.Clear();
             foreach (EditorButton b in ShownButtons.Where(b => b.Visible))
             {
-                var btn = new GlyphButton { Text = b.DisplayText, Width = (b.Width > 0 ? b.Width : 16) + 2, Dock = DockStyle.Right, Enabled = b.Enabled };
+                var btn = new GlyphButton { Text = b.DisplayText, NaturalWidth = (b.Width > 0 ? b.Width : 16) + 2, Enabled = b.Enabled };
                 btn.Click += (s, e) => OnClickButton(new EditorButtonObjectInfoArgs(b));
-                Controls.Add(btn);
                 buttonControls.Add(btn);
+                Controls.Add(btn);
             }
-            MaskBox.BringToFront();
+        }
+
+        /// <summary>The buttons take their widths at the right edge and the text box the rest; where they would leave the
+        /// text less than a third of the editor, they narrow alike.</summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            int natural = buttonControls.Sum(c => c.NaturalWidth), room = Math.Min(natural, Width * 2 / 3), x = Width;
+            for (int i = buttonControls.Count - 1; i >= 0; i--)
+            {
+                int w = buttonControls[i].NaturalWidth * room / natural;
+                buttonControls[i].SetBounds(x -= w, 0, w, Height);
+            }
+            MaskBox.SetBounds(0, 0, x, MaskBox.Height);
         }
 
         /// <summary>A small push button that does not take the focus from the text.</summary>
         sealed class GlyphButton : Control
         {
             bool pressed;
+            public int NaturalWidth;
             public GlyphButton() { SetStyle(ControlStyles.Selectable, false); SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true); }
             protected override void OnMouseDown(MouseEventArgs e) { pressed = true; Invalidate(); base.OnMouseDown(e); }
             protected override void OnMouseUp(MouseEventArgs e) { pressed = false; Invalidate(); base.OnMouseUp(e); }
@@ -673,6 +688,15 @@ namespace DevExpress.XtraEditors
         {
             Controls.Add(button);
             button.Click += (s, e) => OnClick(e);
+            // Mono's Button leaves out a line of text taller than its text area (a Japanese font in a 23-pixel button), so the
+            // text of a button without an image is drawn here
+            button.Paint += (s, e) =>
+            {
+                if (button.Image != null) return;
+                ContentAlignment a = button.TextAlign;
+                TextFormatFlags align = a == ContentAlignment.MiddleLeft ? TextFormatFlags.Left : a == ContentAlignment.MiddleRight ? TextFormatFlags.Right : TextFormatFlags.HorizontalCenter;
+                TextRenderer.DrawText(e.Graphics, Text, button.Font, button.ClientRectangle, button.Enabled ? button.ForeColor : SystemColors.GrayText, align | TextFormatFlags.VerticalCenter);
+            };
             button.MouseDown += (s, e) => OnMouseDown(e);
             button.MouseUp += (s, e) => OnMouseUp(e);
             button.GotFocus += (s, e) => OnGotFocus(e);
@@ -691,7 +715,8 @@ namespace DevExpress.XtraEditors
             base.OnClick(e);
             if (DialogResult != DialogResult.None && FindForm() is Form f) f.DialogResult = DialogResult;
         }
-        protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); button.Text = Text; }
+        protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); ShowText(); }
+        protected void ShowText() { button.Text = button.Image != null ? Text : ""; button.Invalidate(); }
 
         protected override void ApplyAppearance()
         {
@@ -705,7 +730,7 @@ namespace DevExpress.XtraEditors
     {
         public SimpleButton()
         {
-            ImageOptions.changed = () => { button.Image = ImageOptions.Image; button.TextImageRelation = TextImageRelation.ImageBeforeText; };
+            ImageOptions.changed = () => { button.Image = ImageOptions.Image; button.TextImageRelation = TextImageRelation.ImageBeforeText; ShowText(); };
         }
         public SimpleButtonImageOptions ImageOptions { get; } = new SimpleButtonImageOptions();
     }
