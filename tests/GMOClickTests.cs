@@ -19,7 +19,7 @@ namespace Tests
         sealed class Gmo : IDisposable
         {
             public readonly GMOSite Site;
-            public readonly baseBrokerManager Manager = new baseBrokerManager();
+            public readonly BrokerManager Manager = new BrokerManager();
             public readonly Broker Broker;
             readonly ConcurrentDictionary<Command, CommandResult> results = new ConcurrentDictionary<Command, CommandResult>();
 
@@ -270,6 +270,28 @@ namespace Tests
                 Assert.True(g.Close(new CommandCloseOrder(), p).Result);
                 Assert.Empty(g.Ok<CommandResultFuturePortfolio>(new CommandFuturePortfolio()).Portfolio);
                 Assert.Equal("1,100,000", g.Ok<CommandResultFutureSummary>(new CommandFutureSummary()).Summary["先物証拠金"]);
+            }
+        }
+
+        // 先物注文入力 first shown after the futures login: its panel joins the login state only at Load, and still lists GMO and its 限月
+        [Fact]
+        public void FuturePanelShownAfterTheFutureLoginListsGmoAndItsMonths()
+        {
+            using (var g = new Gmo())
+            using (var host = new System.Windows.Forms.Form())
+            {
+                var main = new tppcli.InputOrderControlMain(g.Manager, null, tppcli.InputOrderControlMain.InputMode.Future) { form = new tppcli.Form1(), Panel = new DevExpress.XtraBars.Docking.DockPanel { ID = Guid.NewGuid() } };
+                main.ShowInputOrder(0);
+                g.Login();
+                g.Ok<CommandResultFutureLogin>(new CommandFutureLogin(), false);
+                g.Ok<CommandResultFutureGetGengetu>(new CommandFutureGetGengetu());
+                host.Controls.Add(main);
+                host.Show();
+                var io = main.InputFutureOrderControls[0];
+                io.radioButtonN225Mini.Checked = true;
+                Assert.Equal(new object[] { "GMOクリック" }, io.comboBoxEditBroker.Properties.Items.Cast<object>());
+                io.comboBoxEditBroker.SelectedIndex = 0;
+                Assert.Equal(new object[] { "2027/03", "2027/06" }, io.comboBoxEditGengetu.Properties.Items.Cast<object>());
             }
         }
     }
