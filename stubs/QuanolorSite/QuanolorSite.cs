@@ -79,6 +79,7 @@ namespace QuanolorSite
         public string ClientId = "YOUR_CLIENT_ID", ClientSecret = "YOUR_CLIENT_SECRET", ApiKey = "YOUR_API_KEY", RedirectUri = "http://127.0.0.1:12321/quanolor";
         public string ClientScopes = "account wallet order";   // scopes the registered client may ask for
         public bool FutureAccount = true;
+        public bool Deny;   // the user refuses the consent: authorize redirects with access_denied
         public decimal Cash = 10000000m;
         public string Account = "1234567";
         public readonly Dictionary<string, Symbol> Symbols = new Dictionary<string, Symbol>();
@@ -183,7 +184,7 @@ namespace QuanolorSite
         {
             location = null;
             if (q["client_id"] != ClientId || q["redirect_uri"] != RedirectUri) throw OauthError(400, "invalid_request", "unknown client_id or redirect_uri");
-            string error = q["response_type"] != "code" ? "unsupported_response_type"
+            string error = Deny ? "access_denied" : q["response_type"] != "code" ? "unsupported_response_type"
                 : (q["scope"] ?? "").Split(' ').Any(s => !ClientScopes.Split(' ').Contains(s)) ? "invalid_scope"
                 : q["code_challenge_method"] != "S256" || string.IsNullOrEmpty(q["code_challenge"]) ? "invalid_request" : null;
             string code = NewToken();

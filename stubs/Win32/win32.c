@@ -1,8 +1,9 @@
 /*
  * Stand-in for user32.dll and kernel32.dll under Mono (Linux has neither). tpp2.exe.config maps both
- * DLL names to this library. It answers as an empty desktop would: no hook is installed, no foreign
- * window is found, no message is answered, and window operations do nothing; GetCurrentThreadId is
- * the real thread id.
+ * DLL names to this library, System.Text.Encoding.CodePages.dll.config the code-page provider's kernel32.
+ * It answers as an empty desktop would: no hook is installed, no foreign window is found, no message is
+ * answered, and window operations do nothing; GetCurrentThreadId is the real thread id; GetCPInfoExW
+ * fails as for an unknown code page, so the provider knows no system code page.
  */
 #define _GNU_SOURCE
 #include <stdint.h>
@@ -38,3 +39,4 @@ int SetForegroundWindow(HWND h) { return 0; }
 int BringWindowToTop(HWND h) { return 0; }
 HWND SetFocus(HWND h) { return 0; }
 void SwitchToThisWindow(HWND h, int alt) { }
+int GetCPInfoExW(unsigned cp, unsigned flags, void *info) { return 0; }
