@@ -159,6 +159,26 @@ namespace Tests
             }
         }
 
+        // 閉じる on the approval window (InputGMOAuth) cancels the waiting long-poll at once
+        [Fact]
+        public void ClosingTheMailAuthWindowEndsTheWaitingLogin()
+        {
+            using (var g = new Gmo(mail: true))
+            {
+                CommandResult auth = null;
+                g.Manager.CommandResultDg += (t, c, r) => { if (c is CommandAuth2FA) auth = r; };
+                var ex = (LoginAuth2FAException)g.Send(new CommandLogin(), false).ResultException;
+                using (var w = new tppcli.InputGMOAuth { SendFor = ex.Param, DeviceId = ex.Param2 })
+                {
+                    w.Show();
+                    Until(() => { System.Windows.Forms.Application.DoEvents(); return g.Site.MfAuthWaiting > 0; });
+                    w.CancelButton.PerformClick();
+                    Until(() => auth != null);
+                }
+                Assert.Equal("2段階認証がキャンセルされました。", auth.ResultException.Message);
+            }
+        }
+
         [Fact]
         public void StockInfoAndMarginRegulationComeFromTheSite()
         {

@@ -29,6 +29,8 @@ namespace tppcli
             MinimizeBox = false;
             Text = "GMOクリック ログイン追加認証";
             Shown += InputGMOAuth_Shown;
+            // 閉じたら待っている承認を取り消す (ワーカーは承認待ちで塞がっているので、キューに積まず直接実行する)
+            FormClosed += (s, e) => GetInstance().ExecCommand(BrokerTypeArgument.GMOクリック, new CommandBrokerSpecific() { arg = new GMOSpecificGet2FACancelArgument() }, false);
         }
 
         private void InputGMOAuth_Shown(object sender, EventArgs e)
