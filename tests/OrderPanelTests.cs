@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Concurrent;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraGrid;
 using tppcli;
 using tppcli.Properties;
 using Weldaro;
@@ -45,11 +49,13 @@ namespace Tests
                 }
             }
 
-            public Broker.Position MarginPosition()
+            public Broker.PositionCollection MarginPortfolio()
             {
                 Manager.AddCommand(BrokerTypeArgument.岡三オンライン, new CommandMarginPortfolio(), false);
-                return Next<CommandResultMarginPortfolio>().Portfolio.Single();
+                return Next<CommandResultMarginPortfolio>().Portfolio;
             }
+
+            public Broker.Position MarginPosition() => MarginPortfolio().Single();
 
             public void Dispose()
             {
@@ -136,6 +142,80 @@ namespace Tests
                 }
                 Assert.Equal(new[] { ("現引", 100), ("現引", 200) }, s.Site.Orders.Select(o => (o.Kind, o.Qty)).OrderBy(o => o.Qty));
                 Assert.Empty(s.Site.Lots.Where(l => l.Margin));
+            }
+        }
+
+        static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        /// <summary>A left click in a grid cell, as the mouse hands it to the grid.</summary>
+        static void ClickCell(DataGridView grid, int row, string column)
+        {
+            Rectangle r = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+            var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            foreach (string m in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(Control).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e });
+        }
+
+        /// <summary>The portfolio panel in a shown window, filled with the stand-in's margin positions.</summary>
+        static PortfolioControl Portfolio(Session s, Form form)
+        {
+            Settings.Default.SoundWavFileNameChangePosition = false;
+            var panel = new PortfolioControl { brokerManager = s.Manager, Dock = DockStyle.Fill };
+            form.Controls.Add(panel);
+            form.Show();
+            panel.UpdateData(s.MarginPortfolio(), out _);
+            return panel;
+        }
+
+        [Fact]
+        public void PortfolioRowButtonClosesThePositionAtMarket()
+        {
+            using (var s = new Session())
+            using (var form = new Form { ClientSize = new Size(1400, 400) })
+            {
+                s.Site.Lots.Add(MarginBuyLot(901, 300, 2900m, 5));
+                ClickCell(Field<GridControl>(Portfolio(s, form), "gridControlPortfolio"), 0, "gridColumnNariyuki2");
+                Assert.True(s.Next<CommandResultCloseOrder>().Result);
+                var close = s.Site.Orders.Single();
+                Assert.Equal(("6501", true, 300, true), (close.Code, close.Close, close.Qty, close.Nari));
+            }
+        }
+
+        [Fact]
+        public void DetailRowLimitButtonSendsThatRowsCloseOrder()
+        {
+            using (var s = new Session())
+            using (var form = new Form { ClientSize = new Size(1400, 400) })
+            {
+                s.Site.Lots.Add(MarginBuyLot(901, 300, 2900m, 5));
+                var panel = Portfolio(s, form);
+                var grid = Field<GridControl>(panel, "gridControlPortfolio");
+                ClickCell(grid, 0, "gridColumn1");
+                Field<DevExpress.XtraBars.BarButtonItem>(panel, "barButtonItemCloseTree").PerformClick();   // 詳細ツリーを開く/閉じる: the row's 注文入力
+                ClickCell(grid.Controls.OfType<GridControl>().Single(), 0, "gridColumn26");   // its 指値
+                Assert.True(s.Next<CommandResultCloseOrder>().Result);
+                var close = s.Site.Orders.Single();
+                Assert.Equal(("6501", true, 300, false), (close.Code, close.Close, close.Qty, close.Nari));
+            }
+        }
+
+        [Fact]
+        public void SavedOrderRowButtonSendsIt()
+        {
+            using (var s = new Session())
+            using (var form = new Form { ClientSize = new Size(1000, 300) })
+            {
+                Settings.Default.ConfirmSendSavedOrder = false;
+                var panel = new SavedOrderControl { brokerManager = s.Manager, Dock = DockStyle.Fill };
+                form.Controls.Add(panel);
+                form.Show();
+                var order = new CommandOpenOrder.InputOrder { Broker = BrokerTypeArgument.岡三オンライン, ItemKind = ItemKind.Stock, Code = "6501", Qty = 100, Price = 2800m, Market = Market.東証,
+                    BaibaiKbn = BaibaiKbn.現物, Side = Side.買, AzukariKbn = AzukariKbn.特定, OrderKind = OrderKind.通常, OrderCondition = OrderCondition.指値 };
+                panel.AddSavedOrder(new Broker.SavedOrder { Guid = Guid.NewGuid(), BrokerType = BrokerTypeArgument.岡三オンライン, Code = "6501", ItemKind = ItemKind.Stock,
+                    CommandType = Broker.SavedOrder.EnumCommandType.Open, OpenOrder = new CommandOpenOrder { Order = order } });
+                ClickCell(Field<GridControl>(panel, "gridControlSavedOrder"), 0, "gridColumnSend");
+                Assert.True(s.Next<CommandResultOpenOrder>().Result);
+                Assert.Equal(("6501", 100, 2800m), s.Site.Orders.Select(o => (o.Code, o.Qty, o.Price)).Single());
             }
         }
     }

@@ -2,7 +2,8 @@
 // Views.Grid, Views.Grid.ViewInfo, Views.BandedGrid namespaces): GridControl is a DataGridView in virtual mode whose
 // main view (GridView, AdvBandedGridView) shows the rows of the DataSource list through its columns (FieldName,
 // Caption, Visible, VisibleIndex, Width, DisplayFormat), with row handles, selection, sorting, the display-text and
-// cell-style events, hit testing and XML layouts. Bands only order the columns; detail views are not drawn.
+// cell-style events, hit testing and XML layouts. Bands only order the columns; an expanded master row shows its detail
+// view in a grid of its own under the row; a button editor without a text box is a button cell.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -50,6 +51,8 @@ namespace DevExpress.XtraGrid
         public const int InvalidRowHandle = int.MinValue;
         object dataSource;
         BaseView mainView;
+        GridControl focusedDetail;
+        bool mouseDownHandled;
 
         public GridControl()
         {
@@ -80,7 +83,8 @@ namespace DevExpress.XtraGrid
                 View?.Bind();
             }
         }
-        public BaseView FocusedView => mainView;
+        /// <summary>The main view, or the detail view last clicked in one of its detail grids.</summary>
+        public BaseView FocusedView => focusedDetail != null && !focusedDetail.IsDisposed ? focusedDetail.mainView : mainView;
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public GridLevelTree LevelTree { get; } = new GridLevelTree();
@@ -144,7 +148,55 @@ namespace DevExpress.XtraGrid
         }
 
         protected override void OnClick(EventArgs e) { base.OnClick(e is MouseEventArgs m ? DXMouseEventArgs.GetMouseArgs(m) : e); }
-        protected override void OnMouseDown(MouseEventArgs e) { base.OnMouseDown(e); mainView?.RaiseMouseDown(DXMouseEventArgs.GetMouseArgs(e)); }
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            TakeFocus();
+            base.OnMouseDown(e);
+            DXMouseEventArgs dx = DXMouseEventArgs.GetMouseArgs(e);
+            mainView?.RaiseMouseDown(dx);
+            mouseDownHandled = dx.Handled;
+        }
+
+        /// <summary>A click in a detail grid makes its view the master grid's focused view and focuses its master row.</summary>
+        void TakeFocus()
+        {
+            if (Parent is GridControl master) { master.focusedDetail = this; (master.View as GridView)?.FocusMasterRowOf(this); }
+            else focusedDetail = null;
+        }
+
+        /// <summary>A button cell's click focuses its row and raises its editor's Click and ButtonClick, as the in-place button editor does.</summary>
+        protected override void OnCellContentClick(DataGridViewCellEventArgs e)
+        {
+            base.OnCellContentClick(e);
+            RepositoryItemButtonEdit b = e.RowIndex < 0 || e.ColumnIndex < 0 ? null : ((GridColumn)Columns[e.ColumnIndex].Tag).ButtonEdit;
+            if (b == null || View == null || mouseDownHandled) return;
+            TakeFocus();
+            View.FocusedRowHandle = e.RowIndex;
+            b.RaiseClick(this, EventArgs.Empty);
+            b.RaiseButtonClick(this, new ButtonPressedEventArgs(b.Buttons.FirstOrDefault()));
+        }
+
+        protected override void OnPaint(PaintEventArgs e) { base.OnPaint(e); (View as GridView)?.PlaceDetails(); }
+
+        /// <summary>An expanded master row draws its cells in its top line, its detail grid covers the rest; a button cell draws
+        /// its caption itself, since Mono's leaves out one wider than the cell.</summary>
+        protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
+        {
+            base.OnCellPainting(e);
+            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            var button = Columns[e.ColumnIndex] as DataGridViewButtonColumn;
+            bool expanded = (View as GridView)?.GetVisibleDetailView(e.RowIndex) != null;
+            if (button == null && !expanded) return;
+            var top = new Rectangle(e.CellBounds.X, e.CellBounds.Y, e.CellBounds.Width, expanded ? RowTemplate.Height : e.CellBounds.Height);
+            bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            e.PaintBackground(e.CellBounds, selected);
+            if (button != null) ControlPaint.DrawButton(e.Graphics, top, ButtonState.Normal);
+            int align = (int)e.CellStyle.Alignment;
+            TextRenderer.DrawText(e.Graphics, button?.Text ?? e.FormattedValue as string, e.CellStyle.Font, top, selected && button == null ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor,
+                TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | (button != null ? TextFormatFlags.HorizontalCenter | TextFormatFlags.NoPadding :
+                TextFormatFlags.EndEllipsis | ((align & 0x222) != 0 ? TextFormatFlags.HorizontalCenter : (align & 0x444) != 0 ? TextFormatFlags.Right : TextFormatFlags.Left)));
+            e.Handled = true;
+        }
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
@@ -229,6 +281,9 @@ namespace DevExpress.XtraGrid.Columns
 
         internal void SetWidthFromGrid(int value) { width = value; }
         internal bool Editable => OptionsColumn.AllowEdit && OptionsColumn.AllowFocus && !OptionsColumn.ReadOnly;
+        /// <summary>A button editor without a text box, shown as a button cell.</summary>
+        internal RepositoryItemButtonEdit ButtonEdit =>
+            ColumnEdit?.GetType() == typeof(RepositoryItemButtonEdit) && ((RepositoryItemButtonEdit)ColumnEdit).TextEditStyle != TextEditStyles.Standard ? (RepositoryItemButtonEdit)ColumnEdit : null;
         void Changed() { view?.BuildColumns(); }
         public override string ToString() => caption.Length > 0 ? caption : fieldName;
     }
@@ -295,8 +350,8 @@ namespace DevExpress.XtraGrid.Views.Base
         protected virtual string ViewName => "BaseView";
         public string ViewCaption { get; set; }
         public int DetailHeight { get; set; }
-        public BaseView ParentView => null;
-        public object SourceRow => null;
+        public BaseView ParentView { get; internal set; }
+        public object SourceRow { get; internal set; }
         internal GridControl Grid => gridControl != null && gridControl.MainView == this && !gridControl.IsDisposed ? gridControl : null;
 
         protected virtual void OnGridControlChanged() { }
@@ -336,7 +391,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public GridColumnCollection Columns { get; }
         public GridFormatRuleCollection FormatRules { get; } = new GridFormatRuleCollection();
-        public BaseEdit ActiveEditor => null;
+        BaseEdit activeEditor;
+        public BaseEdit ActiveEditor => activeEditor != null && !activeEditor.IsDisposed ? activeEditor : null;
         public int DataRowCount => rows.Count;
         public event CellValueChangedEventHandler CellValueChanged;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
@@ -384,7 +440,9 @@ namespace DevExpress.XtraGrid.Views.Base
             foreach (GridColumn c in VisibleColumns)
             {
                 Type type = Prop(c.FieldName)?.PropertyType;
-                DataGridViewColumn dc = type == typeof(bool) || c.ColumnEdit is RepositoryItemCheckEdit ? new DataGridViewCheckBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
+                DataGridViewColumn dc = type == typeof(bool) || c.ColumnEdit is RepositoryItemCheckEdit ? new DataGridViewCheckBoxColumn()
+                    : c.ButtonEdit != null ? new DataGridViewButtonColumn { Text = c.ButtonEdit.Buttons.FirstOrDefault()?.Caption, UseColumnTextForButtonValue = true }
+                    : (DataGridViewColumn)new DataGridViewTextBoxColumn();
                 dc.Name = c.Name ?? c.FieldName;
                 dc.HeaderText = c.OptionsColumn.ShowCaption ? c.ToString() : "";
                 dc.MinimumWidth = Math.Max(2, c.MinWidth);
@@ -483,6 +541,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal void OnFocusChanged()
         {
+            activeEditor?.Dispose();
             int now = FocusedRowHandle;
             if (now == lastFocused) return;
             int prev = lastFocused;
@@ -491,6 +550,18 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         internal void RaiseSelectionChanged() { SelectionChanged?.Invoke(this, new SelectionChangedEventArgs()); }
+
+        /// <summary>A copy of this level template for one master row's detail: the same columns, options and handlers, rows of its own.</summary>
+        internal ColumnView CloneFor(object sourceRow, BaseView parentView)
+        {
+            var v = (ColumnView)MemberwiseClone();
+            v.rows = new List<int>();
+            v.watched = null;
+            v.lastFocused = GridControl.InvalidRowHandle;
+            v.SourceRow = sourceRow;
+            v.ParentView = parentView;
+            return v;
+        }
 
         public int GetDataSourceRowIndex(int rowHandle) => rowHandle >= 0 && rowHandle < rows.Count ? rows[rowHandle] : GridControl.InvalidRowHandle;
         public int GetRowHandle(int dataSourceIndex) { int h = rows.IndexOf(dataSourceIndex); return h < 0 ? GridControl.InvalidRowHandle : h; }
@@ -548,7 +619,18 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         public void ClearSelection() { Grid?.ClearSelection(); }
         public void SelectAll() { Grid?.SelectAll(); }
-        public void ShowEditor() { Grid?.BeginEdit(true); }
+        /// <summary>Edits the focused cell; a button cell gets an in-place button editor with its column's settings and handlers.</summary>
+        public void ShowEditor()
+        {
+            GridControl g = Grid;
+            RepositoryItemButtonEdit b = FocusedColumn?.ButtonEdit;
+            if (b == null) { g?.BeginEdit(true); return; }
+            activeEditor?.Dispose();
+            var edit = new ButtonEdit { Bounds = g.GetCellDisplayRectangle(g.CurrentCell.ColumnIndex, g.CurrentCell.RowIndex, false) };
+            edit.Properties.Assign(b);
+            g.Controls.Add(edit);
+            activeEditor = edit;
+        }
 
         public void DeleteSelectedRows()
         {
@@ -735,7 +817,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// <summary>The table view: options, appearances, cell styles and hit testing over the grid control.</summary>
     public class GridView : ColumnView
     {
-        readonly HashSet<int> expanded = new HashSet<int>();
+        Dictionary<object, GridControl> details = new Dictionary<object, GridControl>();
 
         public GridView()
         {
@@ -835,17 +917,87 @@ namespace DevExpress.XtraGrid.Views.Grid
         public RowVisibleState IsRowVisible(int rowHandle) =>
             Grid != null && rowHandle >= 0 && rowHandle < Grid.RowCount && Grid.Rows[rowHandle].Displayed ? RowVisibleState.Visible : RowVisibleState.Hidden;
 
-        /// <summary>Master rows only keep their expanded state; the detail view is the level template.</summary>
-        public BaseView GetVisibleDetailView(int rowHandle) =>
-            expanded.Contains(GetDataSourceRowIndex(rowHandle)) ? GridControl?.LevelTree.Nodes.FirstOrDefault()?.LevelTemplate : null;
+        /// <summary>An expanded master row's detail: a copy of its relation's level template, shown in a grid of its own under the row.</summary>
+        public BaseView GetVisibleDetailView(int rowHandle) => GetRow(rowHandle) is object row && details.TryGetValue(row, out GridControl d) ? d.MainView : null;
 
+        /// <summary>Shows the row's relation (its list properties named in the level tree, in their order) by the relation's template view.</summary>
         public void ExpandMasterRow(int rowHandle, int relationIndex)
         {
-            if (!expanded.Add(GetDataSourceRowIndex(rowHandle))) return;
+            GridControl g = Grid;
+            object row = GetRow(rowHandle);
+            if (g == null || row == null || details.ContainsKey(row)) return;
+            List<GridLevelNode> nodes = g.LevelTree.Nodes;
+            PropertyDescriptor relation = TypeDescriptor.GetProperties(row).Cast<PropertyDescriptor>().Where(p => nodes.Any(n => n.RelationName == p.Name)).ElementAtOrDefault(relationIndex);
+            if (relation == null) return;
+            var view = ((ColumnView)nodes.First(n => n.RelationName == relation.Name).LevelTemplate).CloneFor(row, this);
+            if (view is GridView gv) gv.details = new Dictionary<object, GridControl>();
+            var d = new GridControl();
+            g.Controls.Add(d);
+            d.MainView = view;
+            d.DataSource = relation.GetValue(row);
+            d.Height = Math.Min(DetailHeight > 0 ? DetailHeight : 350, d.ColumnHeadersHeight + d.RowCount * d.RowTemplate.Height + SystemInformation.HorizontalScrollBarHeight + 4);
+            details[row] = d;
+            SizeMasterRows();
             MasterRowExpanded?.Invoke(this, new CustomMasterRowEventArgs(rowHandle, relationIndex));
         }
 
-        public void CollapseMasterRow(int rowHandle) { expanded.Remove(GetDataSourceRowIndex(rowHandle)); }
+        public void CollapseMasterRow(int rowHandle)
+        {
+            object row = GetRow(rowHandle);
+            if (row == null || !details.TryGetValue(row, out GridControl d)) return;
+            details.Remove(row);
+            d.Dispose();
+            SizeMasterRows();
+        }
+
+        /// <summary>After a reload a detail whose row left the list goes, and the rows are sized for the details again.</summary>
+        public override void RefreshData()
+        {
+            base.RefreshData();
+            if (details.Count == 0 || updateCount > 0) return;
+            var now = new HashSet<object>(Enumerable.Range(0, DataRowCount).Select(GetRow));
+            foreach (object gone in details.Keys.Where(k => !now.Contains(k)).ToList())
+            {
+                details[gone].Dispose();
+                details.Remove(gone);
+            }
+            SizeMasterRows();
+        }
+
+        void SizeMasterRows()
+        {
+            GridControl g = Grid;
+            if (g == null) return;
+            for (int h = 0; h < g.RowCount; h++)
+            {
+                int height = g.RowTemplate.Height + (GetRow(h) is object row && details.TryGetValue(row, out GridControl d) ? d.Height : 0);
+                if (g.Rows[h].Height != height) g.Rows[h].Height = height;
+            }
+        }
+
+        /// <summary>Puts each shown master row's detail grid in the row's lower part; the others are hidden.</summary>
+        internal void PlaceDetails()
+        {
+            GridControl g = Grid;
+            if (g == null || details.Count == 0) return;
+            int left = (g.RowHeadersVisible ? g.RowHeadersWidth : 0) + 12;
+            var shown = new HashSet<GridControl>();
+            for (int h = 0; h < g.RowCount; h++)
+            {
+                Rectangle r = g.GetRowDisplayRectangle(h, false);
+                if (r.Height == 0 || !(GetRow(h) is object row) || !details.TryGetValue(row, out GridControl d)) continue;
+                d.SetBounds(left, r.Bottom - d.Height, Math.Max(0, r.Right - left), d.Height);
+                shown.Add(d);
+            }
+            foreach (GridControl d in details.Values) d.Visible = shown.Contains(d);
+        }
+
+        internal void FocusMasterRowOf(GridControl detail)
+        {
+            object row = details.FirstOrDefault(kv => kv.Value == detail).Key;
+            for (int h = 0; h < DataRowCount; h++)
+                if (row != null && GetRow(h) == row && FocusedRowHandle != h) FocusedRowHandle = h;
+        }
     }
 }
 
