@@ -1,3 +1,7 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using tppcli;
 using tppcli.Properties;
@@ -55,6 +59,28 @@ namespace Tests
 
             Assert.Equal(confirm, Settings.Default.BoardConfirmSendOrder);
             Assert.Equal(confirm, ((DevExpress.XtraEditors.CheckEdit)Find(config, "BoardConfirmSendOrder")).Checked);
+        }
+
+        [Fact]
+        public void LicencePagePaymentButtonHandsItsUrlToXdgOpen()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "xdg_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(dir + "/xdg-open", "#!/bin/sh\necho \"$1\" > " + dir + "/o.tmp && mv " + dir + "/o.tmp " + dir + "/opened\n");
+            Process.Start("chmod", "+x " + dir + "/xdg-open").WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            try
+            {
+                ((DevExpress.XtraEditors.SimpleButton)Find(new Config("ライセンス"), "simpleButtonOpenPaymentPage")).PerformClick();
+                for (int i = 0; i < 100 && !File.Exists(dir + "/opened"); i++) Thread.Sleep(100);
+                Assert.Equal("https://members.example/\n", File.ReadAllText(dir + "/opened"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(dir, true);
+            }
         }
     }
 }

@@ -220,7 +220,7 @@ namespace tppcli
 
         private void hyperlinkLabelControl1_HyperlinkClick(object sender, DevExpress.Utils.HyperlinkClickEventArgs e)
         {
-            Process.Start(e.Link);
+            Weldaro.WindowsEngine.Open(e.Link);
         }
 
         protected override void Dispose(bool disposing)

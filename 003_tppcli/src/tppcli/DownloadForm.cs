@@ -40,7 +40,7 @@ namespace tppcli
                     labelStatus.Text = "ダウンロードに失敗しました。[" + ev.Error.Message + "]";
                     return;
                 }
-                Process.Start(file);
+                Weldaro.WindowsEngine.Open(file);
                 Close();
             };
             wc.DownloadFileAsync(new Uri(Weldaro.HostMap.Map(DownloadURL)), file);

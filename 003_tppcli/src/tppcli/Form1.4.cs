@@ -769,7 +769,7 @@ namespace tppcli
         private void barButtonItemOpenConfigFolder_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // Opens the configuration folder in the shell.
-            Process.Start(GetConfigDir());
+            WindowsEngine.Open(GetConfigDir());
         }
 
         private void barButtonItemDispPanel_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -873,12 +873,12 @@ namespace tppcli
 
         private void barButtonItemWeldaDor_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            Process.Start("https://www.vendor.example/");
+            WindowsEngine.Open("https://www.vendor.example/");
         }
 
         private void barButtonItemTppWeb_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            Process.Start("https://tool.vendor.example/");
+            WindowsEngine.Open("https://tool.vendor.example/");
         }
 
         /// <summary>
@@ -960,7 +960,7 @@ namespace tppcli
 
         private void barButtonItemHelp_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            Process.Start("https://tool.vendor.example/howtouse/");
+            WindowsEngine.Open("https://tool.vendor.example/howtouse/");
         }
 
         private void barCheckItemAlwaysOnTop_CheckedChanged(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

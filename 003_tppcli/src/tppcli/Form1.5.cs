@@ -70,7 +70,7 @@ namespace tppcli
 
         private void barButtonItemPurchase_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            Process.Start("https://tpp.belsavia.net/");
+            WindowsEngine.Open("https://tpp.belsavia.net/");
         }
 
         private void barSubItemHelp_Popup(object sender, EventArgs e)

@@ -105,12 +105,12 @@ namespace tppcli.UserControls
 
         private void simpleButtonOpenPaymentPage_Click(object sender, EventArgs e)
         {
-            Process.Start("https://members.example/");
+            Weldaro.WindowsEngine.Open("https://members.example/");
         }
 
         private void simpleButtonRegistBelsavia_Click(object sender, EventArgs e)
         {
-            Process.Start("http://belsavia.net/");
+            Weldaro.WindowsEngine.Open("http://belsavia.net/");
         }
     }
 }
