@@ -121,7 +121,7 @@ namespace QuanolorSite
                     ThreadPool.QueueUserWorkItem(_ => Handle(c));
                 }
             }) { IsBackground = true }.Start();
-            grpc = new Server
+            grpc = new Server(new[] { new ChannelOption("grpc.http2.min_ping_interval_without_data_ms", 10000), new ChannelOption("grpc.keepalive_permit_without_calls", 1) })   // the program's channels ping every 20 s, calls or not
             {
                 Services = { OrderNotificationService.BindService(new OrderPush { Site = this }), QuotesDistributionService.BindService(new QuotesPush { Site = this }) },
                 Ports = { new ServerPort("127.0.0.1", OrderPushPort, ServerCredentials.Insecure), new ServerPort("127.0.0.1", QuotesPushPort, ServerCredentials.Insecure) }
