@@ -62,7 +62,7 @@ namespace Tests
         }
 
         [Fact]
-        public void LicencePagePaymentButtonHandsItsUrlToXdgOpen()
+        public void ライセンスの支払いページボタンはURLをPATHのxdg_openに渡す()
         {
             var dir = Path.Combine(Path.GetTempPath(), "xdg_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);

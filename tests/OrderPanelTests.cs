@@ -192,6 +192,7 @@ namespace Tests
                 var grid = Field<GridControl>(panel, "gridControlPortfolio");
                 ClickCell(grid, 0, "gridColumn1");
                 Field<DevExpress.XtraBars.BarButtonItem>(panel, "barButtonItemCloseTree").PerformClick();   // 詳細ツリーを開く/閉じる: the row's 注文入力
+                Application.DoEvents();   // the grid places the detail under the row as it paints
                 ClickCell(grid.Controls.OfType<GridControl>().Single(), 0, "gridColumn26");   // its 指値
                 Assert.True(s.Next<CommandResultCloseOrder>().Result);
                 var close = s.Site.Orders.Single();

@@ -171,7 +171,7 @@ namespace DevExpress.XtraGrid
             RepositoryItemButtonEdit b = e.RowIndex < 0 || e.ColumnIndex < 0 ? null : ((GridColumn)Columns[e.ColumnIndex].Tag).ButtonEdit;
             if (b == null || View == null || mouseDownHandled) return;
             TakeFocus();
-            View.FocusedRowHandle = e.RowIndex;
+            if (View.FocusedRowHandle != e.RowIndex) View.FocusedRowHandle = e.RowIndex;
             b.RaiseClick(this, EventArgs.Empty);
             b.RaiseButtonClick(this, new ButtonPressedEventArgs(b.Buttons.FirstOrDefault()));
         }
