@@ -34,7 +34,9 @@ namespace Tests
         {
             Form1 main = null;
             var ready = new ManualResetEventSlim();
-            var ui = new Thread(() => { main = new Form1(); var handle = main.Handle; ready.Set(); Application.Run(); });
+            var stop = new ManualResetEventSlim();
+            // the loop ends on its own flag: under Mono a second thread's Application.Run outlives ExitThread and races the next tests' UI
+            var ui = new Thread(() => { main = new Form1(); var handle = main.Handle; ready.Set(); while (!stop.IsSet) { Application.DoEvents(); Thread.Sleep(10); } });
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
             ready.Wait();
@@ -69,6 +71,8 @@ namespace Tests
             {
                 manager.Stop();
                 main.Invoke(new Action(Application.ExitThread));
+                stop.Set();
+                ui.Join();
             }
         }
 
