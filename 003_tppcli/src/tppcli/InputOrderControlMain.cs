@@ -209,7 +209,11 @@ namespace tppcli
                 // 先物の場合は、SetFutureIsReadyFuncにSetEnableBrokerButtonを登録する
                 brokerManager.SetFutureIsReadyFunc(FutureIsReadyChangedFunc);
                 // 表示前に先物ログイン済みの証券会社も載せる(一度外してから入れるので重ならない)
-                foreach (var bt in brokerManager.GetOnlineBrokerTypes(true)) { FutureIsReadyChangedFunc(bt, false); FutureIsReadyChangedFunc(bt, true); }
+                foreach (var bt in brokerManager.GetOnlineBrokerTypes(true))
+                {
+                    FutureIsReadyChangedFunc(bt, false);
+                    FutureIsReadyChangedFunc(bt, true);
+                }
                 
                 // 限月取得イベントの登録
                 form.GetGengetuEventHandler += GetGengetuEvent;
