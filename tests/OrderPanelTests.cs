@@ -151,9 +151,12 @@ namespace Tests
         static void ClickCell(DataGridView grid, int row, string column)
         {
             Rectangle r = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
-            var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
-            foreach (string m in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
-                typeof(Control).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e });
+            Control target = grid;   // the press goes to what is shown on top of the cell there, as an in-place editor
+            var p = new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+            for (Control c; (c = target.GetChildAtPoint(p, GetChildAtPointSkip.Invisible)) != null; target = c) p = c.PointToClient(target.PointToScreen(p));
+            var e = new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0);
+            foreach (string m in new[] { "OnMouseDown", "OnMouseUp", target == grid ? "OnMouseClick" : "OnClick" })
+                typeof(Control).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { e });
         }
 
         /// <summary>The portfolio panel in a shown window, filled with the stand-in's margin positions.</summary>
@@ -171,13 +174,16 @@ namespace Tests
         public void PortfolioRowButtonClosesThePositionAtMarket()
         {
             using (var s = new Session())
-            using (var form = new Form { ClientSize = new Size(1400, 400) })
+            using (var form = new Form { ClientSize = new Size(690, 300) })
             {
                 s.Site.Lots.Add(MarginBuyLot(901, 300, 2900m, 5));
-                ClickCell(Field<GridControl>(Portfolio(s, form), "gridControlPortfolio"), 0, "gridColumnNariyuki2");
+                var grid = Field<GridControl>(Portfolio(s, form), "gridControlPortfolio");
+                ClickCell(grid, 0, "gridColumnNariyuki2");
                 Assert.True(s.Next<CommandResultCloseOrder>().Result);
                 var close = s.Site.Orders.Single();
                 Assert.Equal(("6501", true, 300, true), (close.Code, close.Close, close.Qty, close.Nari));
+                ClickCell(grid, 0, "gridColumnNariyuki2");   // the same cell again sends again (the broker, its lot taken, refuses)
+                Assert.False(s.Next<CommandResultCloseOrder>().Result);
             }
         }
 

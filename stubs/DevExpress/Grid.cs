@@ -176,7 +176,20 @@ namespace DevExpress.XtraGrid
             b.RaiseButtonClick(this, new ButtonPressedEventArgs(b.Buttons.FirstOrDefault()));
         }
 
-        protected override void OnPaint(PaintEventArgs e) { base.OnPaint(e); (View as GridView)?.PlaceDetails(); }
+        protected override void OnPaint(PaintEventArgs e) { base.OnPaint(e); (View as GridView)?.PlaceDetails(); FitScrollRange(); }
+
+        /// <summary>Mono's grid scrolls by whole columns, so the end of its pixel scroll range can leave the last column cut off;
+        /// the range is made to reach the first column from which the rest fit (Mono sets it again on each paint).</summary>
+        void FitScrollRange()
+        {
+            ScrollBar bar = HorizontalScrollBar;
+            if (!bar.Visible) return;
+            int room = ClientSize.Width - (BorderStyle == BorderStyle.None ? 0 : 2) - (RowHeadersVisible ? RowHeadersWidth : 0) - (VerticalScrollBar.Visible ? VerticalScrollBar.Width : 0);
+            List<DataGridViewColumn> shown = Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).ToList();
+            int rest = shown.Sum(c => c.Width), left = 0;
+            foreach (DataGridViewColumn c in shown.TakeWhile(c => rest - left > room)) left += c.Width;
+            if (bar.Maximum - bar.LargeChange + 1 < left) bar.LargeChange = bar.Maximum + 1 - left;
+        }
 
         /// <summary>An expanded master row draws its cells in its top line, its detail grid covers the rest; a button cell draws
         /// its caption itself, since Mono's leaves out one wider than the cell.</summary>
@@ -189,7 +202,7 @@ namespace DevExpress.XtraGrid
             if (button == null && !expanded) return;
             var top = new Rectangle(e.CellBounds.X, e.CellBounds.Y, e.CellBounds.Width, expanded ? RowTemplate.Height : e.CellBounds.Height);
             bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
-            e.PaintBackground(e.CellBounds, selected);
+            e.Paint(e.CellBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.Border | (selected ? DataGridViewPaintParts.SelectionBackground : 0));   // Mono's PaintBackground leaves out the selection
             if (button != null) ControlPaint.DrawButton(e.Graphics, top, ButtonState.Normal);
             int align = (int)e.CellStyle.Alignment;
             TextRenderer.DrawText(e.Graphics, button?.Text ?? e.FormattedValue as string, e.CellStyle.Font, top, selected && button == null ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor,
@@ -619,14 +632,15 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         public void ClearSelection() { Grid?.ClearSelection(); }
         public void SelectAll() { Grid?.SelectAll(); }
-        /// <summary>Edits the focused cell; a button cell gets an in-place button editor with its column's settings and handlers.</summary>
+        /// <summary>Edits the focused cell; a button cell gets an in-place button editor with its column's settings and handlers,
+        /// kept hidden: the cell keeps drawing its button, and each press on it reaches the grid again.</summary>
         public void ShowEditor()
         {
             GridControl g = Grid;
             RepositoryItemButtonEdit b = FocusedColumn?.ButtonEdit;
             if (b == null) { g?.BeginEdit(true); return; }
             activeEditor?.Dispose();
-            var edit = new ButtonEdit { Bounds = g.GetCellDisplayRectangle(g.CurrentCell.ColumnIndex, g.CurrentCell.RowIndex, false) };
+            var edit = new ButtonEdit { Bounds = g.GetCellDisplayRectangle(g.CurrentCell.ColumnIndex, g.CurrentCell.RowIndex, false), Visible = false };
             edit.Properties.Assign(b);
             g.Controls.Add(edit);
             activeEditor = edit;
