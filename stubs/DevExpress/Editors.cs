@@ -1158,11 +1158,6 @@ namespace DevExpress.XtraEditors.Repository
         public override string EditorTypeName => "ButtonEdit";
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
         public TextEditStyles TextEditStyle { get => textEditStyle; set { textEditStyle = value; OnPropertiesChanged(); } }
-        public override void Assign(RepositoryItem item)
-        {
-            if (item is RepositoryItemButtonEdit b) { Buttons.Clear(); Buttons.AddRange(b.Buttons); textEditStyle = b.TextEditStyle; }
-            base.Assign(item);
-        }
         public event ButtonPressedEventHandler ButtonClick;
         public event ButtonPressedEventHandler ButtonPressed;
         internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e) { ButtonClick?.Invoke(sender, e); }
