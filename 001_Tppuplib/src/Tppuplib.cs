@@ -296,11 +296,21 @@ namespace Tppuplib
                     {
                         printInfoFunc.Report("ダウンロード失敗");
                     }
-                    break;
+                    return false;
                 }
 
                 // 次の対象へ
                 count++;
+            }
+
+            // キャンセルされてたら終了
+            if (cancelToken.IsCancellationRequested)
+            {
+                if (printInfoFunc != null)
+                {
+                    printInfoFunc.Report("キャンセルされました");
+                }
+                return false;
             }
 
             // ダウンロードの終了
@@ -347,6 +357,8 @@ namespace Tppuplib
             HttpWebResponse httpWebRes = (HttpWebResponse)httpWebReq.GetResponse();
             Stream httpResStream = httpWebRes.GetResponseStream();
             FileStream fs = File.Create(tmpFile); //上書きしとく
+            try
+            {
 
             // ファイルサイズ取得
             int filesize = (int)httpWebRes.ContentLength;
@@ -418,6 +430,13 @@ namespace Tppuplib
             // Clean up.
             httpResStream.Close();
             fs.Close();
+            }
+            finally
+            {
+                httpResStream.Close();
+                fs.Close();
+                httpWebRes.Close();
+            }
 
 
             // ダウンロード成功。既存ファイルに上書き。
