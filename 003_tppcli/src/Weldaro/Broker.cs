@@ -122,7 +122,7 @@ namespace Weldaro
 			}
 		}
 
-		public Broker( Func<AccountSetting> acSet )
+		public Broker( Func<AccountSetting> acSet ) : this()
 		{
 			// Encodingのサポート対象のエンコーディングが増えるように指定する. EUCができない環境で今回初めてこの記述を付けたのでc#で開発してきた人達がわからないとまずいと思っての記述
 			// https://docs.microsoft.com/ja-jp/dotnet/api/system.text.encodingprovider
