@@ -55,7 +55,7 @@ namespace Weldaro.ClientDefinitions.SortItem
             try
             {
                 String settingString = File.ReadAllText(SettingFileName);
-                Items = JsonConvert.DeserializeObject<Dictionary<Guid, List<SortItem>>>(settingString);
+                Items = JsonConvert.DeserializeObject<Dictionary<Guid, List<SortItem>>>(settingString) ?? new Dictionary<Guid, List<SortItem>>();
             }
             catch
             {
@@ -100,6 +100,10 @@ namespace Weldaro.ClientDefinitions.SortItem
                     if (cond.ItemKind == ItemKind.Stock)
                     {
                         if (cond.Code != itm.Code)
+                        {
+                            continue;
+                        }
+                        if (cond.TategyokuKbn != itm.TategyokuKbn)
                         {
                             continue;
                         }
