@@ -73,7 +73,7 @@ namespace Weldaro.ClientDefinitions.SortItem
 
 			try
 			{
-				Items = JsonConvert.DeserializeObject<Dictionary<Guid, List<SortItem>>>(File.ReadAllText(this.SettingFileName));
+				Items = JsonConvert.DeserializeObject<Dictionary<Guid, List<SortItem>>>(File.ReadAllText(this.SettingFileName)) ?? Items;
 			}
 			catch { }
 		}
