@@ -179,7 +179,7 @@ namespace Weldaro
                                         case 10:
                                             //<a class="fx_del_a"
                                             //onclick="javascript:checkAndCancelOrder({tatsujiOrderKey: '', kazumiOrderKey: '', parentOrderKey: '', reverseOrderKey: '', sokyuOrderKey: '', sinkiTatsujiOrderKey: '', sinkiKazumiOrderKey: '', sinyouOrderKey: '', orderKey: '3938260489', hikakuOrderKey: '', mikeizumiOrderKey: '', orderFlg: '1', orderFlg2: '1', bibaiFlag: false, clientOrderId: ''});">
-                                            Regex regex = new Regex("orderKey: '(\\d*)'", RegexOptions.IgnoreCase);
+                                            Regex regex = new Regex("\\borderKey: '(\\d*)'", RegexOptions.IgnoreCase);
                                             var match = regex.Match(tagTd.Text);
                                             if (match.Success) {
                                                 order.OrderKey = match.Groups[1].ToString();
