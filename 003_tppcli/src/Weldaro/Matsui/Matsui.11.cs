@@ -135,14 +135,17 @@ namespace Weldaro.Matsui
                     {
                         JsonMarginContractOrder marginOrder = JsonConvert.DeserializeObject<JsonMarginContractOrder>(mb.Data.marginRefundExecution.ToString());
 
-                        foreach (ExecutionClass cl in marginOrder.executionList)
+                        if (marginOrder.executionList != null)
                         {
-                            todays.Qty += cl.execNominal;
-                            todays.TotalContractDaikin += (long)(cl.execNominal * cl.execPrc.ToDecimal());
+                            foreach (ExecutionClass cl in marginOrder.executionList)
+                            {
+                                todays.Qty += cl.execNominal;
+                                todays.TotalContractDaikin += (long)(cl.execNominal * cl.execPrc.ToDecimal());
+                            }
+                            todays.Price = (decimal)todays.TotalContractDaikin / (decimal)todays.Qty;
                         }
 
                         todays.DeliveryMoney += marginOrder.valueCash.ToLong();
-                        todays.Price = (decimal)todays.TotalContractDaikin / (decimal)todays.Qty;
                     }
 
                 }
