@@ -137,7 +137,7 @@ namespace Weldaro.Matsui
 								DateTime deliveryDate = order.valueDT; // 受渡日付
 								code = string.Format("{0}/{1:00}", order.contractYear, order.contractMonth); // 2020/04
 
-								var uniqKey = code.ToString() + baibaiKbn.ToString() + openClose.ToString() + side.ToString();
+								var uniqKey = code.ToString() + futureKind.ToString() + baibaiKbn.ToString() + openClose.ToString() + side.ToString();
 
 								MatsuiTodaysContract con = null;
 								if (uniqCodeDic.ContainsKey(uniqKey))
@@ -175,13 +175,16 @@ namespace Weldaro.Matsui
 									}
 								} else
 								{
-									foreach (ExecutionClass item2 in order.executionList)
+									if (order.executionList != null)
 									{
-										con.Qty += item2.execNominal;
-										con.TotalContractDaikin += (long)(item2.execNominal * item2.execPrc.ToDecimal());
+										foreach (ExecutionClass item2 in order.executionList)
+										{
+											con.Qty += item2.execNominal;
+											con.TotalContractDaikin += (long)(item2.execNominal * item2.execPrc.ToDecimal());
+										}
+										con.DeliveryMoney += order.valueCash.ToLong();
+										con.Price = (decimal)con.TotalContractDaikin / con.Qty;
 									}
-									con.DeliveryMoney += order.valueCash.ToLong();
-									con.Price = (decimal)con.TotalContractDaikin / con.Qty;
 								}
 								
 							}
