@@ -107,7 +107,7 @@ namespace Weldaro.Matsui
             public EnumSet(Dictionary<T1, T2> table)
             {
                 this.table1 = table;
-                this.table2 = table.ToDictionary(x => x.Value, x => x.Key);
+                this.table2 = table.GroupBy(x => x.Value).ToDictionary(g => g.Key, g => g.First().Key);
             }
             Dictionary<T1, T2> table1;
             Dictionary<T2, T1> table2;
