@@ -45,11 +45,13 @@ namespace Weldaro
             byte[] srcbytes = System.Text.Encoding.ASCII.GetBytes(src);
 
             // SHA256ハッシュの取得  
-            System.Security.Cryptography.SHA256CryptoServiceProvider sha = new System.Security.Cryptography.SHA256CryptoServiceProvider();
+            using (System.Security.Cryptography.SHA256CryptoServiceProvider sha = new System.Security.Cryptography.SHA256CryptoServiceProvider())
+            {
 
 
-            // Base64URL化
-            return Convert.ToBase64String(sha.ComputeHash(srcbytes)).Trim(new char[] { '=' }).Replace("+", "-").Replace("/", "_");
+                // Base64URL化
+                return Convert.ToBase64String(sha.ComputeHash(srcbytes)).Trim(new char[] { '=' }).Replace("+", "-").Replace("/", "_");
+            }
         }
     }
 }
