@@ -282,6 +282,8 @@ MrY=
 					if (!first)
 					{
 						// 前回ループが終了している＝受信切断後の再接続
+						if (receivedAny)
+							delaySec = 5;
 						try
 						{
 							await System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(delaySec), CancelToken.Token);
@@ -439,6 +441,7 @@ MrY=
 										System.Console.WriteLine(positionInfo.ToString());
 									}
 								}
+								prevPositionInfo = positionInfo;
 							}
 							System.Console.WriteLine("*********************************");
 						}
