@@ -270,6 +270,7 @@ namespace Weldaro.Quanolor
                     return;
                 }
                 CancellationTokenSource cts = CancellationTokenMap[key];
+                CancellationTokenMap.Remove(key);
                 try
                 {
                     cts.Cancel();
