@@ -58,7 +58,7 @@ namespace Weldaro.Quanolor
                 position.PositionID = record["executionID"];
                 position.Qty += (int)record["leavesQuantity"];
                 position.Price = (decimal)record["price"];
-                position.OrderedQty = (int)record["holdQuantity"]; // 約定かつ残個数で制約があるのでカウントする必要がある
+                position.OrderedQty += (int)record["holdQuantity"]; // 約定かつ残個数で制約があるのでカウントする必要がある
             }
             return positionCollection;
         }
