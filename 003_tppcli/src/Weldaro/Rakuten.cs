@@ -733,6 +733,7 @@ namespace Weldaro
                     {
                         flgClass.SeidoSinyoSellFlg = false;
                         flgClass.OneDayTradeSellFlg = false;
+                        flgClass.IppanSinyoSellFlg = false;
                     }
                     else
                     {
