@@ -415,6 +415,11 @@ namespace Weldaro.RealTimeData
                         catch
                         {
                             this.codeMap.Remove(mydde.code);
+                            try
+                            {
+                                mydde.client.Dispose();
+                            }
+                            catch { }
                             throw new ConnectException("[システム] RSSとの接続処理に失敗しました。マーケットスピード、リアルタイムスプレッドシートの起動、接続を確認してください。");
                         }
                     }
@@ -429,7 +434,7 @@ namespace Weldaro.RealTimeData
                         catch
                         {
                             mydde.Name = "";
-                            return;
+                            throw new RequestException();
                         }
                     }
 
