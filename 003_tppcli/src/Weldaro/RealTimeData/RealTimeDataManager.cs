@@ -341,7 +341,9 @@ namespace Weldaro.RealTimeData {
 					catch (RealTimeEngine.ConnectException ex) {
 						traceSource.TraceInformation(ex.Message);
 					}
-					catch {}
+					catch (Exception ex) {
+						traceSource.TraceData(TraceEventType.Error, 0, ex);
+					}
 				}
 				foreach (KeyValuePair<ElementGroup, ElementGroupData> element in item.Value.ElementGroupDatas.ToList()) {
 					try {
@@ -351,7 +353,9 @@ namespace Weldaro.RealTimeData {
 					catch (RealTimeEngine.ConnectException ex) {
 						traceSource.TraceInformation(ex.Message);
 					}
-					catch { }
+					catch (Exception ex) {
+						traceSource.TraceData(TraceEventType.Error, 0, ex);
+					}
 				}
 			}
 			MainEngine = newEngine;
@@ -373,7 +377,9 @@ namespace Weldaro.RealTimeData {
 					catch (RealTimeEngine.ConnectException ex) {
 						traceSource.TraceInformation(ex.Message);
 					}
-					catch { }
+					catch (Exception ex) {
+						traceSource.TraceData(TraceEventType.Error, 0, ex);
+					}
 				}
 				foreach (KeyValuePair<ElementGroup, ElementGroupData> element in item.Value.ElementGroupDatas.ToList()) {
 					try {
@@ -383,7 +389,9 @@ namespace Weldaro.RealTimeData {
 					catch (RealTimeEngine.ConnectException ex) {
 						traceSource.TraceInformation(ex.Message);
 					}
-					catch { }
+					catch (Exception ex) {
+						traceSource.TraceData(TraceEventType.Error, 0, ex);
+					}
 				}
 			}
 		}
@@ -481,7 +489,9 @@ namespace Weldaro.RealTimeData {
 					catch(RealTimeEngine.ConnectException ex) {
 						traceSource.TraceInformation(ex.Message);
 					}
-					catch { }
+					catch (Exception ex) {
+						traceSource.TraceData(TraceEventType.Error, 0, ex);
+					}
 				}
 			};
 
@@ -500,7 +510,9 @@ namespace Weldaro.RealTimeData {
 					catch(RealTimeEngine.ConnectException ex) {
 						traceSource.TraceInformation(ex.Message);
 					}
-					catch { }
+					catch (Exception ex) {
+						traceSource.TraceData(TraceEventType.Error, 0, ex);
+					}
 				}
 			}
 			else {
