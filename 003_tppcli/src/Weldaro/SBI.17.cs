@@ -521,6 +521,7 @@ namespace Weldaro
             {
                 if (sourceCommandResult == null) { sourceCommandResult = new CommandResultActualOrder(); }
                 sourceCommandResult.Result = CheckResultActualOrder(hip,out string resultString);
+                sourceCommandResult.ResultString = resultString;
             }
             return sourceCommandResult;
         }
