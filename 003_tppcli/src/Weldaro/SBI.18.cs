@@ -45,7 +45,7 @@ namespace Weldaro
                         // テーブルからデータ抽出
                         foreach (var wk in matches)
                         {
-                            m = Regex.Match(html, wk + "(.*)", RegexOptions.Singleline);
+                            m = Regex.Match(html, Regex.Escape(wk) + "(.*)", RegexOptions.Singleline);
                             if (m.Success)
                             {
                                 author = new HtmlParser();
