@@ -281,7 +281,7 @@ namespace Weldaro
                                             order.Price = match.Groups[1].Value.Replace(",", "").ToDecimal();
                                     }
 
-                                    match = Regex.Match(split[0], @"([\d,\.]+)");
+                                    match = Regex.Match(split[1], @"([\d,\.]+)");
                                     if (match.Success)
                                         order.LastTrade = match.Groups[1].Value.Replace(",", "").ToDecimal();
                                 }
