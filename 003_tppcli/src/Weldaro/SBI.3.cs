@@ -114,8 +114,11 @@ namespace Weldaro
                 }
                 if (html.Contains("こちらの情報およびサービスをご利用いただくためには、顧客サイトへのログインが必要です。") || html.Contains("お客さまが選択されたサービスは、総合口座へのログインが必要です。"))
                 {
-                    IsReady = false;
-                    Logout();
+                    if (IsReady)
+                    {
+                        IsReady = false;
+                        Logout();
+                    }
                     throw new LogoutException("ログアウトを検出しました。");
                 }
                 if (i > 0)
@@ -350,7 +353,7 @@ namespace Weldaro
             //成功時
             HtmlParser parser = new HtmlParser();
             IHtmlDocument dom = parser.ParseDocument(html);
-            var title = dom.QuerySelector("h2").InnerHtml;
+            var title = dom.QuerySelector("h2")?.InnerHtml ?? "";
             if (title.Contains("認証済みデバイスの登録が完了しました"))
             {
                 return true;
@@ -449,6 +452,7 @@ namespace Weldaro
                 Market m2 = Definitions.Market.None;
                 foreach (var e in market_list)
                 {
+                    m2 = Definitions.Market.None;
                     if (e.TextContent.Contains("東証"))
                     {
                         m2 = Definitions.Market.東証;
@@ -472,6 +476,10 @@ namespace Weldaro
                     else if (e.TextContent.Contains("PTS"))
                     {
                         m2 = Definitions.Market.PTS;
+                    }
+                    if (m2 == Definitions.Market.None)
+                    {
+                        continue;
                     }
 
                     if (e.TextContent.Contains("当社優先市場"))
@@ -532,7 +540,7 @@ namespace Weldaro
                         if (tr == trs.First())//ヘッだ行は飛ばす
                             continue;
                         var tds = tr.QuerySelectorAll("td");
-                        if (tds != null && tds.Length > 0)
+                        if (tds != null && tds.Length > 4)
                         {
                             //カラムは取引種別、売買種別、対象証券、特別な取扱い事項、解除予定日かなんかが入る
                             var c4 = tds[4].TextContent;
