@@ -168,11 +168,11 @@ namespace Weldaro
                 Match match;
                 if (open)
                 {
-                    match = Regex.Match(html, @"IPO申込 確認</h1>(.*)", RegexOptions.Singleline);
+                    match = Regex.Match(html, @"</h1>(.*)", RegexOptions.Singleline);
                 }
                 else
                 {
-                    match = Regex.Match(html, @"IPO申込 訂正確認</h1>(.*)", RegexOptions.Singleline);
+                    match = Regex.Match(html, @"</h1>(.*)", RegexOptions.Singleline);
                 }
                 if (match.Success)
                 {
@@ -278,7 +278,7 @@ namespace Weldaro
             var cancelWord = "IPO申込 取消完了</h1>";
             if (!html.Contains(cancelWord))
             {
-                var match = Regex.Match(html, cancelWord + "(.*)", RegexOptions.Singleline);
+                var match = Regex.Match(html, "</h1>(.*)", RegexOptions.Singleline);
                 if (match.Success)
                 {
                     var errDoc = htmlParser.ParseDocument(match.Groups[1].ToString());
