@@ -118,7 +118,11 @@ namespace Weldaro
                     if (createFlg)
                     {
                         //全銘柄リストを作成する
-                        CommonStockInfoDB = GetAllStockIndex();
+                        try
+                        {
+                            CommonStockInfoDB = GetAllStockIndex();
+                        }
+                        catch { }
                     }
                     LoadEarnings();
                     LoadMarginRegulation();
@@ -348,7 +352,7 @@ namespace Weldaro
             IWorkbook wb = WorkbookFactory.Create(new MemoryStream(buf));
             ISheet sheet = wb.GetSheetAt(0);
 
-            for (int rowNo = 1; rowNo < sheet.LastRowNum; rowNo++)
+            for (int rowNo = 1; rowNo <= sheet.LastRowNum; rowNo++)
             {
                 StockInfo si = new StockInfo(baseBrokerManager.BrokerTypeArgument.なし); // どれにも属さない
 
