@@ -266,14 +266,14 @@ namespace Weldaro
                     }
                 }
 
-                position.Price = p / q;
+                position.Price = q != 0 ? p / q : 0;
                 position.TradeDay = minDate;    // 約定日
                 position.ExpireDay = maxDate;   // 返済期日
                 position.OrderedQty = delq;     // 決済注文中数量
                 position.Expenses = r;          // 諸経費
                 position.ProfitAndLoss = f;     // 評価損益
                 position.Qty = q;
-                position.ProfitAndLossPer = (position.LastTrade - position.Price) / position.Price;
+                position.ProfitAndLossPer = position.Price != 0 ? (position.LastTrade - position.Price) / position.Price : 0;
             }
         }
 
