@@ -490,21 +490,24 @@ namespace Weldaro
                 else
                 {
 
-                    if (this._ws != null && this._ws.State == WebSocketState.Open)
+                    var ws = this._ws;
+                    if (ws != null && ws.State == WebSocketState.Open)
                     {
                         var jsonString = DynamicJson.Serialize(req);
                         var message =
                             new ArraySegment<byte>(Encoding.UTF8.GetBytes(jsonString));
                         try
                         {
-                            await this._ws.SendAsync(message,
+                            await ws.SendAsync(message,
                                                 WebSocketMessageType.Text,
                                                 true,
                                                 CancellationToken.None);
                         }
                         catch (Exception ex)
                         {
-                            this._ws = null;
+                            this.traceSource.TraceInformation("[システム]メッセージの送信に失敗しました。[" + ex.Message + "]");
+                            ws.Dispose();
+                            Interlocked.CompareExchange(ref this._ws, null, ws);
                         }
                     }
                 }
@@ -535,6 +538,7 @@ namespace Weldaro
                                     receiveResult = await _ws.ReceiveAsync(buff, wsCancelToken);
                                     if (receiveResult.MessageType == WebSocketMessageType.Close)
                                     {
+                                        _ws?.Dispose();
                                         _ws = null;
                                         breakflg = true;
                                         break;
@@ -542,12 +546,14 @@ namespace Weldaro
                                 }
                                 catch (OperationCanceledException ex)
                                 {
+                                    this._ws?.Dispose();
                                     this._ws = null;
                                     Console.WriteLine("カブトモネット接続プロセス正常終了。");
                                     return true;
                                 }
                                 catch (Exception ex)
                                 {
+                                    this._ws?.Dispose();
                                     this._ws = null;
                                     breakflg = true;
                                     break;
@@ -615,7 +621,7 @@ namespace Weldaro
             if (this._ws != null && this._ws.State == WebSocketState.Open)
             {
                 // ポーリングを止める
-                this.wsCancelTokenSource.Cancel();
+                this.wsCancelTokenSource?.Cancel();
 
                 _ws.Dispose();
                 _ws = null;
