@@ -34,13 +34,14 @@ namespace Weldaro
             httpListernerStarted = true;
             while (httpListernerStarted)
             {
+                HttpListenerResponse response = null;
                 try
                 {
                     var context = httpListener.GetContext();
 
                     // HTTPリクエストとレスポンスを取得
                     var request = context.Request;
-                    var response = context.Response;
+                    response = context.Response;
 
                     Console.WriteLine(request.RawUrl);
                     var code = request.RawUrl.GetTagText("/", "?");
@@ -87,8 +88,11 @@ namespace Weldaro
                     // HTTPレスポンスを閉じる
                     response.Close();
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    Console.WriteLine(e);
+                    if (response != null)
+                        response.Abort();
                 }
             }
             Console.WriteLine("abort httpserer");
