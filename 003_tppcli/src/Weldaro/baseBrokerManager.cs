@@ -366,6 +366,11 @@ namespace Weldaro
             {
                 bdata.GetBroker().TraceSource.Listeners.Add(listener);
                 bdata.traceSource.Listeners.Add(listener);
+                bdata.GetBroker().engine.TraceSource.Listeners.Add(listener);
+                if (bdata.GetBroker().engineFuture != null)
+                {
+                    bdata.GetBroker().engineFuture.TraceSource.Listeners.Add(listener);
+                }
             }
         }
 
@@ -647,14 +652,14 @@ namespace Weldaro
             /// </summary>
             public void Polling(object obj)
             {
-                while (ThreadStatus == ThreadStatusTypeArgument.Running)
+                while (ThreadStatus == ThreadStatusTypeArgument.Running && BrokerThread == Thread.CurrentThread)
                 {
                     autoEvent.WaitOne(1000);
 
                     while (true)
                     {
                         commandsMutex.WaitOne();
-                        if (commands.Count == 0)
+                        if (commands.Count == 0 || BrokerThread != Thread.CurrentThread)
                         {
                             break;
                         }
@@ -744,14 +749,14 @@ namespace Weldaro
 
             public void PollingFuture()
             {
-                while (ThreadStatusFuture == ThreadStatusTypeArgument.Running)
+                while (ThreadStatusFuture == ThreadStatusTypeArgument.Running && BrokerThreadFuture == Thread.CurrentThread)
                 {
                     autoEventFuture.WaitOne(1000);
 
                     while (true)
                     {
                         commandsMutexFuture.WaitOne();
-                        if (commandsFuture.Count == 0) break;
+                        if (commandsFuture.Count == 0 || BrokerThreadFuture != Thread.CurrentThread) break;
                         commandsFuture.Sort(Command.Compare);
                         Command command = commandsFuture[0];
                         commandsFuture.Remove(command);
@@ -1256,7 +1261,7 @@ namespace Weldaro
             public CommandResult SourceCommandResult { get; set; }
             public override CommandResult Exec(Broker broker)
             {
-                CommandResult cr = new CommandResultAdditionalAuth();
+                CommandResult cr = new CommandResultAdditionalOrderAuth();
                 Result = cr;
                 try
                 {
