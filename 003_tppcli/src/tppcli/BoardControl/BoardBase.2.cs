@@ -471,12 +471,12 @@ namespace tppcli.BoardControl
 
             if (m.Msg == WM_KEYDOWN)
             {
-                if ((Int32)m.WParam == 16 && !shifted)
+                if ((Int32)m.WParam == 16 && !shifted && mouseInControl())
                 {
                     shifted = true;
 
                     var c = GetCurrentBlankCell();
-                    if (c != null && mouseInControl())
+                    if (c != null)
                     {
                         var a = new NumberDisplay.NumberDisplayEventArgs();
                         a.DisplayType = c.DisplayType;
@@ -485,34 +485,26 @@ namespace tppcli.BoardControl
                     }
                     return true; // prevent bubbling of this keydown
                 }
-                if ((Int32)m.WParam == 17 && !controled)
+                if ((Int32)m.WParam == 17 && !controled && mouseInControl())
                 {
                     controled = true;
                     if (BoardPauseEvent != null)
                     {
-                        if (mouseInControl())
-                        {
-                            BoardPauseEvent(this, new BoardPauseEventArgs() { Pause = true });
-                        }
+                        BoardPauseEvent(this, new BoardPauseEventArgs() { Pause = true });
                     }
                     else
                     {
-                        if (mouseInControl())
-                        {
-                            ChangeTheWorld(true);
-                        }
+                        ChangeTheWorld(true);
                     }
                 }
             }
             else if (m.Msg == WM_KEYUP)
             {
-                if ((Int32)m.WParam == 16
-                    && mouseInControl())
+                if ((Int32)m.WParam == 16)
                 {
                     shiftUp();
                 }
-                if ((Int32)m.WParam == 17
-                    && mouseInControl())
+                if ((Int32)m.WParam == 17)
                 {
                     controlUp();
                 }
