@@ -317,6 +317,7 @@ namespace tppcli.BoardControl
         {
             InitializeComponent();
             Application.AddMessageFilter(this);
+            this.Disposed += (s, ev) => Application.RemoveMessageFilter(this);
 
             AskSizes = new List<NumberDisplay> { AskSize1, AskSize2, AskSize3, AskSize4, AskSize5, AskSize6, AskSize7, AskSize8, AskSize9, AskSize10 };
             AskPrices = new List<NumberDisplay> { AskPrice1, AskPrice2, AskPrice3, AskPrice4, AskPrice5, AskPrice6, AskPrice7, AskPrice8, AskPrice9, AskPrice10 };
@@ -505,6 +506,7 @@ namespace tppcli.BoardControl
             {
                 // 受注中一覧取得処理完了後イベント
                 Form1.GetInstance().GetEnableOrderEventHandler += GetEnableOrderEvent;
+                this.Disposed += (s, ev) => { Form1.GetInstance().GetEnableOrderEventHandler -= GetEnableOrderEvent; };
             }
         }
 
