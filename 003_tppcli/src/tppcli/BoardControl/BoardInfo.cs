@@ -61,7 +61,7 @@ namespace tppcli.BoardControl {
             RealTimeDataManager.GetInstance().Delete(new RealTimeItem{ itemKind = ItemKind, futureKind = FutureKind, Code = Code }, ElementGroup.銘柄情報, Element.None, NotifyRealTimeData);
 
             foreach (var i in AllItems) {
-                i.RemoveItem(itemKind, futureKind, code);
+                i.RemoveItem(ItemKind, FutureKind, Code);
             }
 
             ItemKind = itemKind;
