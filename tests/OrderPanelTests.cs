@@ -145,6 +145,39 @@ namespace Tests
             }
         }
 
+        // 板発注 with オートネッティング: a cash buy beside a cash holding of the code is a new buy, the holding is not sold
+        [Fact]
+        public void BoardNettingCashBuyBesideAHoldingBuys()
+        {
+            var form = new Form1();
+            using (var s = new Session())
+            {
+                Settings.Default.BoardConfirmSendOrder = false;
+                s.Site.Lots.Add(new OkasanSite.Lot { Id = 901, Code = "6501", Qty = 300, Price = 2900m, Date = DateTime.Today.AddDays(-5) });
+                form.GetMainPortfolio().brokerManager = s.Manager;
+                s.Manager.AddCommand(BrokerTypeArgument.岡三オンライン, new CommandGenbutuPortfolio(), false);
+                form.GetMainPortfolio().UpdateData(s.Next<CommandResultGenbutuPortfolio>().Portfolio, out _);
+                var main = new InputOrderControlMain(s.Manager, null, InputOrderControlMain.InputMode.Board) { form = form, Panel = new DevExpress.XtraBars.Docking.DockPanel { ID = Guid.NewGuid() } };
+                main.ShowInputOrder(0);
+                var board = main.InputBoardControls[0];
+                board.radioGroupItemKind.SelectedIndex = 0;
+                main.IsReadyChangedBoardFunc(BrokerTypeArgument.岡三オンライン, true);
+                Field<DevExpress.XtraEditors.RadioGroup>(board, "radioGroupGenbutuMarginKbn").SelectedIndex = 0;
+                Field<DevExpress.XtraEditors.RadioGroup>(board, "radioGroupOpenClose").SelectedIndex = 2;
+                Field<DevExpress.XtraEditors.RadioGroup>(board, "radioGroupBaibaiKbn").SelectedIndex = 0;
+                board.comboBoxEditBroker.SelectedIndex = board.comboBoxEditBroker.Properties.Items.IndexOf(baseBrokerManager.GetBrokerName(BrokerTypeArgument.岡三オンライン));
+                board.textEditCode.Text = "6501";
+                board.comboBoxEditAzukariKbn.SelectedIndex = 0;
+                board.comboBoxEditOrderCondition.SelectedIndex = 0;
+                board.tppQtySpinEdit.Text = "100";
+                Field<TppPriceSpinEdit>(board, "tppPriceSpinEdit").Text = "3000";
+                board.SendOrder();
+                Assert.True(s.Next<CommandResultOpenOrder>().Result);
+                Assert.Equal(("6501", "現物", "買", false, 100), s.Site.Orders.Select(o => (o.Code, o.Kind, o.Side, o.Close, o.Qty)).Single());
+                form.Dispose();
+            }
+        }
+
         static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
         /// <summary>A left click in a grid cell, as the mouse hands it to the grid.</summary>

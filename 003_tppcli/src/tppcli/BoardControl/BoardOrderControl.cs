@@ -1198,7 +1198,8 @@ namespace tppcli.BoardControl
                                     && position.BaibaiKbn == Weldaro.Definitions.BaibaiKbn.現物
                                     && position.BrokerType == broker
                                     && position.Code == this.textEditCode.Text
-                                    && position.AzukariKbn.ToString() == this.comboBoxEditAzukariKbn.Text)
+                                    && position.AzukariKbn.ToString() == this.comboBoxEditAzukariKbn.Text
+                                    && this.radioGroupBaibaiKbn.SelectedIndex == 1)
                                 {
                                     if (position.Qty - position.OrderedQty < this.tppQtySpinEdit.Text.ToLong())
                                     {
@@ -1213,7 +1214,7 @@ namespace tppcli.BoardControl
                                 break;
                             }
                         }
-                        if (targetPosition == null)
+                        if (targetPosition == null && this.radioGroupBaibaiKbn.SelectedIndex == 1)
                         {
                             Utils.MyMessageBox(this, "返済注文数量を満たす現物株が見つかりませんでした", "入力エラー", MessageBoxButtons.OK);
                             return null;
