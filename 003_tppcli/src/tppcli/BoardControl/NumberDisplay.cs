@@ -208,9 +208,18 @@ namespace tppcli.BoardControl
                     }
                 }
 
-                if (FormatString != "")
+                if (FormatString != "" && !(ZeroIsBlank && val == 0))
                 {
                     txt = string.Format(this.FormatString, val);
+                }
+
+                if (DrawRectangle && FillRectangle)
+                {
+                    Rectangle rFill = new Rectangle(new Point(0, 0), this.Size - new Size(1, 1));
+                    using (Brush brush = new SolidBrush(FillRectBackColor))
+                    {
+                        e.Graphics.FillRectangle(brush, rFill);
+                    }
                 }
                 
                 if (BorderLine)
@@ -257,7 +266,7 @@ namespace tppcli.BoardControl
 
                     if (NumberOnly && !this.DesignMode)
                     {
-                        EnumNumberColor c = EnumNumberColor.Yellow;
+                        EnumNumberColor c = EnumNumberColor.BlinkYellow;
                         if (CurrentForeColor == Color.Yellow) c = EnumNumberColor.BlinkYellow;
                         else if (CurrentForeColor == Color.Red) c = EnumNumberColor.BlinkRed;
                         else if (CurrentForeColor == Color.Lime) c = EnumNumberColor.BlinkGreen;
@@ -370,14 +379,7 @@ namespace tppcli.BoardControl
                 if (DrawRectangle)
                 {
                     Rectangle r2 = new Rectangle(new Point(0, 0), this.Size - new Size(1, 1));
-                    if (FillRectangle)
-                    {
-                        using (Brush brush = new SolidBrush(FillRectBackColor))
-                        {
-                            e.Graphics.FillRectangle(brush, r2);
-                        }
-                    }
-                    else
+                    if (!FillRectangle)
                     {
                         using (Pen p = new Pen(RectBackColor))
                         {
