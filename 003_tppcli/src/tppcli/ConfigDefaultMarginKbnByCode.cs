@@ -48,7 +48,7 @@ namespace tppcli
             if (e.ListSourceRowIndex != Int32.MinValue &&
                 e.Column.Name == "colName")
             {
-                int nSrcRow = gridView1.GetDataSourceRowIndex(e.ListSourceRowIndex);
+                int nSrcRow = e.ListSourceRowIndex;
                 if (nSrcRow >= 0 &&
                     nSrcRow < defaultMarginKbnByCodeBindingSource.Count)
                 {
