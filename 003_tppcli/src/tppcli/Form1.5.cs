@@ -238,6 +238,10 @@ namespace tppcli
                     MessageBoxButtons.OK, MessageBoxIcon.Information, Utils.BoxColor.Normal);
                 return;
             }
+            finally
+            {
+                cl.Dispose();
+            }
             JObject jo = JObject.Parse(json);
             string newRevision = jo["revision"].ToString();
             string dlUrl = jo["url"].ToString();
