@@ -397,7 +397,7 @@ namespace tppcli
             // feel stays.
             if (!string.IsNullOrEmpty(st.SkinName))
             {
-                if (!string.IsNullOrEmpty(st.SkinName))
+                if (!string.IsNullOrEmpty(st.SkinPalette))
                 {
                     // The saved palette is applied together with the skin name.
                     UserLookAndFeel.Default.SetSkinStyle(st.SkinName, st.SkinPalette);
