@@ -30,7 +30,7 @@ namespace tppcli
 
             // ボーダーの設定
 
-            Rectangle borderRect = e.ClipRectangle;
+            Rectangle borderRect = this.ClientRectangle;
 
             borderRect.Y += (textSize.Height / 2);
 
@@ -42,7 +42,7 @@ namespace tppcli
             borderRect.Width -= 1;
 
             ControlPaint.DrawBorder(e.Graphics, borderRect, Color.White, ButtonBorderStyle.Solid);
-            borderRect = e.ClipRectangle;
+            borderRect = this.ClientRectangle;
             borderRect.Y += (textSize.Height / 2);
 
             borderRect.Height -= (textSize.Height / 2);
@@ -55,19 +55,19 @@ namespace tppcli
 
             // テキスト背景の設定
 
-            Rectangle textRect = e.ClipRectangle;
+            Rectangle textRect = this.ClientRectangle;
 
             textRect.X += 6;
 
             textRect.Width = textSize.Width + 1;
 
             textRect.Height = textSize.Height;
-            e.Graphics.FillRectangle(new SolidBrush(this.BackColor), textRect);
+            using (SolidBrush backBrush = new SolidBrush(this.BackColor)) e.Graphics.FillRectangle(backBrush, textRect);
 
 
             // テキストの描画
 
-            e.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), textRect);
+            using (SolidBrush foreBrush = new SolidBrush(this.ForeColor)) e.Graphics.DrawString(this.Text, this.Font, foreBrush, textRect);
 
         }
 
