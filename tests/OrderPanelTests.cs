@@ -125,6 +125,24 @@ namespace Tests
             }
         }
 
+        // a lot already partly under a close order: the grid's second pass tops the lot up to the quantity asked
+        [Fact]
+        public void ClosePanelFillsAPartlyOrderedLotUpToTheQuantity()
+        {
+            using (var s = new Session())
+            {
+                s.Site.Lots.Add(MarginBuyLot(901, 300, 2900m, 5));
+                var p = s.MarginPosition();
+                p.OrderedQty = p.Details[0].OrderedQty = 200;
+                using (var form = new InputCloseOrder(null, null) { brokerManager = s.Manager })
+                {
+                    form.SetControlValue(p);
+                    form.textEditQty.Text = "300";
+                    Assert.Equal(300, Field<System.Data.DataTable>(form, "dataTable").Rows[0]["返済数"]);
+                }
+            }
+        }
+
         [Fact]
         public void ActualOrderIsSentOncePerOpenInterest()
         {

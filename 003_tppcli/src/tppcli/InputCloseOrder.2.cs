@@ -358,18 +358,19 @@ namespace tppcli
                 for (int i = 0; i < gridQp.DataRowCount; i++)
                 {
                     int rowIndex2 = gridQp.GetDataSourceRowIndex(i);
+                    int cur = h == 0 ? 0 : dataTable.Rows[rowIndex2]["返済数"].ToString().ToInt();
                     int min;
                     if (Position.BaibaiKbn == BaibaiKbn.現物)
                     {
-                        min = Math.Min(Qty, Position.Qty - (h == 0 ? Position.OrderedQty : 0));
+                        min = Math.Min(Qty, Position.Qty - (h == 0 ? Position.OrderedQty : cur));
                     }
                     else
                     {
                         var detail = Position.Details[rowIndex2];
-                        min = Math.Min(Qty, detail.Qty - (h == 0 ? detail.OrderedQty : 0));
+                        min = Math.Min(Qty, detail.Qty - (h == 0 ? detail.OrderedQty : cur));
                     }
                     Qty -= min;
-                    dataTable.Rows[rowIndex2]["返済数"] = min;
+                    dataTable.Rows[rowIndex2]["返済数"] = cur + min;
                     if (Qty <= 0)
                         break;
                 }
