@@ -1087,12 +1087,6 @@ namespace tppcli
             new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem4times),
             new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem5times),
             new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem10times),
-            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem20times),
-            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem2times),
-            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem3times),
-            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem4times),
-            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem5times),
-            new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem10times),
             new DevExpress.XtraBars.LinkPersistInfo(this.barButtonItem20times)});
             this.popupMenu1.Manager = this.barManager1;
             this.popupMenu1.Name = "popupMenu1";
