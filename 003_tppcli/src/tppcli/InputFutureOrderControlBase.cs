@@ -494,14 +494,11 @@ namespace tppcli
 
         private void SetBoard()
         {
-            if (boardBase1.Visible)
+            FutureKind fk = GetSelectedFutureKind();
+            if (fk != FutureKind.なし && comboBoxEditGengetu.SelectedIndex != -1)
             {
-                FutureKind fk = GetSelectedFutureKind();
-                if (fk != FutureKind.なし && comboBoxEditGengetu.SelectedIndex != -1)
-                {
-                    boardBase1.SetItem(ItemKind.Future, fk, comboBoxEditGengetu.Text, 1);
-                    boardInfo1.SetItem(ItemKind.Future, fk, comboBoxEditGengetu.Text);
-                }
+                if (boardBase1.Visible) boardBase1.SetItem(ItemKind.Future, fk, comboBoxEditGengetu.Text, 1);
+                if (boardInfo1.Visible) boardInfo1.SetItem(ItemKind.Future, fk, comboBoxEditGengetu.Text);
             }
         }
 
@@ -1398,6 +1395,7 @@ namespace tppcli
                     tppSpinEditTriggerPrice.Text = "";
                 }
             }
+            ioe.Dispose();
         }
 
         private void radioGroupBaibaiKbn2_SelectedIndexChanged(object sender, EventArgs e)
