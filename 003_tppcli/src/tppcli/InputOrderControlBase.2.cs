@@ -99,7 +99,7 @@ namespace tppcli
                         }
                         else
                         {
-                            if (si.Earnings != DateTime.MinValue && (si.Earnings.Date - DateTime.Now.Date).Days < 7)
+                            if (si.Earnings != DateTime.MinValue && (si.Earnings.Date - DateTime.Now.Date).Days > 0 && (si.Earnings.Date - DateTime.Now.Date).Days < 7)
                             {
                                 this.textEditEarnings.BackColor = appSettings.EarningsWeekAlertBackColor;
                                 this.textEditEarnings.ForeColor = appSettings.EarningsWeekAlertForeColor;
