@@ -270,6 +270,7 @@ namespace tppcli
 
             if (o.BaibaiKbn == Weldaro.Definitions.BaibaiKbn.現物)
             {
+                radioButtonGenbutu.Checked = true;
                 radioGroupBaibaiKbn2.SelectedIndex = 0;
 
             }
