@@ -111,6 +111,7 @@ namespace tppcli
                     this.tppSpinEditTriggerPrice.Text = "";
                 }
             }
+            from.Dispose();
         }
 
         public void SetDispOrder(bool flg)
