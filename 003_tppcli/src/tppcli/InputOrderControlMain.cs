@@ -783,9 +783,15 @@ namespace tppcli
                 }
             }
         }
+        // 右クリックメニューの単位表示・非表示
+        private void barCheckItemDispUnitForPopup_CheckedChanged(object sender, ItemClickEventArgs e)
+        {
+            barCheckItemDispUnit.Checked = barCheckItemDispUnitForPopup.Checked;
+        }
         // 単位表示・非表示
         private void barCheckItemDispUnit_CheckedChanged(object sender, ItemClickEventArgs e)
         {
+            barCheckItemDispUnitForPopup.Checked = barCheckItemDispUnit.Checked;
             if (Mode == InputMode.Board)
             {
                 if (InputBoardControls[activeControlIndex] != null)
@@ -920,9 +926,15 @@ namespace tppcli
             }
         }
 
+        // 右クリックメニューの注文状態表示
+        private void barCheckItemDispOrderForPopup_CheckedChanged(object sender, ItemClickEventArgs e)
+        {
+            barCheckItemDispOrder.Checked = barCheckItemDispOrderForPopup.Checked;
+        }
         // 注文状態表示ボタン
         private void barCheckItemDispOrder_CheckedChanged(object sender, ItemClickEventArgs e)
         {
+            barCheckItemDispOrderForPopup.Checked = barCheckItemDispOrder.Checked;
             if (Mode == InputMode.Future)
             {
                 if (InputFutureOrderControls[activeControlIndex] != null)
@@ -961,9 +973,15 @@ namespace tppcli
             }
         }
             
+        // 右クリックメニューの板情報表示
+        private void barCheckItem3_CheckedChanged(object sender, ItemClickEventArgs e)
+        {
+            barCheckItemDispBoard.Checked = barCheckItem3.Checked;
+        }
         // 板情報表示ボタン
         private void barCheckItemDispBoard_CheckedChanged(object sender, ItemClickEventArgs e)
         {
+            barCheckItem3.Checked = barCheckItemDispBoard.Checked;
             if (Mode == InputMode.Future)
             {
                 if (InputFutureOrderControls[activeControlIndex] != null)
@@ -1392,21 +1410,21 @@ namespace tppcli
             this.barCheckItemDispUnitForPopup.Caption = "単元単位表示／非表示";
             this.barCheckItemDispUnitForPopup.Id = 19;
             this.barCheckItemDispUnitForPopup.Name = "barCheckItemDispUnitForPopup";
-            this.barCheckItemDispUnitForPopup.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.barCheckItemDispUnit_CheckedChanged);
+            this.barCheckItemDispUnitForPopup.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.barCheckItemDispUnitForPopup_CheckedChanged);
             // 
             // barCheckItemDispOrderForPopup
             // 
             this.barCheckItemDispOrderForPopup.Caption = "注文状態表示／非表示";
             this.barCheckItemDispOrderForPopup.Id = 23;
             this.barCheckItemDispOrderForPopup.Name = "barCheckItemDispOrderForPopup";
-            this.barCheckItemDispOrderForPopup.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.barCheckItemDispOrder_CheckedChanged);
+            this.barCheckItemDispOrderForPopup.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.barCheckItemDispOrderForPopup_CheckedChanged);
             // 
             // barCheckItem3
             // 
             this.barCheckItem3.Caption = "板情報表示／非表示";
             this.barCheckItem3.Id = 25;
             this.barCheckItem3.Name = "barCheckItem3";
-            this.barCheckItem3.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.barCheckItemDispBoard_CheckedChanged);
+            this.barCheckItem3.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.barCheckItem3_CheckedChanged);
             // 
             // popupMenu1
             // 
