@@ -144,7 +144,7 @@ namespace tppcli
 
         public void ExceptionLog(string origin, Exception e, string initMsg)
         {
-            Log(origin, LogEventType.Exception, initMsg + "\n" + e.Source + "\n" + e.StackTrace);
+            Log(origin, LogEventType.Exception, initMsg + "\n" + e.GetType().FullName + ": " + e.Message + "\n" + e.Source + "\n" + e.StackTrace);
         }
 
         private void LogControl_Load(object sender, EventArgs e)
@@ -285,7 +285,7 @@ namespace tppcli
 
         private void barManager1_ShortcutItemClick(object sender, ShortcutItemClickEventArgs e)
         {
-            Control a = Form1.GetInstance().dockManager1.ActivePanel.ActiveControl;
+            Control a = Form1.GetInstance().dockManager1.ActivePanel?.ActiveControl;
             e.Cancel = a != this;
         }
 
