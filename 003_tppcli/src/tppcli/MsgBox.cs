@@ -27,12 +27,14 @@ namespace tppcli {
 			IntPtr threadKey = WinAPI.GetCurrentThreadId();
 			// The hook is limited to the current thread, which is also the thread that shows the
 			// modal box, so it sees that box's activation.
+			WinAPI.HOOKPROC hookProc = new WinAPI.HOOKPROC(this.HookProc);
 			this.m_hHook = WinAPI.SetWindowsHookEx(WinAPI.HookType.WH_CBT,
-				new WinAPI.HOOKPROC(this.HookProc), hInstance, threadKey);
+				hookProc, hInstance, threadKey);
 
 			// Launch MessageBox
 			DialogResult result = System.Windows.Forms.MessageBox.Show(
 				this.m_ownerWindow, messageBoxText, caption, buttons, icon);
+			GC.KeepAlive(hookProc);
 
 			return result;
 		}
