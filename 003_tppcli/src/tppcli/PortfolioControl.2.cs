@@ -293,7 +293,7 @@ namespace tppcli
                     }
                     else if(stock.Earnings != DateTime.MinValue)
                     {
-                        if((stock.Earnings.Date - DateTime.Now.Date).Days < 7 )
+                        if((stock.Earnings.Date - DateTime.Now.Date).Days < 7 && stock.Earnings.Date > DateTime.Now.Date)
                         {
                             e.Appearance.BackColor = pref.EarningsWeekAlertBackColor;
                             e.Appearance.ForeColor = pref.EarningsWeekAlertForeColor;
@@ -429,6 +429,8 @@ namespace tppcli
                 return null;
 
             int num = gridView.GetDataSourceRowIndex(handle);
+            if (num < 0)
+                return null;
             Weldaro.Broker.Position pos = positionBindingSource.List[num] as Weldaro.Broker.Position;
             return pos;
         }
