@@ -240,7 +240,7 @@ namespace tppcli
         {
             GridView gridView = gridControlPortfolio.MainView as GridView;
             int[] selectedRows = gridView.GetSelectedRows();
-            if (selectedRows[0] == int.MinValue) { return; }
+            if (selectedRows.Length == 0 || selectedRows[0] == int.MinValue) { return; }
             if (up && selectedRows[0] == 0) { return; }
             if (!up && selectedRows[0] >= gridViewPortfolio.DataRowCount - 1) { return; }
 
