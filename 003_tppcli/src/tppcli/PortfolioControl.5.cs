@@ -627,7 +627,7 @@ namespace tppcli
 				foreach (var order in orders)
 				{
 
-					var market = GetDefaultMarket(order.Position);
+					var market = order.Position.InputOrders.First().Market;
 					var status = "成行";
 					if (hikenari == HikenariMode.引成_通常)
 					{
