@@ -193,12 +193,13 @@ namespace tppcli
         /// </summary>
         public bool UpdateData(Weldaro.Broker.PositionCollection portfolio, out Weldaro.Broker.PositionCollection retList, int maxNum = 0)
         {
-            retList = new Weldaro.Broker.PositionCollection(portfolio.BrokerType, portfolio.PositionType);
-
             if (portfolio == null)
             {
+                retList = null;
                 return false;
             }
+
+            retList = new Weldaro.Broker.PositionCollection(portfolio.BrokerType, portfolio.PositionType);
 
             bool changed = false;
             string logMessage = "";
