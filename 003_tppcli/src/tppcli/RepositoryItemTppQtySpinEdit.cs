@@ -48,7 +48,6 @@ namespace tppcli {
 			Buttons.Clear();
 			Buttons.Add(new EditorButton(ButtonPredefines.SpinUp));
 			Buttons.Add(new EditorButton(ButtonPredefines.SpinDown));
-			Buttons.Add(new EditorButton(ButtonPredefines.SpinDown));
 		}
 
 		public static void Register() {
