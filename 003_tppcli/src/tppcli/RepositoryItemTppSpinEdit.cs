@@ -153,10 +153,16 @@ namespace tppcli {
         }
 
         /// <summary>
-        /// The getter fields and the custom events are not copied by this override.
+        /// The getter fields are copied; the custom events are not copied by this override.
         /// </summary>
         public override void Assign(RepositoryItem item) {
             base.Assign(item);
+            RepositoryItemTppQtySpinEdit source = item as RepositoryItemTppQtySpinEdit;
+            if (source == null) return;
+            CodeGetter = source.CodeGetter;
+            ItemKindGetter = source.ItemKindGetter;
+            FutureKindGetter = source.FutureKindGetter;
+            QtyMaxGetter = source.QtyMaxGetter;
         }
     }
 
