@@ -26,7 +26,7 @@ namespace tppcli
             try
             {
                 System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(Form1.GetConfigDir());
-                fis = di.GetFiles("user_*.config");
+                fis = di.GetFiles("user_*.config").Where(f => Regex.IsMatch(f.Name, @"user_(\d\d\d\d)(\d\d)(\d\d)(\d\d)(\d\d)(\d\d).config")).ToArray();
                 foreach (var fi in fis.OrderByDescending(f => f.Name))
                 {
                     Match m = Regex.Match(fi.Name, @"user_(\d\d\d\d)(\d\d)(\d\d)(\d\d)(\d\d)(\d\d).config");
