@@ -275,7 +275,10 @@ namespace tppcli
                         string.Format("[RSS自動再起動] {0}秒間データ更新が無いためrss.exeを再起動します", TimeoutSeconds));
 
                     // マーケットスピード本体が閉じられている場合は再起動しない
-                    if (Process.GetProcessesByName("MarketSpeed").Length == 0)
+                    var msProcs = Process.GetProcessesByName("MarketSpeed");
+                    bool msRunning = msProcs.Length > 0;
+                    foreach (var msProc in msProcs) msProc.Dispose();
+                    if (!msRunning)
                     {
                         log.Log("システム", LogControl.LogEventType.Warning, "[RSS自動再起動] マーケットスピードが起動していないため再起動を中止しました");
                         return;
@@ -310,7 +313,7 @@ namespace tppcli
                     var si = new ProcessStartInfo(rssPath);
                     // The relaunched process runs with its own folder as the working directory.
                     si.WorkingDirectory = Path.GetDirectoryName(rssPath);
-                    Process.Start(si);
+                    Process.Start(si)?.Dispose();
                     // 起動直後はDDE接続が確立しておらずDDEラッパー生成の
                     // 初回呼び出しが例外になるためActのDDE操作を確認してから行う
                     rssReady = WaitRssReady();
