@@ -431,7 +431,7 @@ namespace tppcli
 
         private void barManager1_ShortcutItemClick(object sender, DevExpress.XtraBars.ShortcutItemClickEventArgs e)
         {
-            var c = Form1.GetInstance().dockManager1.ActivePanel.ActiveControl;
+            var c = Form1.GetInstance().dockManager1.ActivePanel?.ActiveControl;
             e.Cancel = c != this;
         }
         public void RealTimeLastTradeUpdate(RealTimeItem r, Element e, string s)
@@ -634,8 +634,10 @@ namespace tppcli
             {
                 this.Save(this.SettingFileName);
             }
-            catch
+            catch (Exception ex)
             {
+                Form1.GetInstance().FormTraceSource.TraceData(TraceEventType.Error, 0,
+                    $"[保存注文]保存に失敗しました。{ex.Message}");
             }
         }
         /// <summary>
@@ -874,6 +876,7 @@ namespace tppcli
                         {
                             added.Guid = Guid.NewGuid();
                             this.savedOrderBindingSource.Add(added);
+                            RegistTrigger(added);
                         }
                         SaveNow();
                     }
