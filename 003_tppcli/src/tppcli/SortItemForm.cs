@@ -95,7 +95,7 @@ namespace tppcli
             textEditFutureGengetu.Enabled = editSakimon || !editKabu;
             radioGroupTategyokuKbn.Enabled = editKabu || editSakimon;
             radioGroupMarginDetail.Enabled = editKabu || editSakimon;
-            radioGroupSide.Enabled = editKabu || editSakimon;
+            radioGroupSide.Enabled = true;
             radioGroupAzukariKbn.Enabled = editKabu || editSakimon;
             comboBoxEditPriority.Enabled = true;
         }
@@ -229,7 +229,7 @@ namespace tppcli
             } else {            // update処理
                 try {
                     var guid = Guid.Parse(textEditGuid.Text);
-                    var foundItem = SortItemSetting.GetInstance().Find(SettingGuid, guid);
+                    var foundItem = sortItemBindingSource.Cast<SortItem>().FirstOrDefault(s => s.Guid == guid);
                     if (foundItem == null) {
                         item.Guid = Guid.NewGuid();
                         sortItemBindingSource.Add(item);
