@@ -317,6 +317,7 @@ namespace tppcli
             {
                 // すでに一番上にある
                 barButtonItemUp.Enabled = false;
+                barButtonItemDown.Enabled = customRowOrder == null || index + 1 < customRowOrder.MyOrder.rowNames.Count;
                 return;
             }
             if (index + 1 >= customRowOrder.MyOrder.rowNames.Count)
@@ -407,7 +408,7 @@ namespace tppcli
 
         private void barManager1_ShortcutItemClick(object sender, DevExpress.XtraBars.ShortcutItemClickEventArgs e)
         {
-            Control c = Form1.GetInstance().dockManager1.ActivePanel.ActiveControl;
+            Control c = Form1.GetInstance().dockManager1.ActivePanel?.ActiveControl;
             e.Cancel = !(c == this);
         }
 
