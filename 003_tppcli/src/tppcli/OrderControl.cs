@@ -403,7 +403,7 @@ namespace tppcli
 
         private void barManager1_ShortcutItemClick(object sender, ShortcutItemClickEventArgs e)
         {
-            e.Cancel = Form1.GetInstance().dockManager1.ActivePanel.ActiveControl != this;
+            e.Cancel = Form1.GetInstance().dockManager1.ActivePanel?.ActiveControl != this;
         }
 
         private void barButtonItemToolBar_ItemClick(object sender, ItemClickEventArgs e)
