@@ -106,10 +106,15 @@ namespace tppcli {
 
 		public override string EditorTypeName { get { return EditorName; } }
 		/// <summary>
-		/// The getter fields and the custom events are not copied by this override.
+		/// The getter fields are copied; the custom events are not copied by this override.
 		/// </summary>
 		public override void Assign(RepositoryItem item) {
 			base.Assign(item);
+			RepositoryItemTppPriceSpinEdit source = item as RepositoryItemTppPriceSpinEdit;
+			if (source == null) return;
+			CodeGetter = source.CodeGetter;
+			ItemKindGetter = source.ItemKindGetter;
+			FutureKindGetter = source.FutureKindGetter;
 		}
 	}
 }
