@@ -762,7 +762,7 @@ namespace tppcli.UserControls
 
         private void barManager1_ShortcutItemClick(object sender, DevExpress.XtraBars.ShortcutItemClickEventArgs e)
         {
-            var cc = Form1.GetInstance().dockManager1.ActivePanel.ActiveControl;
+            var cc = Form1.GetInstance().dockManager1.ActivePanel?.ActiveControl;
             if (cc == this)
             {
                 e.Cancel = false;
