@@ -101,7 +101,7 @@ namespace Weldaro.Matsui
         }
 
 
-#if false // 二重定義: Matsui.14.cs の EnumSet<M,TPP> (GetMatsui/GetTpp) を使う
+#if false // 二重定義: Matsui.Engine.cs の EnumSet<M,TPP> (GetMatsui/GetTpp) を使う
         class EnumSet<T1, T2>
         {
             public EnumSet(Dictionary<T1, T2> table)
