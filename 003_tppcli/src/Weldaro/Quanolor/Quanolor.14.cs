@@ -1,8 +1,0 @@
-using Weldaro.Definitions;
-
-namespace Weldaro.Quanolor
-{
-    public partial class Quanolor : Broker
-    {
-    }
-}
