@@ -1307,7 +1307,6 @@ namespace tppcli.BoardControl
                 else
                 {
                     var commandClose = new Weldaro.baseBrokerManager.CommandCloseOrder();
-                    commandClose = new Weldaro.baseBrokerManager.CommandCloseOrder();
                     commandClose.LookAheadGuid = System.Guid.NewGuid();
                     commandClose.Position = targetPosition.Clone();
                     commandClose.Position.InputOrders.Clear();
