@@ -43,6 +43,29 @@ namespace Tests
             Assert.Equal(stamp, File.GetLastWriteTimeUtc(unchanged));
         }
 
+        class OnReport : IProgress<string>
+        {
+            public Action<string> Do;
+            public void Report(string value) => Do(value);
+        }
+
+        [Fact]
+        public void UpdateFiles_FileChangedAfterListing_KeepsLocalFile()
+        {
+            string site = TempDir(), dest = TempDir();
+            Directory.CreateDirectory(Path.Combine(site, "mainFiles"));
+            var served = Path.Combine(site, "mainFiles", "a.txt");
+            File.WriteAllText(served, "new");
+            File.WriteAllText(Path.Combine(dest, "a.txt"), "old");
+            // the file the site sends no longer matches the hash in upinfo.json
+            var info = new OnReport { Do = s => { if (s.EndsWith("をダウンロード中...")) File.WriteAllText(served, "altered"); } };
+
+            using (var server = new UpdateSite(site))
+                WithUpurl(server.UpinfoUrl, () => Assert.False(Tppuplib.Tppuplib.UpdateFiles(dest, true, false, false, info)));
+
+            Assert.Equal("old", File.ReadAllText(Path.Combine(dest, "a.txt")));
+        }
+
         [Fact]
         public void Updater_StartsTpp2InItsOwnFolder()
         {

@@ -282,6 +282,7 @@ namespace Tppuplib
                     DownloadFile(
                         target.url,
                         downLoadDestPath + target.dest,
+                        target.hash,
                         printInfoFunc,
                         printFileCountFunc,
                         printFileSizeFunc,
@@ -328,6 +329,7 @@ namespace Tppuplib
         /// </summary>
         /// <param name="url">ダウンロード元</param>
         /// <param name="local">ダウンロード先</param>
+        /// <param name="hash">更新情報のSHA256値</param>
         /// <param name="printInfoFunc"></param>
         /// <param name="printFileCountFunc"></param>
         /// <param name="printFileSizeFunc"></param>
@@ -335,6 +337,7 @@ namespace Tppuplib
         private static void DownloadFile(
             string url,
             string local,
+            string hash,
             IProgress<string> printInfoFunc = null,
             IProgress<string> printFileCountFunc = null,
             IProgress<string> printFileSizeFunc = null,
@@ -438,6 +441,13 @@ namespace Tppuplib
                 httpWebRes.Close();
             }
 
+
+            // ハッシュ値が一致しない場合は既存ファイルを残して失敗
+            if (GetFileSha256(tmpFile) != hash)
+            {
+                File.Delete(tmpFile);
+                throw new WebException("ハッシュ値が一致しません");
+            }
 
             // ダウンロード成功。既存ファイルに上書き。
             if (File.Exists(local))
