@@ -142,5 +142,29 @@ namespace Tests
                 System.IO.File.Delete(file);
             }
         }
+
+        [Fact]
+        public void DailyRefreshListsCore30AndLarge70Only()
+        {
+            // Topix100.json dated yesterday, so Initialize reads the JPX sheet (stubs/MarketData on 18002)
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, Newtonsoft.Json.JsonConvert.SerializeObject(new { lastUpdate = DateTime.Now.AddDays(-1), topix100 = new string[0] }));
+            NominalPrice np = NominalPrice.GetInstance();
+            var fields = new[] { "fileName", "lastUpdate", "Topix100" }.Select(n => typeof(NominalPrice).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance)).ToArray();
+            object[] saved = fields.Select(f => f.GetValue(np)).ToArray();
+            try
+            {
+                using (new MarketData.MarketDataSite(18001, 1))
+                    np.Initialize(file);
+                // 7203 is TOPIX Core30, 4755 TOPIX Mid400
+                Assert.Equal(0.1m, np.GetNominalPrice(500m, NominalPrice.PlusMinus.Plus, "7203", Weldaro.Definitions.ItemKind.Stock, Weldaro.Definitions.FutureKind.なし));
+                Assert.Equal(1m, np.GetNominalPrice(500m, NominalPrice.PlusMinus.Plus, "4755", Weldaro.Definitions.ItemKind.Stock, Weldaro.Definitions.FutureKind.なし));
+            }
+            finally
+            {
+                for (int i = 0; i < fields.Length; i++) fields[i].SetValue(np, saved[i]);
+                System.IO.File.Delete(file);
+            }
+        }
     }
 }

@@ -570,7 +570,7 @@ namespace Weldaro
                 if (cell.CellType == NPOI.SS.UserModel.CellType.String)
                 {
                     string size = cell.StringCellValue;
-                    if (size == "TOPIX Large70" || size == "TOPIX Core30" || size == "TOPIX Mid400")
+                    if (size == "TOPIX Large70" || size == "TOPIX Core30")
                     {
                         NPOI.SS.UserModel.ICell cell2 = row.GetCell(1);
                         if (cell2.CellType == NPOI.SS.UserModel.CellType.Numeric)
