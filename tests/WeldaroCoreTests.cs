@@ -122,19 +122,17 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void CachedTopix100ListGivesTheTopix100Tick()
+        // Topix100.json as SaveTopix100 writes it; the singleton's list and file are put back afterwards
+        static void WithTopix100File(DateTime lastUpdate, string[] topix100, Action<NominalPrice, string> test)
         {
-            // Topix100.json as SaveTopix100 writes it, dated today so that no download is tried
             string file = System.IO.Path.GetTempFileName();
-            System.IO.File.WriteAllText(file, Newtonsoft.Json.JsonConvert.SerializeObject(new { lastUpdate = DateTime.Now, topix100 = new[] { "9999" } }));
+            System.IO.File.WriteAllText(file, Newtonsoft.Json.JsonConvert.SerializeObject(new { lastUpdate, topix100 }));
             NominalPrice np = NominalPrice.GetInstance();
             var fields = new[] { "fileName", "lastUpdate", "Topix100" }.Select(n => typeof(NominalPrice).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance)).ToArray();
             object[] saved = fields.Select(f => f.GetValue(np)).ToArray();
             try
             {
-                np.Initialize(file);
-                Assert.Equal(0.1m, np.GetNominalPrice(500m, NominalPrice.PlusMinus.Plus, "9999", Weldaro.Definitions.ItemKind.Stock, Weldaro.Definitions.FutureKind.なし));
+                test(np, file);
             }
             finally
             {
@@ -144,27 +142,28 @@ namespace Tests
         }
 
         [Fact]
+        public void CachedTopix100ListGivesTheTopix100Tick()
+        {
+            // dated today so that no download is tried
+            WithTopix100File(DateTime.Now, new[] { "9999" }, (np, file) =>
+            {
+                np.Initialize(file);
+                Assert.Equal(0.1m, np.GetNominalPrice(500m, NominalPrice.PlusMinus.Plus, "9999", Weldaro.Definitions.ItemKind.Stock, Weldaro.Definitions.FutureKind.なし));
+            });
+        }
+
+        [Fact]
         public void DailyRefreshListsCore30AndLarge70Only()
         {
-            // Topix100.json dated yesterday, so Initialize reads the JPX sheet (stubs/MarketData on 18002)
-            string file = System.IO.Path.GetTempFileName();
-            System.IO.File.WriteAllText(file, Newtonsoft.Json.JsonConvert.SerializeObject(new { lastUpdate = DateTime.Now.AddDays(-1), topix100 = new string[0] }));
-            NominalPrice np = NominalPrice.GetInstance();
-            var fields = new[] { "fileName", "lastUpdate", "Topix100" }.Select(n => typeof(NominalPrice).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance)).ToArray();
-            object[] saved = fields.Select(f => f.GetValue(np)).ToArray();
-            try
+            // dated yesterday, so Initialize reads the JPX sheet (stubs/MarketData on 18002)
+            WithTopix100File(DateTime.Now.AddDays(-1), new string[0], (np, file) =>
             {
                 using (new MarketData.MarketDataSite(18001, 1))
                     np.Initialize(file);
                 // 7203 is TOPIX Core30, 4755 TOPIX Mid400
                 Assert.Equal(0.1m, np.GetNominalPrice(500m, NominalPrice.PlusMinus.Plus, "7203", Weldaro.Definitions.ItemKind.Stock, Weldaro.Definitions.FutureKind.なし));
                 Assert.Equal(1m, np.GetNominalPrice(500m, NominalPrice.PlusMinus.Plus, "4755", Weldaro.Definitions.ItemKind.Stock, Weldaro.Definitions.FutureKind.なし));
-            }
-            finally
-            {
-                for (int i = 0; i < fields.Length; i++) fields[i].SetValue(np, saved[i]);
-                System.IO.File.Delete(file);
-            }
+            });
         }
     }
 }
